@@ -107,6 +107,7 @@ namespace Retail.DataLayer
                 cmdParam.AddParameter("@HIDE", zipCodeInfo.HIDE);
 
                 zipCodeInfo.CommandParameter = cmdParam;
+                zipCodeInfo.CmdParamID = cmdParam.UniqueID;
 
                 return cmdParam;
             }

@@ -12,7 +12,7 @@ namespace Retail.DataLayer
         CommandParameter Param_Insert(object obj);
         CommandParameter Param_Update(object obj);
         CommandParameter Param_Delete(object obj);
-        Object GetData();
+        object GetData();
         object SaveData(object obj);
         object FillData(object obj);
     }

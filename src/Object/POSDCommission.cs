@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+
+namespace Retail.Object
+{
+    /// <summary>
+    /// POSDCommission Value Object
+    /// </summary>
+    public class POSDCommission
+    {
+        public string BillType { get; set; }
+        public object CommandParameter { get; set; }
+        public string CommissionAmount { get; set; }
+        public string CustomerName { get; set; }
+        public string Customer_CODE { get; set; }
+        public string EmployeeName { get; set; }
+        public string FixAmount { get; set; }
+        public string FormatHDATE { get; set; }
+        public string HDATE { get; set; }
+        public string HIDE { get; set; }
+        public string HNO { get; set; }
+        public string ManageSection { get; set; }
+        public string MaxAmount { get; set; }
+        public string POSName { get; set; }
+        public string POS_CODE { get; set; }
+        public string ProfitRate { get; set; }
+        public string Reg_Date { get; set; }
+        public string Reg_Employee { get; set; }
+        public E_RowState RowState { get; set; }
+        public string SNO { get; set; }
+        public string SaleRate { get; set; }
+        public string StoreName { get; set; }
+        public string Store_CODE { get; set; }
+    }
+}

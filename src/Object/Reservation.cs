@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+namespace Retail.Object
+{
+    /// <summary>
+    /// Reservation Value Object
+    /// </summary>
+    public class Reservation
+    {
+        public string SelectedAppointment { get; set; }
+        public string enReserveType { get; set; }
+    }
+}
