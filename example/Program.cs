@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Collections.Generic;
+using Retail.DataAccess;
 using Retail.DataLayer;
 using Retail.Object;
 using Retail.Stubs;
@@ -7,8 +9,10 @@ using Retail.Stubs;
 namespace Retail.DataLayer.Example
 {
     /// <summary>
-    /// Saves customer types and taxes through the data layer into the stand-in database and reads
-    /// them back through the same classes.
+    /// Loads the settings from Backoffice.ini (the back office through the web service on this
+    /// machine), creates the access layer from them, saves customer types and taxes through it into
+    /// the stand-in database behind the stand-in web service, and reads them back through the same
+    /// classes.
     /// </summary>
     public class Program
     {
@@ -20,8 +24,20 @@ namespace Retail.DataLayer.Example
             database.Table("Tax", "Tax_Code", "Name", "Rate", "FixAmount", "MinAmount", "MaxAmount", "MinOverNoTaxCHK", "TaxIncludeTaxCHK",
                 "DollarSheetCHK", "Memo", "Reg_Employee", "Reg_Date", "HIDE", "MRATaxType");
             database.Table("TaxSheet", "Tax_Code", "SalesTax", "UpperBracket", "Reg_Employee", "Reg_Date", "HIDE");
-            VarDataLayer.AccessBackoffice = database;
             LoginEmployee.Instance.Employee_CODE = "ADMIN";
+
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            VarDataLayer.SetInfomationFile(Path.Combine(folder, "Backoffice.ini"), Path.Combine(folder, "POS.ini"));
+            using (new StandInWebService(database, VarDataLayer.BackofficeSet.WebServiceInfo[0]))
+            {
+                VarDataLayer.AccessBackoffice = VarDataLayer.CreateBackofficeLayer();
+                Console.WriteLine("Back office through {0}", ((WebService)VarDataLayer.AccessBackoffice).ServiceAddress);
+                SaveAndRead();
+            }
+        }
+
+        private static void SaveAndRead()
+        {
 
             DLCustomerType dlCustomerType = new DLCustomerType();
             dlCustomerType.SaveData(new List<CustomerType>

@@ -62,6 +62,7 @@ namespace Retail.DataLayer
             try
             {
                 string LastVersion = string.Empty;
+                m_IsChange = false;
 
                 if (string.IsNullOrEmpty(schemaversion))
                 {

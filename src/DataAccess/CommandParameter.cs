@@ -110,6 +110,13 @@ namespace Retail.DataAccess
             return sqlparam.Value.ToString();
         }
 
+        /// <summary>연결된 파라미터의 원래 파라미터. 연결되지 않았으면 null</summary>
+        public SqlParameter GetSourceParam(SqlParameter sqlparam)
+        {
+            SqlParameter source;
+            return m_SourceList.TryGetValue(sqlparam, out source) ? source : null;
+        }
+
         /// <summary>
         /// 실행할 파라미터 목록. 연결된 파라미터는 원래 파라미터의 현재 값을 먼저 받는다.
         /// </summary>
