@@ -25,7 +25,7 @@ namespace Retail.Object
         public string HDATE { get; set; }
         public string HIDE { get; set; }
         public string HNO { get; set; }
-        public List<object> InventoryTransDetailList { get; set; }
+        public List<InventoryTransDetail> InventoryTransDetailList { get; set; }
         public string ItemCount { get; set; }
         public string ItemDescription { get; set; }
         public string ItemName { get; set; }

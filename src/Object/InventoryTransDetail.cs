@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class InventoryTransDetail
     {
+        public InventoryTransDetail()
+        {
+            SerialItemTransactionList = new List<SerialItemTransaction>();
+        }
+
         public string AfterStoreName { get; set; }
         public string AfterStore_CODE { get; set; }
         public string AfterWareHouseName { get; set; }

@@ -16,6 +16,6 @@ namespace Retail.Object
         public string CEOName { get; set; }
         public string Name { get; set; }
         public string Store_CODE { get; set; }
-        public List<object> WareHouseList { get; set; }
+        public List<WareHouse> WareHouseList { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace Retail.Object
     /// </summary>
     public class ValueObjectBase
     {
+        public object CommandParameter { get; set; }
+        public E_RowState RowState { get; set; }
     }
 }
