@@ -734,10 +734,7 @@ namespace Retail.DataLayer
 
 				inventoryTransList.ForEach(a =>
 				{
-					// This join checks only HDATE and HNO, not Store_CODE. When the result set
-					// holds several stores, a header can pick up detail lines from another store
-					// that has the same date and number.
-					a.InventoryTransDetailList = inventoryTransListDetail.FindAll(b => b.HDATE.Equals(a.HDATE) && b.HNO.Equals(a.HNO));
+					a.InventoryTransDetailList = inventoryTransListDetail.FindAll(b => b.Store_CODE.Equals(a.Store_CODE) && b.HDATE.Equals(a.HDATE) && b.HNO.Equals(a.HNO));
 				});
 
 				return inventoryTransList;

@@ -356,7 +356,7 @@ namespace Retail.DataLayer
                     // Serial-item commands are added right after their line's command so they
                     // execute in that order and can refer to the line command's values. This runs
                     // for every line, whatever its state.
-                    paramList.AddRange(new DLSerialItemTransaction().GetSaveParam(cmdParam, valueobject.SerialItemTransactionList));
+                    paramList.AddRange(new DLSerialItemTransaction().GetSaveParam(cmdParam, valueobject.SerialItemTransactionList).FindAll(p => p != null));
                 }
 
                 return paramList;
