@@ -47,12 +47,12 @@ namespace Retail.Object
         public string NetSales { get; set; }
         public string Note { get; set; }
         public string OrderStatus { get; set; }
-        public DLPOSAC POSACList { get; set; }
-        public DLPOSD POSDList { get; set; }
+        public List<POSAC> POSACList { get; set; }
+        public List<POSD> POSDList { get; set; }
         public List<POSH> POSHList { get; set; }
         public POSH_EINVOICE POSH_EINVOICE { get; set; }
         public string POSName { get; set; }
-        public DLPOSTAX POSTAXList { get; set; }
+        public List<POSTAX> POSTAXList { get; set; }
         public string POS_CODE { get; set; }
         public string PaymentBank { get; set; }
         public string PaymentCard { get; set; }
@@ -98,6 +98,6 @@ namespace Retail.Object
         public string TotalShipAmount { get; set; }
         public string UnitCodeBillType { get; set; }
         public string VoucherAmount { get; set; }
-        public DLVoucherEntry VoucherEntryList { get; set; }
+        public List<VoucherEntry> VoucherEntryList { get; set; }
     }
 }
