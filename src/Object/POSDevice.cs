@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class POSDevice
     {
+        /// <summary>기기 구분 (SettingType) 코드</summary>
+        public struct UnitCodeSettingType
+        {
+        }
+
         public string CommType { get; set; }
         public object CommandParameter { get; set; }
         public string DemoMode { get; set; }

@@ -8,7 +8,7 @@ namespace Retail.Object
     /// </summary>
     public class POSWorkDisplay
     {
-        public object CommandParameter { get; set; }
+        public Retail.DataAccess.CommandParameter CommandParameter { get; set; }
         public string DisableUserEdit { get; set; }
         public string DisplayClass { get; set; }
         public string DisplayClass1 { get; set; }

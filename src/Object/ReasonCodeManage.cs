@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class ReasonCodeManage
     {
+        /// <summary>사유 그룹 (CodeGroup) 코드</summary>
+        public struct UnitCodeCodeGroup
+        {
+        }
+
         public string CodeGroup { get; set; }
         public string CodeGroupName { get; set; }
         public string CodeName { get; set; }
