@@ -59,6 +59,7 @@ namespace Retail.DataLayer
                 // Attached to the record so GetSaveParam callers can later match results to this
                 // record.
                 valueObject.CommandParameter = cmdParam;
+                valueObject.CmdParamID = cmdParam.UniqueID;
 
                 return cmdParam;
             }

@@ -33,6 +33,7 @@ namespace Retail.DataLayer
                 param.AddParameter("@BatchNumber", ConvertUtil.Instance.ToInt32(valueObject.BatchNumber));
                 param.AddParameter("@Reg_Employee", valueObject.Reg_Employee);
                 valueObject.CommandParameter = param;
+                valueObject.CmdParamID = param.UniqueID;
 
                 return param;
             }

@@ -325,6 +325,7 @@ namespace Retail.DataLayer
 
                 /** 실행 **/
                 this.ExecProc(ref proclist);
+                this.SetSaveParam(reasonCodeTransactions);
 
                 /** value object rowstate reset **/
                 reasonCodeTransactions.ForEach(delegate (ReasonCodeTransaction reasonCodeTransaction)
