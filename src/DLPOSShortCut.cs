@@ -107,18 +107,7 @@ namespace Retail.DataLayer
 
         public CommandParameter Param_Delete(object obj)
         {
-            try
-            {
-                // IDataLayer member; SaveData sends no delete.
-                CommandParameter cmdParam = new CommandParameter("sp_PB_POSShortCut_Delete");
-                cmdParam.AddParameter("@ShortCutCode", ((POSShortCut)obj).ShortCutCode);
-
-                return cmdParam;
-            }
-            catch
-            {
-                throw;
-            }
+            throw new System.NotSupportedException();
         }
 
         public object GetData()

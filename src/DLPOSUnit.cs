@@ -270,21 +270,7 @@ namespace Retail.DataLayer
         }
         public CommandParameter Param_Delete(object obj)
         {
-            try
-            {
-                // IDataLayer member; SaveData sends no delete.
-                POSUnit posunit = (POSUnit)obj;
-                CommandParameter commandparam = new CommandParameter("sp_PB_POSUnit_Delete");
-                commandparam.AddParameter("@STORECODE", posunit.Store_CODE);
-                commandparam.AddParameter("@POSCODE", posunit.POS_CODE);
-                posunit.CommandParameter = commandparam;
-
-                return commandparam;
-            }
-            catch
-            {
-                throw;
-            }
+            throw new NotSupportedException();
         }
 
         /// <summary>
