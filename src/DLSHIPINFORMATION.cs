@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Retail.Object;
 using Retail.DataAccess;
-using RENRAVEL.Utils.SQLBackup;
 using System.Windows.Forms;
 using Retail.Util;
 using System.Collections.Generic;

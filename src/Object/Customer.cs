@@ -25,6 +25,8 @@ namespace Retail.Object
         public string CheckBool { get; set; }
         public string City { get; set; }
         public object CommandParameter { get; set; }
+        public CommissionManager CommissionManager { get; set; }
+        public CustomerMemorialDay CustomerMemorialDay { get; set; }
         public CustomerPolicy CustomerPolicy { get; set; }
         public List<CustomerPolicy> CustomerPolicyList { get; set; }
         public CustomerSaleTotal CustomerSaleTotal { get; set; }
@@ -52,7 +54,7 @@ namespace Retail.Object
         public List<POSAcount> POSAcountList { get; set; }
         public string Phone { get; set; }
         public string PublicCHK { get; set; }
-        public bool PublicCHKName { get; set; }
+        public string PublicCHKName { get; set; }
         public PurchaseSaleTotal PurchaseSaleTotal { get; set; }
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }
@@ -69,5 +71,13 @@ namespace Retail.Object
         public string UserGroup { get; set; }
         public string UserGroupName { get; set; }
         public string ZIP { get; set; }
+
+        public struct UnitCodeType
+        {
+            public static UnitCodeValue Store = new UnitCodeValue { OrderNo = 1, Value = "S" };
+            public static UnitCodeValue Vendor = new UnitCodeValue { OrderNo = 2, Value = "C" };
+            public static UnitCodeValue Employee = new UnitCodeValue { OrderNo = 3, Value = "E" };
+            public static UnitCodeValue Member = new UnitCodeValue { OrderNo = 4, Value = "M" };
+        }
     }
 }

@@ -43,7 +43,7 @@ namespace Retail.Object
         public string Note { get; set; }
         public string Phone { get; set; }
         public string PublicCHK { get; set; }
-        public bool PublicCHKName { get; set; }
+        public string PublicCHKName { get; set; }
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }
         public E_RowState RowState { get; set; }

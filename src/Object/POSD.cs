@@ -29,6 +29,7 @@ namespace Retail.Object
         public int SNO { get; set; }
         public decimal SalesFullPrice { get; set; }
         public decimal SalesPrice { get; set; }
+        public string ShippingStatus { get; set; }
         public decimal StandardCost { get; set; }
         public string Store_CODE { get; set; }
         public string StyleItemCode { get; set; }

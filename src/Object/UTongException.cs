@@ -1,12 +1,15 @@
 using System;
-using System.Collections.Generic;
 
 namespace Retail.Object
 {
     /// <summary>
-    /// UTongException Value Object
+    /// 화면에 그대로 보일 업무 메시지를 알리는 예외
     /// </summary>
-    public class UTongException
+    public class UTongException : Exception
     {
+        public UTongException(string message)
+            : base(message)
+        {
+        }
     }
 }
