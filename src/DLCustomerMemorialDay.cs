@@ -314,7 +314,7 @@ namespace Retail.DataLayer
                         return;
                     // The cast to CommandParameter requires that GetSaveParam or an sp_ method has
                     // already attached a command to this record.
-                    p.Customer_CODE = ((CommandParameter)((ValueObjectBase)p).CommandParameter).GetParameterValue("@Customer_CODE");
+                    p.Customer_CODE = ((CommandParameter)((ValueObjectBase)p).CommandParameter).GetParameterValue("@MEMBERCODE");
                 }));
                 customerMemorialDayList.ForEach((Action<CustomerMemorialDay>)(p => p.RowState = E_RowState.None));
             }

@@ -378,10 +378,10 @@ namespace Retail.DataLayer
                 {
                     if (p.RowState == E_RowState.Added)
                     {
-                        // Added policies read their code back from "@Customer_CODE" on the command
+                        // Added policies read their code back from "@MEMBERCODE" on the command
                         // attached during GetSaveParam, so this must run after that batch has
                         // executed.
-                        p.Customer_CODE = ((CommandParameter)(p.CommandParameter)).GetParameterValue("@Customer_CODE");
+                        p.Customer_CODE = ((CommandParameter)(p.CommandParameter)).GetParameterValue("@MEMBERCODE");
                     }
                 });
 
