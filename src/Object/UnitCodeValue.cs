@@ -1,7 +1,7 @@
 namespace Retail.Object
 {
     /// <summary>
-    /// 코드 목록의 한 값: 저장 값(Value), 이름의 언어 코드(Code), 순서(OrderNo)
+    /// 코드 값 하나: 저장되는 값(Value), 이름의 언어 코드(Code), 보이는 순서(OrderNo)
     /// </summary>
     public class UnitCodeValue
     {
