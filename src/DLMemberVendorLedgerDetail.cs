@@ -42,7 +42,7 @@ namespace Retail.DataLayer
             return c;
         }
 
-        public CommandParameter Param_Insert(Object obj)
+        public CommandParameter Param_Insert(object obj)
         {
             try
             {
@@ -68,16 +68,21 @@ namespace Retail.DataLayer
             }
         }
 
-        public CommandParameter Param_Update(Object obj)
+        public CommandParameter Param_Update(object obj)
         {
             return null;
         }
 
-        public CommandParameter Param_Delete(Object obj)
+        public CommandParameter Param_Delete(object obj)
         {
             return null;
         }
 
+
+        public object GetData()
+        {
+            return null;
+        }
 
         public object GetData(string Store_CODE, string Member_CODE, string Start_Date, string End_Date)
         {

@@ -6,7 +6,7 @@ namespace Retail.Object
     /// <summary>
     /// Customer Value Object
     /// </summary>
-    public class Customer
+    public class Customer : ValueObjectBase
     {
         public string AccountNo { get; set; }
         public string Address { get; set; }
@@ -24,10 +24,12 @@ namespace Retail.Object
         public string CashBillNumber { get; set; }
         public string CheckBool { get; set; }
         public string City { get; set; }
-        public object CommandParameter { get; set; }
+        public CommissionManager CommissionManager { get; set; }
+        public CustomerMemorialDay CustomerMemorialDay { get; set; }
         public CustomerPolicy CustomerPolicy { get; set; }
         public List<CustomerPolicy> CustomerPolicyList { get; set; }
         public CustomerSaleTotal CustomerSaleTotal { get; set; }
+        public CustomerType CustomerType { get; set; }
         public string Customer_CODE { get; set; }
         public string DESC1 { get; set; }
         public string DESC2 { get; set; }
@@ -35,6 +37,7 @@ namespace Retail.Object
         public string DMCHK { get; set; }
         public string EmployeeName { get; set; }
         public string Fax { get; set; }
+        public List<FingerPrint> FingerPrintList { get; set; }
         public string FirstName { get; set; }
         public string HIDE { get; set; }
         public string IDNO { get; set; }
@@ -52,7 +55,7 @@ namespace Retail.Object
         public List<POSAcount> POSAcountList { get; set; }
         public string Phone { get; set; }
         public string PublicCHK { get; set; }
-        public bool PublicCHKName { get; set; }
+        public string PublicCHKName { get; set; }
         public PurchaseSaleTotal PurchaseSaleTotal { get; set; }
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }
@@ -69,5 +72,12 @@ namespace Retail.Object
         public string UserGroup { get; set; }
         public string UserGroupName { get; set; }
         public string ZIP { get; set; }
+
+        /// <summary>UnitCodeType 코드</summary>
+        public class UnitCodeType
+        {
+            public static readonly CodeNameValue Personal = new CodeNameValue { Value = "1", Name = "Personal" };
+            public static readonly CodeNameValue Business = new CodeNameValue { Value = "2", Name = "Business" };
+        }
     }
 }

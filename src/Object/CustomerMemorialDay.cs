@@ -6,9 +6,8 @@ namespace Retail.Object
     /// <summary>
     /// CustomerMemorialDay Value Object
     /// </summary>
-    public class CustomerMemorialDay
+    public class CustomerMemorialDay : ValueObjectBase
     {
-        public object CommandParameter { get; set; }
         public string Customer_CODE { get; set; }
         public string MemorialDay1 { get; set; }
         public string MemorialDay2 { get; set; }

@@ -139,7 +139,6 @@ namespace Retail.Object
         public string UnAvailable { get; set; }
         public string UnitCode { get; set; }
         public string UnitCodeName { get; set; }
-        public string UnitCodePublicItem { get; set; }
         public string WarehouseCODE { get; set; }
         public string Warranty { get; set; }
         public string WeightCode { get; set; }
@@ -147,5 +146,12 @@ namespace Retail.Object
         public string WeightType { get; set; }
         public bool expiryAddReceiving { get; set; }
         public bool expiryAddSall { get; set; }
+
+        /// <summary>UnitCodePublicItem 코드</summary>
+        public class UnitCodePublicItem
+        {
+            public static readonly CodeNameValue NoUse = new CodeNameValue { Value = "0", Name = "No Use" };
+            public static readonly CodeNameValue Use = new CodeNameValue { Value = "1", Name = "Use" };
+        }
     }
 }

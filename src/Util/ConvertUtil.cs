@@ -119,5 +119,14 @@ namespace Retail.Util
             if (row == null || !row.Table.Columns.Contains(column)) return string.Empty;
             return ToString(row[column]);
         }
+
+        /// <summary>
+        /// row의 column 값을 문자열로. 그 column이 없는 row이면 defaultvalue.
+        /// </summary>
+        public string DataRowFieldValue(DataRow row, string column, string defaultvalue)
+        {
+            if (row == null || !row.Table.Columns.Contains(column)) return defaultvalue;
+            return ToString(row[column]);
+        }
     }
 }
