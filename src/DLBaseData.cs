@@ -240,7 +240,7 @@ namespace Retail.DataLayer
             {
                 return false;
             }
-            if (!dt.Columns.Contains(LoginLanguage.Instance.GetValue("2011")))
+            if (!dt.Columns.Contains(LoginLanguage.Instance.GetValue("2002")))
             {
                 return false;
             }

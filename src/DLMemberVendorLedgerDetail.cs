@@ -270,7 +270,7 @@ namespace Retail.DataLayer
 
                 #region 년월 SUM 계산
                 // This grouping runs on the list after daily sum rows were inserted. Those rows
-                // have no YYYYMM set, so they form their own group instead of being counted twice
+                // have an empty YYYYMM, so they form their own group instead of being counted twice
                 // in a month.
                 var query2 =
                   memberVendorLedgerDetailList
@@ -355,6 +355,7 @@ namespace Retail.DataLayer
                 Sum.Tax = decimal.Parse(Tax);
                 Sum.TotalAmount = decimal.Parse(TotalAmount);
                 Sum.FORMAT_HDATE = null;
+                Sum.HDATE = Sum.YYYYMM = string.Empty;
 
                 memberVendorLedgerDetailList.Insert(insertPosition, Sum);
             }

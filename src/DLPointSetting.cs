@@ -27,7 +27,7 @@ namespace Retail.DataLayer
                 cp.AddParameter("@PaymentType", paymenttype);
                 // The caller's display language is sent with the filter, so the name columns come
                 // back in the language of the logged-in employee.
-                cp.AddParameter("@LanguageField", ((Employee)LoginEmployee.Instance).UseLanguage);
+                cp.AddParameter("@LanguageField", ((Employee)LoginEmployee.Instance).UseLanguageField);
 
                 return cp;
             }
