@@ -942,9 +942,8 @@ namespace Retail.DataLayer
 
                         ds = GetProc(ref cmdParamList);
 
-                        // These fields are rebuilt on every list load. The new empty lists are
-                        // immediately replaced by the filled results, and nothing in the shown
-                        // code reads them afterwards.
+                        // These fields are rebuilt on every list load and merged into the members
+                        // by Merge.
                         m_customerPolicyList = new List<CustomerPolicy>();
                         m_customerTypeList = new List<CustomerType>();
                         m_customerMemorialDayList = new List<CustomerMemorialDay>();
@@ -955,7 +954,7 @@ namespace Retail.DataLayer
                         m_customerMemorialDayList = (List<CustomerMemorialDay>)new DLCustomerMemorialDay().FillData(ds.Tables[3]);
                         m_customerSaleTotalList = (List<CustomerSaleTotal>)new DLCustomerSaleTotal().FillData(ds.Tables[4]);
 
-                        return (List<Member>)FillData(ds.Tables[0]);
+                        return Merge((List<Member>)FillData(ds.Tables[0]));
                 }
 
                 // Proc types other than Compact and List return null.
@@ -992,7 +991,7 @@ namespace Retail.DataLayer
                 m_customerMemorialDayList = (List<CustomerMemorialDay>)new DLCustomerMemorialDay().FillData(ds.Tables[3]);
                 m_customerSaleTotalList = (List<CustomerSaleTotal>)new DLCustomerSaleTotal().FillData(ds.Tables[4]);
 
-                return (List<Member>)FillData(ds.Tables[0]);
+                return Merge((List<Member>)FillData(ds.Tables[0]));
             }
             catch
             {
@@ -1104,6 +1103,18 @@ namespace Retail.DataLayer
             {
                 throw;
             }
+        }
+
+        /// <summary>
+        /// Attaches the policy, type, memorial day and sale total lists of the last list load.
+        /// </summary>
+        private List<Member> Merge(List<Member> memberList)
+        {
+            new DLCustomerPolicy().Merge(memberList, m_customerPolicyList);
+            new DLCustomerType().Merge(memberList, m_customerTypeList);
+            new DLCustomerMemorialDay().Merge(memberList, m_customerMemorialDayList);
+            new DLCustomerSaleTotal().Merge(memberList, m_customerSaleTotalList);
+            return memberList;
         }
 
         public bool CheckDuplicateIDNO(string p)
