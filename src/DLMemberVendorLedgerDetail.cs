@@ -42,7 +42,7 @@ namespace Retail.DataLayer
             return c;
         }
 
-        public CommandParameter Param_Insert(Object obj)
+        public CommandParameter Param_Insert(object obj)
         {
             try
             {
@@ -68,16 +68,21 @@ namespace Retail.DataLayer
             }
         }
 
-        public CommandParameter Param_Update(Object obj)
+        public CommandParameter Param_Update(object obj)
         {
             return null;
         }
 
-        public CommandParameter Param_Delete(Object obj)
+        public CommandParameter Param_Delete(object obj)
         {
             return null;
         }
 
+
+        public object GetData()
+        {
+            return null;
+        }
 
         public object GetData(string Store_CODE, string Member_CODE, string Start_Date, string End_Date)
         {
@@ -265,7 +270,7 @@ namespace Retail.DataLayer
 
                 #region 년월 SUM 계산
                 // This grouping runs on the list after daily sum rows were inserted. Those rows
-                // have no YYYYMM set, so they form their own group instead of being counted twice
+                // have an empty YYYYMM, so they form their own group instead of being counted twice
                 // in a month.
                 var query2 =
                   memberVendorLedgerDetailList
@@ -350,6 +355,7 @@ namespace Retail.DataLayer
                 Sum.Tax = decimal.Parse(Tax);
                 Sum.TotalAmount = decimal.Parse(TotalAmount);
                 Sum.FORMAT_HDATE = null;
+                Sum.HDATE = Sum.YYYYMM = string.Empty;
 
                 memberVendorLedgerDetailList.Insert(insertPosition, Sum);
             }

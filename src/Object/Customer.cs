@@ -28,6 +28,7 @@ namespace Retail.Object
         public CommissionManager CommissionManager { get; set; }
         public CustomerMemorialDay CustomerMemorialDay { get; set; }
         public CustomerPolicy CustomerPolicy { get; set; }
+        public CustomerType CustomerType { get; set; }
         public List<CustomerPolicy> CustomerPolicyList { get; set; }
         public CustomerSaleTotal CustomerSaleTotal { get; set; }
         public string Customer_CODE { get; set; }
@@ -37,6 +38,7 @@ namespace Retail.Object
         public string DMCHK { get; set; }
         public string EmployeeName { get; set; }
         public string Fax { get; set; }
+        public List<FingerPrint> FingerPrintList { get; set; }
         public string FirstName { get; set; }
         public string HIDE { get; set; }
         public string IDNO { get; set; }

@@ -14,7 +14,6 @@ namespace Retail.Object
         public string CEOLastName { get; set; }
         public string CEOMiddleName { get; set; }
         public string CEOName { get; set; }
-        public CustomerType CustomerType { get; set; }
         public string DeliveryCode { get; set; }
         public string DeliveryName { get; set; }
         public string DeliverySerialNo { get; set; }
