@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using Retail.DataAccess;
 using Retail.Object;
-using RENRAVEL.Utils.SQLBackup;
 using Retail.Util;
 
 

@@ -1237,7 +1237,7 @@ namespace Retail.DataLayer
             {
                 List<CommandParameter> cmdParamList = new List<CommandParameter>();
                 cmdParamList.Add(sp_Item_Get(itemcode));
-                DataSet ds = GetDataSetProc(ref cmdParamList);
+                GetDataSetProc(ref cmdParamList);
                 // The result is taken from the command's own DataSet through
                 // FillData(CommandParameter). The cast assumes sp_PB_Item_Get, which yields a
                 // List<Item>.

@@ -6,7 +6,7 @@ namespace Retail.DataLayer
     using System.Collections.Generic;
     using System.Data;
 
-    public class DLItemAlias : CDataLayerBase, IDataLayer
+    public class DLItemAlias : CDataLayerBase
     {
         public DLItemAlias()
         {

@@ -9,6 +9,12 @@ namespace Retail.Object
     {
         public List<BASD> m_BASDList = new List<BASD>();
 
+        /// <summary>코드의 이름. 없으면 빈 문자열</summary>
+        public string this[string code]
+        {
+            get { return GetBASD(code).Name ?? string.Empty; }
+        }
+
         /// <summary>코드의 BASD. 없으면 빈 BASD</summary>
         public BASD GetBASD(string code)
         {

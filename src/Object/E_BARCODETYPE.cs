@@ -1,12 +1,9 @@
-using System;
-using System.Collections.Generic;
-
 namespace Retail.Object
 {
     /// <summary>
-    /// E_BARCODETYPE Value Object
+    /// 바코드 종류. 품목의 BarcodeType 값이 이 Enum의 값이다.
     /// </summary>
-    public class E_BARCODETYPE
+    public enum E_BARCODETYPE
     {
     }
 }

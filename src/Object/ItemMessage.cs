@@ -22,7 +22,15 @@ namespace Retail.Object
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }
         public E_RowState RowState { get; set; }
-        public string UnitCodeMessageKind { get; set; }
-        public string UnitCodeOpt { get; set; }
+
+        /// <summary>메시지 종류 코드</summary>
+        public class UnitCodeMessageKind : UnitCode<UnitCodeMessageKind>
+        {
+        }
+
+        /// <summary>메시지 옵션 코드</summary>
+        public class UnitCodeOpt : UnitCode<UnitCodeOpt>
+        {
+        }
     }
 }

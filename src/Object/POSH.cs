@@ -48,7 +48,7 @@ namespace Retail.Object
         public string Note { get; set; }
         public string OrderStatus { get; set; }
         public DLPOSAC POSACList { get; set; }
-        public DLPOSD POSDList { get; set; }
+        public List<POSD> POSDList { get; set; }
         public List<POSH> POSHList { get; set; }
         public POSH_EINVOICE POSH_EINVOICE { get; set; }
         public string POSName { get; set; }

@@ -15,7 +15,7 @@ namespace Retail.Object
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }
         public E_RowState RowState { get; set; }
-        public List<object> TaxLocationAliasList { get; set; }
+        public List<TaxLocationAlias> TaxLocationAliasList { get; set; }
         public string TaxLocation_CODE { get; set; }
         public string Type { get; set; }
     }

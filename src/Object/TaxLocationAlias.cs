@@ -9,6 +9,7 @@ namespace Retail.Object
     public class TaxLocationAlias
     {
         public string Arias { get; set; }
+        public string CmdParamID { get; set; }
         public object CommandParameter { get; set; }
         public string HIDE { get; set; }
         public string INO { get; set; }
