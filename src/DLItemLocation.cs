@@ -142,6 +142,7 @@ namespace Retail.DataLayer
                     Store_CODE = ConvertUtil.Instance.ToString(dr["Store_CODE"]),
                     Warehouse_CODE = ConvertUtil.Instance.ToString(dr["Warehouse_CODE"]),
                     Item_CODE = ConvertUtil.Instance.ToString(dr["Item_CODE"]),
+                    DisplayLocationCode = ConvertUtil.Instance.ToString(dr["DisplayLocationCode"]),
                     ProcessType = ConvertUtil.Instance.ToString(dr["ProcessType"]),
                     Reg_Employee = ConvertUtil.Instance.ToString(dr["Reg_Employee"]),
                     Reg_Date = ConvertUtil.Instance.ToString(dr["Reg_Date"]),

@@ -83,6 +83,7 @@ namespace Retail.DataLayer
                 param.AddParameter("@Reg_Employee", LoginEmployee.Instance.Employee_CODE);
 
                 valueObject.CommandParameter = param;
+                valueObject.CmdParamID = param.UniqueID;
 
                 return param;
             }
