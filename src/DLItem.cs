@@ -2036,7 +2036,7 @@ namespace Retail.DataLayer
 
                         // An image with no item code is given the item's code first, so the image
                         // command refers to this item.
-                        if (string.IsNullOrEmpty(valueObject.ItemImage.Item_CODE.ToString()))
+                        if (string.IsNullOrEmpty(valueObject.ItemImage.Item_CODE))
                         {
                             valueObject.ItemImage.Item_CODE = valueObject.Item_CODE;
                         }

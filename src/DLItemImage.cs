@@ -192,7 +192,7 @@ namespace Retail.DataLayer
                 ItemImage valueobject = new ItemImage
                 {
                     Item_CODE = ConvertUtil.Instance.ToString(dr["Item_CODE"]),
-                    Image = (byte[])dr["Image"],
+                    Image = dr["Image"] as byte[],
                     Reg_Employee = VarObject.g_EmployeeInfo.GetEmployeeName(ConvertUtil.Instance.ToString(dr["Reg_Employee"])),
                     Reg_Date = ConvertUtil.Instance.ToString(dr["Reg_Date"]),
                     HIDE = ConvertUtil.Instance.ToString(dr["HIDE"])

@@ -116,6 +116,9 @@ namespace Retail.DataLayer.Tests
             item.RowState = E_RowState.Deleted;
             dl.SaveData(item);
             Assert.Empty(db.Database.Tables["Item"].Rows);
+
+            Item changed = new Item { Item_CODE = "I5", RowState = E_RowState.Modified, StoreItemPromotion = new StoreItemPromotion { Store_CODE = "" } };
+            Assert.Equal("I5", dl.GetSaveParam(changed)[1].GetParameterValue("@Item_CODE"));
         }
 
         [Fact]
@@ -206,6 +209,8 @@ namespace Retail.DataLayer.Tests
             StandInDatabase db = TestDatabase.Open();
             db.AddRow("ItemImage", "Item_CODE", "P1", "Image", new byte[] { 9 }, "Reg_Employee", "E01", "Reg_Date", "", "HIDE", "0");
             DLItemImage dl = new DLItemImage();
+            db.AddRow("ItemImage", "Item_CODE", "P2", "Image", DBNull.Value);
+            Assert.Null(((List<ItemImage>)dl.GetData("P2")).Single().Image);
 
             List<ItemImage> images = (List<ItemImage>)dl.GetData("P1");
             Assert.Equal(E_RowState.Search, images.Single().RowState);
