@@ -1237,7 +1237,7 @@ namespace Retail.DataLayer
             {
                 List<CommandParameter> cmdParamList = new List<CommandParameter>();
                 cmdParamList.Add(sp_Item_Get(itemcode));
-                DataSet ds = GetDataSetProc(ref cmdParamList);
+                GetDataSetProc(ref cmdParamList);
                 // The result is taken from the command's own DataSet through
                 // FillData(CommandParameter). The cast assumes sp_PB_Item_Get, which yields a
                 // List<Item>.
@@ -2036,7 +2036,7 @@ namespace Retail.DataLayer
 
                         // An image with no item code is given the item's code first, so the image
                         // command refers to this item.
-                        if (string.IsNullOrEmpty(valueObject.ItemImage.Item_CODE.ToString()))
+                        if (string.IsNullOrEmpty(valueObject.ItemImage.Item_CODE))
                         {
                             valueObject.ItemImage.Item_CODE = valueObject.Item_CODE;
                         }
