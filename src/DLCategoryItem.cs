@@ -5,7 +5,7 @@ using Retail.DataAccess;
 
 namespace Retail.DataLayer
 {
-    public class DLCategoryItem: CDataLayerBase, IDataLayer
+    public class DLCategoryItem: CDataLayerBase
     {
         /// <summary>
         /// 소분류명을 가져오는 Procedure

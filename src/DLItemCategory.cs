@@ -7,7 +7,7 @@ namespace Retail.DataLayer
     using System.Collections.Generic;
     using System.Data;
 
-    public class DLItemCategory : CDataLayerBase, IDataLayer
+    public class DLItemCategory : CDataLayerBase
     {
         public object FillData(object obj)
         {

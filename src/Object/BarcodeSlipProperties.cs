@@ -9,7 +9,7 @@ namespace Retail.Object
     public class BarcodeSlipProperties
     {
         public string DataFor { get; set; }
-        public string Enabled { get; set; }
+        public bool Enabled { get; set; }
         public string Height { get; set; }
         public string TemplateId { get; set; }
         public string X { get; set; }

@@ -8,7 +8,7 @@ namespace Retail.Object
     /// </summary>
     public class DisplayLocation
     {
-        public object CommandParameter { get; set; }
+        public Retail.DataAccess.CommandParameter CommandParameter { get; set; }
         public string DisplayLocationCode { get; set; }
         public string HIDE { get; set; }
         public string Location1 { get; set; }

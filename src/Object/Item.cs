@@ -17,7 +17,7 @@ namespace Retail.Object
         public string BarcodeTypeName { get; set; }
         public List<object> Batches { get; set; }
         public string BeginQty { get; set; }
-        public List<object> BoxItemList { get; set; }
+        public List<SetItem> BoxItemList { get; set; }
         public string CategoryCode { get; set; }
         public string CheckBool { get; set; }
         public object CommandParameter { get; set; }
@@ -48,7 +48,7 @@ namespace Retail.Object
         public string InventoryStateName { get; set; }
         public bool IsService { get; set; }
         public List<object> ItemAliasList { get; set; }
-        public List<object> ItemCommissionList { get; set; }
+        public List<ItemCommission> ItemCommissionList { get; set; }
         public string ItemGroup { get; set; }
         public string ItemGroupName { get; set; }
         public ItemImage ItemImage { get; set; }
@@ -111,7 +111,7 @@ namespace Retail.Object
         public string SaleTotal { get; set; }
         public List<SerialItem> SerialItemList { get; set; }
         public string SerialMultiSection { get; set; }
-        public List<object> SetItemList { get; set; }
+        public List<SetItem> SetItemList { get; set; }
         public string SmallCategoryCode { get; set; }
         public string SmallCategoryName { get; set; }
         public string Standard { get; set; }
@@ -131,11 +131,11 @@ namespace Retail.Object
         public StyleItem StyleItem { get; set; }
         public StyleItem StyleItem2 { get; set; }
         public StyleItem StyleItem3 { get; set; }
-        public List<object> StyleItemList { get; set; }
+        public List<SetItem> StyleItemList { get; set; }
         public string StyleNameString { get; set; }
         public string StyleStandardString { get; set; }
         public Subscription Subscription { get; set; }
-        public List<object> SubstitutesItemList { get; set; }
+        public List<SubstitutesItem> SubstitutesItemList { get; set; }
         public string UnAvailable { get; set; }
         public string UnitCode { get; set; }
         public string UnitCodeName { get; set; }

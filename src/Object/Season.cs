@@ -6,10 +6,9 @@ namespace Retail.Object
     /// <summary>
     /// Season Value Object
     /// </summary>
-    public class Season
+    public class Season : ValueObjectBase
     {
         public string BasicDate { get; set; }
-        public object CommandParameter { get; set; }
         public string FinishDate { get; set; }
         public string Format_BasicData { get; set; }
         public string Format_FinishDate { get; set; }

@@ -6,11 +6,10 @@ namespace Retail.Object
     /// <summary>
     /// SeasonSetting Value Object
     /// </summary>
-    public class SeasonSetting
+    public class SeasonSetting : ValueObjectBase
     {
         public string AfterAddValue { get; set; }
         public string BeforeAddValue { get; set; }
-        public object CommandParameter { get; set; }
         public string EmployeeName { get; set; }
         public string HIDE { get; set; }
         public string MoonSetting { get; set; }

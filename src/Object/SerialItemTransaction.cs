@@ -8,7 +8,43 @@ namespace Retail.Object
     /// </summary>
     public class SerialItemTransaction
     {
+        public string BillNumber { get; set; }
+        public string BillSection { get; set; }
+        public string BillSectionName { get; set; }
+        public object CommandParameter { get; set; }
+        public string HDATE { get; set; }
+        public string HIDE { get; set; }
+        public string HdateFormat { get; set; }
         public string Item_CODE { get; set; }
+        public string Quantity { get; set; }
+        public string Reg_Date { get; set; }
+        public string Reg_Employee { get; set; }
+        public string Reg_EmployeeName { get; set; }
+        public E_RowState RowState { get; set; }
+        public string SerialNo1 { get; set; }
+        public string SerialNo2 { get; set; }
+        public string SerialNo3 { get; set; }
+        public string Status { get; set; }
+        public string StoreName { get; set; }
         public string Store_CODE { get; set; }
+        public string TargetStoreName { get; set; }
+        public string TargetWarehouseName { get; set; }
+        public string Target_Store { get; set; }
+        public string Target_Warehouse { get; set; }
+        public string WarehouseName { get; set; }
+        public string Warehouse_CODE { get; set; }
+        public DateTime WarrantExpires { get; set; }
+
+        /// <summary>
+        /// Names of the bill sections
+        /// </summary>
+        public class UnitCodeBillSection
+        {
+            /// <summary>No bill-section names are kept here: a code is shown as its own name.</summary>
+            public static string Name(string code)
+            {
+                return code;
+            }
+        }
     }
 }

@@ -4,9 +4,13 @@ using System.Collections.Generic;
 namespace Retail.Object
 {
     /// <summary>
-    /// UTongException Value Object
+    /// Error raised by the data layer for a call it cannot serve
     /// </summary>
-    public class UTongException
+    public class UTongException : Exception
     {
+        public UTongException(string message)
+            : base(message)
+        {
+        }
     }
 }

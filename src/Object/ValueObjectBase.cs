@@ -8,5 +8,6 @@ namespace Retail.Object
     /// </summary>
     public class ValueObjectBase
     {
+        public object CommandParameter { get; set; }
     }
 }

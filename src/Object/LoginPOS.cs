@@ -1,0 +1,39 @@
+using System;
+
+namespace Retail.Object
+{
+    /// <summary>
+    /// 로그인한 POS (Singleton). POS 화면이 시작과 영업 개시 때 채운다.
+    /// </summary>
+    public class LoginPOS
+    {
+        private static readonly LoginPOS m_Instance = new LoginPOS();
+        public static LoginPOS Instance { get { return m_Instance; } }
+
+        private LoginPOS()
+        {
+        }
+
+        /// <summary>현재 배치(교대) 번호</summary>
+        public string BatchNumber { get; set; }
+
+        /// <summary>영업일 (yyyyMMdd). 비어 있으면 오늘</summary>
+        public string BillHDATE { get; set; }
+
+        public string POSCode { get; set; }
+
+        public string StoreCode { get; set; }
+
+        /// <summary>전표에 쓰는 영업일 (yyyyMMdd)</summary>
+        public string GetBillHDATE()
+        {
+            return string.IsNullOrEmpty(BillHDATE) ? DateTime.Now.ToString("yyyyMMdd") : BillHDATE;
+        }
+
+        /// <summary>현재 배치 번호</summary>
+        public string GetBatchNumber()
+        {
+            return BatchNumber;
+        }
+    }
+}
