@@ -169,7 +169,7 @@ namespace Retail.DataLayer
                     Item_CODE = ConvertUtil.Instance.ToString(dr["Item_CODE"]),
                     SubItem = ConvertUtil.Instance.ToString(dr["SubItem"]),
                     SubQty = ConvertUtil.Instance.ToString(dr["SubQty"], "0"),
-                    Reg_Employee = VarObject.g_EmployeeInfo.GetEmployeeName(ConvertUtil.Instance.ToString(dr["Reg_Date"])),
+                    Reg_Employee = VarObject.g_EmployeeInfo.GetEmployeeName(ConvertUtil.Instance.ToString(dr["Reg_Employee"])),
                     Reg_Date = ConvertUtil.Instance.ToString(dr["Reg_Date"]),
                     HIDE = ConvertUtil.Instance.ToString(dr["HIDE"])
                 };

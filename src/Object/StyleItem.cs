@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class StyleItem
     {
+        public StyleItem()
+        {
+            StyleCategoryBracketList = new List<StyleCategoryBracket>();
+        }
+
         public object CommandParameter { get; set; }
         public string HIDE { get; set; }
         public string Memo { get; set; }
