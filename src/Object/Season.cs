@@ -15,7 +15,6 @@ namespace Retail.Object
         public string Format_StartDate { get; set; }
         public string HIDE { get; set; }
         public string Reg_Employee { get; set; }
-        public E_RowState RowState { get; set; }
         public string SeasonCode { get; set; }
         public string StartDate { get; set; }
         public string YYYY { get; set; }

@@ -16,7 +16,6 @@ namespace Retail.Object
         public string MoonSettingName { get; set; }
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }
-        public E_RowState RowState { get; set; }
         public string SeasonCode { get; set; }
         public List<Season> SeasonList { get; set; }
         public string SeasonName { get; set; }

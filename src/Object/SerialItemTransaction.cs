@@ -8,9 +8,30 @@ namespace Retail.Object
     /// </summary>
     public class SerialItemTransaction
     {
+        /// <summary>
+        /// 전표구분 코드와 이름
+        /// </summary>
+        public static class UnitCodeBillSection
+        {
+            /// <summary>
+            /// Names by bill section code, filled by the program.
+            /// </summary>
+            public static Dictionary<string, string> Names = new Dictionary<string, string>();
+
+            /// <summary>
+            /// The name of a bill section code; the code itself when it has no name.
+            /// </summary>
+            public static string Name(string code)
+            {
+                string name;
+                return code != null && Names.TryGetValue(code, out name) ? name : code;
+            }
+        }
+
         public string BillNumber { get; set; }
         public string BillSection { get; set; }
         public string BillSectionName { get; set; }
+        public bool Checked { get; set; }
         public object CommandParameter { get; set; }
         public string HDATE { get; set; }
         public string HIDE { get; set; }
@@ -34,17 +55,5 @@ namespace Retail.Object
         public string WarehouseName { get; set; }
         public string Warehouse_CODE { get; set; }
         public DateTime WarrantExpires { get; set; }
-
-        /// <summary>
-        /// Names of the bill sections
-        /// </summary>
-        public class UnitCodeBillSection
-        {
-            /// <summary>No bill-section names are kept here: a code is shown as its own name.</summary>
-            public static string Name(string code)
-            {
-                return code;
-            }
-        }
     }
 }

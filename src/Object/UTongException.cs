@@ -1,10 +1,9 @@
 using System;
-using System.Collections.Generic;
 
 namespace Retail.Object
 {
     /// <summary>
-    /// Error raised by the data layer for a call it cannot serve
+    /// 업무 규칙 위반을 알리는 예외
     /// </summary>
     public class UTongException : Exception
     {

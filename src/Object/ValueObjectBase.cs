@@ -9,5 +9,6 @@ namespace Retail.Object
     public class ValueObjectBase
     {
         public object CommandParameter { get; set; }
+        public E_RowState RowState { get; set; }
     }
 }
