@@ -8,6 +8,18 @@ namespace Retail.Object
     /// </summary>
     public class Item
     {
+        public Item()
+        {
+            Batches = new List<BatchExpiry>();
+            BoxItemList = new List<SetItem>();
+            ItemAliasList = new List<ItemAlias>();
+            ItemCommissionList = new List<ItemCommission>();
+            ItemImage = new ItemImage();
+            SetItemList = new List<SetItem>();
+            StyleItemList = new List<SetItem>();
+            SubstitutesItemList = new List<SubstitutesItem>();
+        }
+
         public string AdminStore { get; set; }
         public string AdminStoreName { get; set; }
         public string AliasCode { get; set; }
@@ -15,7 +27,7 @@ namespace Retail.Object
         public string Barcode { get; set; }
         public string BarcodeType { get; set; }
         public string BarcodeTypeName { get; set; }
-        public List<object> Batches { get; set; }
+        public List<BatchExpiry> Batches { get; set; }
         public string BeginQty { get; set; }
         public List<SetItem> BoxItemList { get; set; }
         public string CategoryCode { get; set; }
@@ -47,7 +59,7 @@ namespace Retail.Object
         public string InventoryState { get; set; }
         public string InventoryStateName { get; set; }
         public bool IsService { get; set; }
-        public List<object> ItemAliasList { get; set; }
+        public List<ItemAlias> ItemAliasList { get; set; }
         public List<ItemCommission> ItemCommissionList { get; set; }
         public string ItemGroup { get; set; }
         public string ItemGroupName { get; set; }
@@ -139,7 +151,6 @@ namespace Retail.Object
         public string UnAvailable { get; set; }
         public string UnitCode { get; set; }
         public string UnitCodeName { get; set; }
-        public string UnitCodePublicItem { get; set; }
         public string WarehouseCODE { get; set; }
         public string Warranty { get; set; }
         public string WeightCode { get; set; }
@@ -147,5 +158,15 @@ namespace Retail.Object
         public string WeightType { get; set; }
         public bool expiryAddReceiving { get; set; }
         public bool expiryAddSall { get; set; }
+
+        /// <summary>할인 사용 코드 (InventoryManage도 이 코드로 이름을 읽는다)</summary>
+        public class UnitCodeDiscountUse : UnitCode<UnitCodeDiscountUse>
+        {
+        }
+
+        /// <summary>공용 품목 코드</summary>
+        public class UnitCodePublicItem : UnitCode<UnitCodePublicItem>
+        {
+        }
     }
 }
