@@ -217,7 +217,9 @@ namespace Retail.DataLayer.Tests
             Assert.False(UWaitMessageBoxThread.m_IsLoad);
 
             UWaitMessageBoxThread.Show("Saving", true);
-            Assert.True(SpinWait.SpinUntil(() => Application.OpenForms.OfType<UWaitMessageBox>().Any(), 10000));
+            // Shown once the box has loaded and listens for the close event.
+            var doClose = typeof(UWaitMessageBox).GetField("DoClose", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            Assert.True(SpinWait.SpinUntil(() => doClose.GetValue(null) != null, 10000));
             UWaitMessageBoxThread.Close(true);
             Assert.True(SpinWait.SpinUntil(() => !Application.OpenForms.OfType<UWaitMessageBox>().Any(), 10000));
             Assert.False(UWaitMessageBoxThread.m_IsLoad);

@@ -160,12 +160,12 @@ namespace Retail.Object
         public bool expiryAddSall { get; set; }
 
         /// <summary>할인 사용 코드 (InventoryManage도 이 코드로 이름을 읽는다)</summary>
-        public class UnitCodeDiscountUse
+        public class UnitCodeDiscountUse : UnitCode<UnitCodeDiscountUse>
         {
         }
 
         /// <summary>공용 품목 코드</summary>
-        public class UnitCodePublicItem
+        public class UnitCodePublicItem : UnitCode<UnitCodePublicItem>
         {
             public static readonly UnitCodeValue NoUse = new UnitCodeValue { Value = "0" };
             public static readonly UnitCodeValue Use = new UnitCodeValue { Value = "1" };

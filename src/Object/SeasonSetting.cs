@@ -6,18 +6,16 @@ namespace Retail.Object
     /// <summary>
     /// SeasonSetting Value Object
     /// </summary>
-    public class SeasonSetting
+    public class SeasonSetting : ValueObjectBase
     {
         public string AfterAddValue { get; set; }
         public string BeforeAddValue { get; set; }
-        public object CommandParameter { get; set; }
         public string EmployeeName { get; set; }
         public string HIDE { get; set; }
         public string MoonSetting { get; set; }
         public string MoonSettingName { get; set; }
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }
-        public E_RowState RowState { get; set; }
         public string SeasonCode { get; set; }
         public List<Season> SeasonList { get; set; }
         public string SeasonName { get; set; }
