@@ -34,9 +34,7 @@ namespace Retail.DataLayer
                 Param.AddParameter("@Warehouse_CODE", ConvertUtil.Instance.ToString(layaway.Warehouse_CODE));
                 Param.AddParameter("@Item_CODE", ConvertUtil.Instance.ToString(layaway.Item_CODE));
                 Param.AddParameter("@Quantity", ConvertUtil.Instance.ToDecimal(layaway.Quantity));
-                // The customer is the logged-in user cast to Customer, not layaway.Customer_CODE;
-                // the cast throws if that user is not a Customer.
-                Param.AddParameter("@Customer_CODE", ((Customer)LoginEmployee.Instance).Customer_CODE);
+                Param.AddParameter("@Customer_CODE", ConvertUtil.Instance.ToString(layaway.Customer_CODE));
                 Param.AddParameter("@Deposit", ConvertUtil.Instance.ToDecimal(layaway.Deposit));
 
                 // Kept on the entity so the caller can find this call again after the batch runs.

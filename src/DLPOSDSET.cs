@@ -10,7 +10,7 @@ namespace Retail.DataLayer
     /// Read-only mapper for POSDSET rows. Through IDataLayer it returns object, so callers cast the
     /// result.
     /// </summary>
-    public class DLPOSDSET : CDataLayerBase, IDataLayer
+    public class DLPOSDSET : CDataLayerBase
     {
         #region FillData
         /// <summary>

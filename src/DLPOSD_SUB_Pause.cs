@@ -66,6 +66,7 @@ namespace Retail.DataLayer
                 // Storing the parameter on the object ties it to this command, so SaveData can
                 // find the output value through CmdParamID.
                 sub.CommandParameter = param;
+                sub.CmdParamID = param.UniqueID;
                 return param;
             }
             catch (Exception)
