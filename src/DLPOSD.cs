@@ -774,7 +774,7 @@ namespace Retail.DataLayer
 												  .FindAll(p => p.HDATE.Equals(pOSD.HDATE))
 												  .FindAll(p => p.BillType.Equals(pOSD.BillType))
 												  .FindAll(p => p.HNO.Equals(pOSD.HNO))
-												  .FindAll(p => p.SNO.Equals(pOSD.SNO))
+												  .FindAll(p => p.SNO.Equals(ConvertUtil.Instance.ToString(pOSD.SNO)))
 												  .FindAll(p => p.Item_CODE.Equals(pOSD.Item_CODE));
 				});
 			}

@@ -1017,14 +1017,12 @@ namespace Retail.DataLayer
 				// so they appear with the bill's items.
 				if (ConvertUtil.Instance.ToDecimal(posh.CreditAmount) != 0)
 				{
-					POSD dummyCreditposd = new DLPOSD().GetReceiveCredit(posh.CreditAmount, posh.Customer_CODE, posh.BillType, POSD.E_ItemKind.AccountRec);
+					POSD dummyCreditposd = new DLPOSD().GetReceiveCredit(posh.Customer_CODE, posh.CreditAmount, posh.BillType, POSD.E_ItemKind.AccountRec);
 					posh.POSDList.Add(dummyCreditposd);
 				}
 
                 if (ConvertUtil.Instance.ToDecimal(posh.StoreCreditPayment) != 0)
 				{
-					// This overload takes the customer code before the amount, the reverse of the
-					// call above. Keep the argument order as written.
 					POSD dummyStoreCreditposd = new DLPOSD().GetReceiveCredit(posh.Customer_CODE, posh.StoreCreditPayment, posh.BillType, POSD.E_ItemKind.StoreCreditPayment);
 					posh.POSDList.Add(dummyStoreCreditposd);
 				}

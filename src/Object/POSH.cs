@@ -8,6 +8,13 @@ namespace Retail.Object
     /// </summary>
     public class POSH
     {
+        /// <summary>전표 종류 (BillType): 일반 판매 10, 대여 16</summary>
+        public struct UnitCodeBillType
+        {
+            public static UnitCodeValue SaleBasic = new UnitCodeValue { OrderNo = 1, Value = "10" };
+            public static UnitCodeValue Rental = new UnitCodeValue { OrderNo = 2, Value = "16" };
+        }
+
         public string AccountName { get; set; }
         public string Amount { get; set; }
         public string AmountTax { get; set; }
@@ -96,7 +103,6 @@ namespace Retail.Object
         public string Total { get; set; }
         public string TotalSales { get; set; }
         public string TotalShipAmount { get; set; }
-        public string UnitCodeBillType { get; set; }
         public string VoucherAmount { get; set; }
         public DLVoucherEntry VoucherEntryList { get; set; }
     }
