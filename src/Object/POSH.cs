@@ -15,6 +15,18 @@ namespace Retail.Object
             public static UnitCodeValue Rental = new UnitCodeValue { OrderNo = 2, Value = "16" };
         }
 
+        public POSH()
+        {
+            LayawayList = new List<Layaway>();
+            POSACList = new List<POSAC>();
+            POSDList = new List<POSD>();
+            POSH_EINVOICE = new POSH_EINVOICE();
+            POSTAXList = new List<POSTAX>();
+            ReasonCodeTransactionList = new List<ReasonCodeTransaction>();
+            SHIPINFOMATION = new SHIPINFOMATION();
+            VoucherEntryList = new List<VoucherEntry>();
+        }
+
         public string AccountName { get; set; }
         public string Amount { get; set; }
         public string AmountTax { get; set; }
@@ -46,7 +58,7 @@ namespace Retail.Object
         public string ItemCost { get; set; }
         public string LINK_ID { get; set; }
         public decimal LastBuyingPrice { get; set; }
-        public List<object> LayawayList { get; set; }
+        public List<Layaway> LayawayList { get; set; }
         public string Mail { get; set; }
         public string MailChk { get; set; }
         public string MemberName { get; set; }
@@ -54,12 +66,12 @@ namespace Retail.Object
         public string NetSales { get; set; }
         public string Note { get; set; }
         public string OrderStatus { get; set; }
-        public DLPOSAC POSACList { get; set; }
-        public DLPOSD POSDList { get; set; }
+        public List<POSAC> POSACList { get; set; }
+        public List<POSD> POSDList { get; set; }
         public List<POSH> POSHList { get; set; }
         public POSH_EINVOICE POSH_EINVOICE { get; set; }
         public string POSName { get; set; }
-        public DLPOSTAX POSTAXList { get; set; }
+        public List<POSTAX> POSTAXList { get; set; }
         public string POS_CODE { get; set; }
         public string PaymentBank { get; set; }
         public string PaymentCard { get; set; }
@@ -76,7 +88,7 @@ namespace Retail.Object
         public string PaymentPoint { get; set; }
         public string PaymentStoreCredit { get; set; }
         public string PhoneNumber { get; set; }
-        public List<object> ReasonCodeTransactionList { get; set; }
+        public List<ReasonCodeTransaction> ReasonCodeTransactionList { get; set; }
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }
         public string Reg_EmployeeName { get; set; }
@@ -104,6 +116,6 @@ namespace Retail.Object
         public string TotalSales { get; set; }
         public string TotalShipAmount { get; set; }
         public string VoucherAmount { get; set; }
-        public DLVoucherEntry VoucherEntryList { get; set; }
+        public List<VoucherEntry> VoucherEntryList { get; set; }
     }
 }

@@ -1,12 +1,15 @@
 using System;
-using System.Collections.Generic;
 
 namespace Retail.Object
 {
     /// <summary>
-    /// UTongException Value Object
+    /// 데이터 층이 처리할 수 없는 경우를 알리는 예외
     /// </summary>
-    public class UTongException
+    public class UTongException : Exception
     {
+        public UTongException(string message)
+            : base(message)
+        {
+        }
     }
 }

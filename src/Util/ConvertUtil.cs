@@ -94,19 +94,19 @@ namespace Retail.Util
             return value is TimeSpan ? (int)((TimeSpan)value).TotalMinutes : ToInt32(value);
         }
 
-        /// <summary>금액을 digits 자리로 반올림/올림/버림한다.</summary>
-        public decimal RoundAmount(object value, int digits, E_RoundType roundtype)
+        /// <summary>금액을 digits 자리로 반올림/올림/버림한 글 (값 객체의 금액은 글로 둔다).</summary>
+        public string RoundAmount(object value, int digits, E_RoundType roundtype)
         {
             decimal amount = ToDecimal(value);
             decimal scale = (decimal)Math.Pow(10, Math.Min(digits, 28));
             switch (roundtype)
             {
                 case E_RoundType.RoundUp:
-                    return Math.Ceiling(amount * scale) / scale;
+                    return ToString(Math.Ceiling(amount * scale) / scale);
                 case E_RoundType.RoundDown:
-                    return Math.Truncate(amount * scale) / scale;
+                    return ToString(Math.Truncate(amount * scale) / scale);
                 default:
-                    return Math.Round(amount, Math.Min(digits, 28), MidpointRounding.AwayFromZero);
+                    return ToString(Math.Round(amount, Math.Min(digits, 28), MidpointRounding.AwayFromZero));
             }
         }
         #endregion
