@@ -102,8 +102,9 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// Only rows in the Insert state produce a call. Modified and every other state add
-        /// nothing, so an empty or fully saved list yields an empty list.
+        /// Only rows in the Insert or Inserted state (as the slip's save marks them) produce a
+        /// call. Modified and every other state add nothing, so an empty or fully saved list
+        /// yields an empty list.
         /// </summary>
         public List<CommandParameter> GetSaveParam(CommandParameter headerparam,List<Layaway> layawaylist)
         {
@@ -114,6 +115,7 @@ namespace Retail.DataLayer
                 {
                     switch (Entity.RowState)
                     {
+                        case E_RowState.Inserted:
                         case E_RowState.Insert:
                             lstparamList.Add(sp_Layaway_Insert(headerparam,Entity));
                             break;

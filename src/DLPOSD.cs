@@ -550,6 +550,7 @@ namespace Retail.DataLayer
 				{
 					switch (posd.RowState)
 					{
+						case E_RowState.Inserted:
 						case E_RowState.Insert:
 							if (posd.ItemKind == POSD.E_ItemKind.Item)
 							{

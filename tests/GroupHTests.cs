@@ -95,9 +95,10 @@ namespace Retail.DataLayer.Tests
             StandInDatabase db = TestDatabase.Open();
             List<Layaway> list = new List<Layaway>
             {
-                new Layaway { SNO = 1, Warehouse_CODE = "W1", Item_CODE = "I1", Quantity = "2", Customer_CODE = "C7", Deposit = "10", RowState = E_RowState.Insert },
+                new Layaway { SNO = 1, Warehouse_CODE = "W1", Item_CODE = "I1", Quantity = "2", Customer_CODE = "C7", Deposit = "10", RowState = E_RowState.Inserted },
                 new Layaway { SNO = 2, Item_CODE = "I2", RowState = E_RowState.Modified },
                 new Layaway { SNO = 3, Item_CODE = "I3", RowState = E_RowState.ReadOnly },
+                new Layaway { SNO = 4, Item_CODE = "I4", RowState = E_RowState.Insert },
             };
             DLLayaway dl = new DLLayaway();
 
@@ -107,7 +108,7 @@ namespace Retail.DataLayer.Tests
 
             DataTable stored = db.Database.Tables["Layaway"];
             List<Layaway> read = dl.FillData(stored);
-            Assert.Equal("I1", read.Single().Item_CODE);
+            Assert.Equal(new[] { "I1", "I4" }, read.Select(p => p.Item_CODE));
             Assert.Equal("7", read[0].HNO);
             Assert.Equal("C7", read[0].Customer_CODE);
             Assert.Equal(10m, Convert.ToDecimal(read[0].Deposit));
