@@ -34,9 +34,7 @@ namespace Retail.DataLayer
                 Param.AddParameter("@Warehouse_CODE", ConvertUtil.Instance.ToString(layaway.Warehouse_CODE));
                 Param.AddParameter("@Item_CODE", ConvertUtil.Instance.ToString(layaway.Item_CODE));
                 Param.AddParameter("@Quantity", ConvertUtil.Instance.ToDecimal(layaway.Quantity));
-                // The customer is the logged-in user cast to Customer, not layaway.Customer_CODE;
-                // the cast throws if that user is not a Customer.
-                Param.AddParameter("@Customer_CODE", ((Customer)LoginEmployee.Instance).Customer_CODE);
+                Param.AddParameter("@Customer_CODE", ConvertUtil.Instance.ToString(layaway.Customer_CODE));
                 Param.AddParameter("@Deposit", ConvertUtil.Instance.ToDecimal(layaway.Deposit));
 
                 // Kept on the entity so the caller can find this call again after the batch runs.
@@ -104,8 +102,9 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// Only rows in the Insert state produce a call. Modified and every other state add
-        /// nothing, so an empty or fully saved list yields an empty list.
+        /// Only rows in the Insert or Inserted state (as the slip's save marks them) produce a
+        /// call. Modified and every other state add nothing, so an empty or fully saved list
+        /// yields an empty list.
         /// </summary>
         public List<CommandParameter> GetSaveParam(CommandParameter headerparam,List<Layaway> layawaylist)
         {
@@ -116,6 +115,7 @@ namespace Retail.DataLayer
                 {
                     switch (Entity.RowState)
                     {
+                        case E_RowState.Inserted:
                         case E_RowState.Insert:
                             lstparamList.Add(sp_Layaway_Insert(headerparam,Entity));
                             break;

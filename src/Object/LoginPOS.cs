@@ -12,7 +12,11 @@ namespace Retail.Object
 
         private LoginPOS()
         {
+            POSMode = E_POSMode.Normal;
         }
+
+        /// <summary>POS 단말의 실행 방식</summary>
+        public enum E_POSMode { Normal }
 
         /// <summary>현재 배치(교대) 번호</summary>
         public string BatchNumber { get; set; }
@@ -21,6 +25,8 @@ namespace Retail.Object
         public string BillHDATE { get; set; }
 
         public string POSCode { get; set; }
+
+        public E_POSMode POSMode { get; set; }
 
         public string StoreCode { get; set; }
 

@@ -8,6 +8,25 @@ namespace Retail.Object
     /// </summary>
     public class POSH
     {
+        /// <summary>전표 종류 (BillType): 일반 판매 10, 대여 16</summary>
+        public struct UnitCodeBillType
+        {
+            public static UnitCodeValue SaleBasic = new UnitCodeValue { OrderNo = 1, Value = "10" };
+            public static UnitCodeValue Rental = new UnitCodeValue { OrderNo = 2, Value = "16" };
+        }
+
+        public POSH()
+        {
+            LayawayList = new List<Layaway>();
+            POSACList = new List<POSAC>();
+            POSDList = new List<POSD>();
+            POSH_EINVOICE = new POSH_EINVOICE();
+            POSTAXList = new List<POSTAX>();
+            ReasonCodeTransactionList = new List<ReasonCodeTransaction>();
+            SHIPINFOMATION = new SHIPINFOMATION();
+            VoucherEntryList = new List<VoucherEntry>();
+        }
+
         public string AccountName { get; set; }
         public string Amount { get; set; }
         public string AmountTax { get; set; }
@@ -39,7 +58,7 @@ namespace Retail.Object
         public string ItemCost { get; set; }
         public string LINK_ID { get; set; }
         public decimal LastBuyingPrice { get; set; }
-        public List<object> LayawayList { get; set; }
+        public List<Layaway> LayawayList { get; set; }
         public string Mail { get; set; }
         public string MailChk { get; set; }
         public string MemberName { get; set; }
@@ -69,7 +88,7 @@ namespace Retail.Object
         public string PaymentPoint { get; set; }
         public string PaymentStoreCredit { get; set; }
         public string PhoneNumber { get; set; }
-        public List<object> ReasonCodeTransactionList { get; set; }
+        public List<ReasonCodeTransaction> ReasonCodeTransactionList { get; set; }
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }
         public string Reg_EmployeeName { get; set; }
@@ -96,7 +115,6 @@ namespace Retail.Object
         public string Total { get; set; }
         public string TotalSales { get; set; }
         public string TotalShipAmount { get; set; }
-        public string UnitCodeBillType { get; set; }
         public string VoucherAmount { get; set; }
         public List<VoucherEntry> VoucherEntryList { get; set; }
     }
