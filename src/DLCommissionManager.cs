@@ -7,7 +7,7 @@ namespace Retail.DataLayer
     /// <summary>
     /// 직원마진관리 관련 DataLayer
     /// </summary>
-    public class DLCommissionManager : Retail.DataAccess.CDataLayerBase
+    public class DLCommissionManager : CDataLayerBase
     {
         
         public Retail.DataAccess.CommandParameter sp_CommissionManager_Get(string storeCode, string customercode, string managesection)

@@ -100,6 +100,23 @@ namespace  Retail.DataLayer
             catch { throw; }
         }
 
+        /// <summary>
+        /// 지출항목 DELETE (월, 계정 코드)
+        /// </summary>
+        public CommandParameter Param_Delete(object obj)
+        {
+            try
+            {
+                Expense valueobject = obj as Expense;
+
+                CommandParameter cp = new CommandParameter("sp_PB_EXPENSE_Delete");
+                cp.AddParameter("@YYYYMM", valueobject.YYYYMM);
+                cp.AddParameter("@ACCOUNT_CODE", valueobject.ACCOUNT_CODE);
+                valueobject.CommandParameter = cp;
+                return cp;
+            }
+            catch { throw; }
+        }
 
         #endregion
 

@@ -384,7 +384,7 @@ namespace Retail.DataLayer
         /// Builds commands for the vouchers only; apply items are not included. Throws
         /// InvalidCastException if the argument is not a List&lt;Voucher&gt;.
         /// </summary>
-        public List<CommandParameter> GetSaveParam(Object objlist)
+        public List<CommandParameter> GetSaveParam(object objlist)
         {
             try
             {
@@ -458,7 +458,7 @@ namespace Retail.DataLayer
             }
         }
 
-        public void SetSaveParam(Object objlist)
+        public void SetSaveParam(object objlist)
         {
             try
             {

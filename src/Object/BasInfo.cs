@@ -15,6 +15,12 @@ namespace Retail.Object
             return m_BASDList.Find(p => p.BASH_CODE + p.BASD_CODE == code) ?? new BASD();
         }
 
+        /// <summary>코드의 이름. 없으면 빈 문자열</summary>
+        public string this[string code]
+        {
+            get { return GetBASD(code).Name ?? string.Empty; }
+        }
+
         /// <summary>BASH_CODE가 bashcode인 BASD 목록</summary>
         public List<BASD> GetBASDList(string bashcode)
         {

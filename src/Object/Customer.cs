@@ -8,6 +8,9 @@ namespace Retail.Object
     /// </summary>
     public class Customer
     {
+        /// <summary>고객 구분</summary>
+        public class UnitCodeType : UnitCode<UnitCodeType> { }
+
         public string AccountNo { get; set; }
         public string Address { get; set; }
         public string Address1 { get; set; }
@@ -25,6 +28,7 @@ namespace Retail.Object
         public string CheckBool { get; set; }
         public string City { get; set; }
         public object CommandParameter { get; set; }
+        public CommissionManager CommissionManager { get; set; }
         public CustomerPolicy CustomerPolicy { get; set; }
         public List<CustomerPolicy> CustomerPolicyList { get; set; }
         public CustomerSaleTotal CustomerSaleTotal { get; set; }
@@ -52,7 +56,7 @@ namespace Retail.Object
         public List<POSAcount> POSAcountList { get; set; }
         public string Phone { get; set; }
         public string PublicCHK { get; set; }
-        public bool PublicCHKName { get; set; }
+        public string PublicCHKName { get; set; }
         public PurchaseSaleTotal PurchaseSaleTotal { get; set; }
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }

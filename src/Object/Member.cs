@@ -11,6 +11,7 @@ namespace Retail.Object
         public string AccountNo { get; set; }
         public string Address1 { get; set; }
         public string Address2 { get; set; }
+        public CommissionManager CommissionManager { get; set; }
         public CustomerPolicy CustomerPolicy { get; set; }
         public CustomerSaleTotal CustomerSaleTotal { get; set; }
         public CustomerType CustomerType { get; set; }

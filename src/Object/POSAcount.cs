@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Retail.DataAccess;
 
 namespace Retail.Object
 {
@@ -16,7 +17,7 @@ namespace Retail.Object
         public string BillNumber { get; set; }
         public string BillType { get; set; }
         public string CmdParamID { get; set; }
-        public object CommandParameter { get; set; }
+        public CommandParameter CommandParameter { get; set; }
         public string CommonMemo { get; set; }
         public decimal CurrencyAmount { get; set; }
         public decimal CurrencyAmt { get; set; }

@@ -8,6 +8,13 @@ namespace Retail.Object
     /// </summary>
     public class POSH
     {
+        public POSH()
+        {
+            POSACList = new List<POSAC>();
+            POSDList = new List<POSD>();
+            POSTAXList = new List<POSTAX>();
+        }
+
         public string AccountName { get; set; }
         public string Amount { get; set; }
         public string AmountTax { get; set; }
@@ -47,12 +54,12 @@ namespace Retail.Object
         public string NetSales { get; set; }
         public string Note { get; set; }
         public string OrderStatus { get; set; }
-        public DLPOSAC POSACList { get; set; }
-        public DLPOSD POSDList { get; set; }
+        public List<POSAC> POSACList { get; set; }
+        public List<POSD> POSDList { get; set; }
         public List<POSH> POSHList { get; set; }
         public POSH_EINVOICE POSH_EINVOICE { get; set; }
         public string POSName { get; set; }
-        public DLPOSTAX POSTAXList { get; set; }
+        public List<POSTAX> POSTAXList { get; set; }
         public string POS_CODE { get; set; }
         public string PaymentBank { get; set; }
         public string PaymentCard { get; set; }

@@ -13,6 +13,7 @@ namespace Retail.Object
         public string HDATE { get; set; }
         public string HNO { get; set; }
         public string INO { get; set; }
+        public string ItemAmountSum { get; set; }
         public string MRATaxType { get; set; }
         public string POS_CODE { get; set; }
         public string Rate { get; set; }

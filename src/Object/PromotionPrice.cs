@@ -8,6 +8,12 @@ namespace Retail.Object
     /// </summary>
     public class PromotionPrice
     {
+        /// <summary>적용 기준</summary>
+        public class UnitCodeApplyBasic : UnitCode<UnitCodeApplyBasic> { }
+
+        /// <summary>가격 구분</summary>
+        public class UnitCodePriceType : UnitCode<UnitCodePriceType> { }
+
         public string ApplyBasic { get; set; }
         public string ApplyInPrice { get; set; }
         public string ApplyPrice { get; set; }

@@ -1,12 +1,15 @@
 using System;
-using System.Collections.Generic;
 
 namespace Retail.Object
 {
     /// <summary>
-    /// UTongException Value Object
+    /// 업무 규칙 위반을 알리는 예외
     /// </summary>
-    public class UTongException
+    public class UTongException : Exception
     {
+        public UTongException(string message)
+            : base(message)
+        {
+        }
     }
 }

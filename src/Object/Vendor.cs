@@ -25,6 +25,7 @@ namespace Retail.Object
         public string CashBillNumber { get; set; }
         public string City { get; set; }
         public object CommandParameter { get; set; }
+        public CommissionManager CommissionManager { get; set; }
         public CustomerPolicy CustomerPolicy { get; set; }
         public CustomerSaleTotal CustomerSaleTotal { get; set; }
         public CustomerType CustomerType { get; set; }

@@ -8,6 +8,9 @@ namespace Retail.Object
     /// </summary>
     public class VoucherEntry
     {
+        /// <summary>처리 구분 (UnitCode&lt;UnitCodeProcessType&gt;.Name으로 이름을 얻는다)</summary>
+        public class UnitCodeProcessType : UnitCode<UnitCodeProcessType> { }
+
         public string Balance { get; set; }
         public string BillType { get; set; }
         public object CommandParameter { get; set; }

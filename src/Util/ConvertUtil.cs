@@ -94,20 +94,24 @@ namespace Retail.Util
             return value is TimeSpan ? (int)((TimeSpan)value).TotalMinutes : ToInt32(value);
         }
 
-        /// <summary>금액을 digits 자리로 반올림/올림/버림한다.</summary>
-        public decimal RoundAmount(object value, int digits, E_RoundType roundtype)
+        /// <summary>금액을 digits 자리로 반올림/올림/버림한 문자열 (화면과 Value Object가 금액을 문자열로 가진다)</summary>
+        public string RoundAmount(object value, int digits, E_RoundType roundtype)
         {
             decimal amount = ToDecimal(value);
             decimal scale = (decimal)Math.Pow(10, Math.Min(digits, 28));
             switch (roundtype)
             {
                 case E_RoundType.RoundUp:
-                    return Math.Ceiling(amount * scale) / scale;
+                    amount = Math.Ceiling(amount * scale) / scale;
+                    break;
                 case E_RoundType.RoundDown:
-                    return Math.Truncate(amount * scale) / scale;
+                    amount = Math.Truncate(amount * scale) / scale;
+                    break;
                 default:
-                    return Math.Round(amount, Math.Min(digits, 28), MidpointRounding.AwayFromZero);
+                    amount = Math.Round(amount, Math.Min(digits, 28), MidpointRounding.AwayFromZero);
+                    break;
             }
+            return amount.ToString(CultureInfo.InvariantCulture);
         }
         #endregion
 
@@ -118,6 +122,13 @@ namespace Retail.Util
         {
             if (row == null || !row.Table.Columns.Contains(column)) return string.Empty;
             return ToString(row[column]);
+        }
+
+        /// <summary>trim이면 앞뒤 공백(고정 길이 char 열)을 뗀 값</summary>
+        public string DataRowFieldValue(DataRow row, string column, bool trim)
+        {
+            string value = DataRowFieldValue(row, column);
+            return trim ? value.Trim() : value;
         }
     }
 }
