@@ -258,6 +258,7 @@ namespace Retail.DataLayer
                 param.AddParameter("@LanguageField", ((Employee)LoginEmployee.Instance).UseLanguageField);
                 param.AddParameter("@IsSystemLanguage", LoginSystem.Instance.IsSystemLanguage ? "1" : "0");
                 account.CommandParameter = param;
+                account.CmdParamID = param.UniqueID;
                 return param;
             }
             catch

@@ -11,7 +11,7 @@ namespace  Retail.DataLayer
     /// Loads monthly expense entries and saves them through stored procedures. Each row is keyed by
     /// month and account code.
     /// </summary>
-    public class DLExpense : CDataLayerBase, IDataLayer
+    public class DLExpense : CDataLayerBase
     {
         DLAccount m_DLAccount;
         #region CommandParameter
@@ -100,23 +100,6 @@ namespace  Retail.DataLayer
             catch { throw; }
         }
 
-        /// <summary>
-        /// 지출항목 DELETE (월, 계정 코드)
-        /// </summary>
-        public CommandParameter Param_Delete(object obj)
-        {
-            try
-            {
-                Expense valueobject = obj as Expense;
-
-                CommandParameter cp = new CommandParameter("sp_PB_EXPENSE_Delete");
-                cp.AddParameter("@YYYYMM", valueobject.YYYYMM);
-                cp.AddParameter("@ACCOUNT_CODE", valueobject.ACCOUNT_CODE);
-                valueobject.CommandParameter = cp;
-                return cp;
-            }
-            catch { throw; }
-        }
 
         #endregion
 

@@ -129,6 +129,7 @@ namespace Retail.DataLayer
                 // The command is kept on the row so that its output @HNO can be read back after
                 // execution. SetSaveParam depends on this link.
                 valueObject.CommandParameter = cmdParam;
+                valueObject.CmdParamID = cmdParam.UniqueID;
                 return cmdParam;
             }
             catch { throw; }
@@ -574,6 +575,7 @@ namespace Retail.DataLayer
                 cmdParam.AddParameter("@PurchaseBillNumber", valueObject.PurchaseBillNumber);
 
                 valueObject.CommandParameter = cmdParam;
+                valueObject.CmdParamID = cmdParam.UniqueID;
                 return cmdParam;
             } 
             catch { throw; }

@@ -71,7 +71,7 @@ namespace Retail.DataLayer.DAL.QuotationSale
         {
             try
             {
-                CommandParameter parameter = new CommandParameter("sp_PB_POSH_Insert");
+                CommandParameter parameter = new CommandParameter("sp_PB_SalesPayment_Insert");
                 parameter.AddParameter("@Store_CODE", ConvertUtil.Instance.ToString(salePayment.Store_CODE));
                 parameter.AddParameter("@POS_CODE", ConvertUtil.Instance.ToString(salePayment.POS_CODE));
                 parameter.AddParameter("@HDATE", ConvertUtil.Instance.ToString(salePayment.HDATE));
@@ -138,7 +138,7 @@ namespace Retail.DataLayer.DAL.QuotationSale
         {
             try
             {
-                CommandParameter parameter = new CommandParameter("sp_PB_POSD_Insert");
+                CommandParameter parameter = new CommandParameter("sp_PB_SalesPaymentDetails_Insert");
 
                 if (saleParam != null)
                 {
