@@ -115,10 +115,9 @@ namespace Retail.DataLayer
                 cmdParam.AddParameter("@CouponApplySection", ConvertUtil.Instance.ToString(valueObject.CouponApplySection));
                 cmdParam.AddParameter("@CouponItemTargetSection", ConvertUtil.Instance.ToString(valueObject.CouponItemTargetSection));
                 cmdParam.AddParameter("@CouponDuplicateSection", ConvertUtil.Instance.ToString(valueObject.CouponDuplicateSection));
-                // Both date parameters take FirstDate, formatted as "yyyy-MM-dd HH:mm:ss" with the
-                // trailing Z removed, so the stored last date equals the first date.
+                // Both dates are formatted as "yyyy-MM-dd HH:mm:ss" with the trailing Z removed.
                 cmdParam.AddParameter("@FirstDate", string.Format("{0:u}", valueObject.FirstDate).Trim('Z'));
-                cmdParam.AddParameter("@LastDate", string.Format("{0:u}", valueObject.FirstDate).Trim('Z'));
+                cmdParam.AddParameter("@LastDate", string.Format("{0:u}", valueObject.LastDate).Trim('Z'));
                 cmdParam.AddParameter("@FirstEmployee", ConvertUtil.Instance.ToString((LoginEmployee.Instance as Employee).Employee_CODE)); //append.
                 cmdParam.AddParameter("@LastEmployee", ConvertUtil.Instance.ToString((LoginEmployee.Instance as Employee).Employee_CODE)); //append.
                 cmdParam.AddParameter("@Memo", ConvertUtil.Instance.ToString(valueObject.Memo));
