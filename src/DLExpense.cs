@@ -11,7 +11,7 @@ namespace  Retail.DataLayer
     /// Loads monthly expense entries and saves them through stored procedures. Each row is keyed by
     /// month and account code.
     /// </summary>
-    public class DLExpense : CDataLayerBase, IDataLayer
+    public class DLExpense : CDataLayerBase
     {
         DLAccount m_DLAccount;
         #region CommandParameter

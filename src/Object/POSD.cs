@@ -9,7 +9,7 @@ namespace Retail.Object
     public class POSD
     {
         /// <summary>판매 줄의 종류: 상품, 상품권, 외상 입금, 예수금 입금, 예수금 사용</summary>
-        public enum E_ItemKind { Item, Voucher, ReceiveCredit, AccountRec, StoreCreditPayment }
+        public enum E_ItemKind { Item, Voucher, ReceiveCredit, AccountRec, StoreCreditPayment, STORECREDIT, ECREDIT, NORMAL = Item, VOUCHER = Voucher }
 
         public POSD()
         {

@@ -128,5 +128,12 @@ namespace Retail.Util
             if (row == null || !row.Table.Columns.Contains(column)) return defaultvalue;
             return ToString(row[column]);
         }
+
+        /// <summary>trim이면 앞뒤 공백(고정 길이 char 열)을 뗀 값</summary>
+        public string DataRowFieldValue(DataRow row, string column, bool trim)
+        {
+            string value = DataRowFieldValue(row, column);
+            return trim ? value.Trim() : value;
+        }
     }
 }
