@@ -13,7 +13,7 @@ namespace Retail.DataLayer
     /// Data layer for receipt printing rules, keyed by store code, POS code and bill type, read and
     /// written through stored procedures.
     /// </summary>
-    public class DLReceiptPrintSetting : CDataLayerBase, IDataLayer
+    public class DLReceiptPrintSetting : CDataLayerBase
     {
         public DLReceiptPrintSetting() { }
         public DLReceiptPrintSetting(IAccessLayer iaccesslayer) : this()

@@ -13,7 +13,7 @@ namespace Retail.DataLayer
      /// This is the data layer for per-store print settings by bill type. Each row points to a
      /// report format through ReportCode.
      /// </summary>
-     public class DLReportPrintSetting : CDataLayerBase, IDataLayer
+     public class DLReportPrintSetting : CDataLayerBase
     {
 
         #region Constructor

@@ -1,4 +1,5 @@
 using System;
+using Retail.DataAccess;
 
 namespace Retail.Object
 {
@@ -18,6 +19,9 @@ namespace Retail.Object
         /// <summary>POS 단말의 실행 방식</summary>
         public enum E_POSMode { Normal }
 
+        /// <summary>본사 DB 접근 계층. 본사에 연결할 수 없으면 null</summary>
+        public IAccessLayer BackofficeAccessLayer { get; set; }
+
         /// <summary>현재 배치(교대) 번호</summary>
         public string BatchNumber { get; set; }
 
@@ -26,9 +30,18 @@ namespace Retail.Object
 
         public string POSCode { get; set; }
 
+        /// <summary>POS DB 접근 계층</summary>
+        public IAccessLayer POSAccessLayer { get; set; }
+
         public E_POSMode POSMode { get; set; }
 
         public string StoreCode { get; set; }
+
+        /// <summary>본사 DB를 쓸 수 있는지</summary>
+        public bool BackofficeState()
+        {
+            return BackofficeAccessLayer != null;
+        }
 
         /// <summary>전표에 쓰는 영업일 (yyyyMMdd)</summary>
         public string GetBillHDATE()

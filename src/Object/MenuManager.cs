@@ -8,12 +8,16 @@ namespace Retail.Object
     /// </summary>
     public class MenuManager
     {
+        public string AutoMailFailCounter { get; set; }
         public string AutoMailSendStrategy { get; set; }
+        public string AutoSucessSentCounter { get; set; }
         public string CmdParamID { get; set; }
         public object CommandParameter { get; set; }
         public string ExpansionCode { get; set; }
         public string LEVEL { get; set; }
         public string LanguageID { get; set; }
+        public string LastFailTime { get; set; }
+        public string LastSendedTime { get; set; }
         public string MEMO { get; set; }
         public string MenuID { get; set; }
         public string MenuSection { get; set; }

@@ -8,6 +8,14 @@ namespace Retail.Object
     /// </summary>
     public class Promotion
     {
+        public Promotion()
+        {
+            PromotionCustomerList = new List<PromotionApplyCustomer>();
+            PromotionCycleList = new List<PromotionApplyCycle>();
+            PromotionPriceList = new List<PromotionPrice>();
+            PromotionStoreList = new List<PromotionApplyStore>();
+        }
+
         public string AdminStore { get; set; }
         public string AdminStoreName { get; set; }
         public string ApplyFinishDate { get; set; }
@@ -17,11 +25,11 @@ namespace Retail.Object
         public string ApplyStartDate { get; set; }
         public string AutoSection { get; set; }
         public string AutoSectionName { get; set; }
-        public object CommandParameter { get; set; }
+        public Retail.DataAccess.CommandParameter CommandParameter { get; set; }
         public string CustomerSection { get; set; }
         public string CycleTargetSection { get; set; }
         public string DuplicateSection { get; set; }
-        public bool DuplicateSectionName { get; set; }
+        public string DuplicateSectionName { get; set; }
         public string EachItemSection { get; set; }
         public string EmployeeName { get; set; }
         public string HIDE { get; set; }
@@ -33,11 +41,11 @@ namespace Retail.Object
         public string NotificationSection { get; set; }
         public int Priority { get; set; }
         public string PromotionCode { get; set; }
-        public List<object> PromotionCustomerList { get; set; }
-        public List<object> PromotionCycleList { get; set; }
+        public List<PromotionApplyCustomer> PromotionCustomerList { get; set; }
+        public List<PromotionApplyCycle> PromotionCycleList { get; set; }
         public string PromotionName { get; set; }
-        public List<object> PromotionPriceList { get; set; }
-        public List<object> PromotionStoreList { get; set; }
+        public List<PromotionPrice> PromotionPriceList { get; set; }
+        public List<PromotionApplyStore> PromotionStoreList { get; set; }
         public string PromotionType { get; set; }
         public string PromotionTypeName { get; set; }
         public string RegFinishDate { get; set; }

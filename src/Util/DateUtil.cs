@@ -66,6 +66,12 @@ namespace Retail.Util
             }
         }
 
+        /// <summary>지금 시각을 format 문자열로</summary>
+        public string GetFormatString(DateTimeFormat format)
+        {
+            return GetFormatString(DateTime.Now, format);
+        }
+
         /// <summary>화면 표시용 날짜 (short date)</summary>
         public string GetDateFormatString(object value)
         {
