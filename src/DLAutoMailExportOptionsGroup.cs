@@ -87,6 +87,7 @@ namespace Retail.DataLayer
                 cmdParam.AddParameter("@HIDE", valueobject.HIDE);
 
                 valueobject.CommandParameter = cmdParam;
+                valueobject.CmdParamID = cmdParam.UniqueID;
 
                 return cmdParam;
             }

@@ -70,6 +70,7 @@ namespace Retail.DataLayer
             // built stays attached. In SaveData the menu-manager loop replaces this one, but only
             // after Group_Code has been read back.
             autoMailLayoutOptionsGroup.CommandParameter = oParam;
+            autoMailLayoutOptionsGroup.CmdParamID = oParam.UniqueID;
             return oParam;
         }
 

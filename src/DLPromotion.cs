@@ -506,9 +506,9 @@ namespace Retail.DataLayer
                 {
                     return;
                 }
-                // The store data is read from the second table, index 1, of the GetList result,
+                // The store data is read from the fourth table, index 3, of the GetList result,
                 // matching the layout that FillData(DataSet) expects.
-                List<PromotionApplyStore> promotionstorelist = DLSubInfo.FillPromotionApplyStore(ds.Tables[1]);
+                List<PromotionApplyStore> promotionstorelist = DLSubInfo.FillPromotionApplyStore(ds.Tables[3]);
 
                 // If no store rows come back, the existing store lists are kept rather than
                 // cleared.
