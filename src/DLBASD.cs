@@ -127,6 +127,7 @@ namespace Retail.DataLayer
                 // The command is kept on the object so SetSaveParam can read the output values
                 // back from this instance after execution.
                 valueObject.CommandParameter = commandParameter;
+                valueObject.CmdParamID = commandParameter.UniqueID;
 
                 return commandParameter;
             }

@@ -76,6 +76,7 @@ namespace Retail.DataLayer
                 commandParameter.AddParameter("@IsSystemLanguage", (LoginSystem.Instance.IsSystemLanguage ? "1" : "0"));
 
                 basF.CommandParameter = commandParameter;
+                basF.CmdParamID = commandParameter.UniqueID;
 
                 return commandParameter;
             }

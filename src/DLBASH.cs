@@ -88,6 +88,7 @@ namespace Retail.DataLayer
                 // The command is attached to the object so SaveData can find its output values by
                 // the object's parameter ID after execution.
                 basH.CommandParameter = cmdParam;
+                basH.CmdParamID = cmdParam.UniqueID;
 
                 return cmdParam;
             }

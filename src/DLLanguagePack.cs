@@ -80,6 +80,7 @@ namespace Retail.DataLayer
                 // The command is kept on the object so SetSaveParam can later read the generated
                 // @ID from it.
                 valueObject.CommandParameter = cmd;
+                valueObject.CmdParamID = cmd.UniqueID;
 
                 return cmd;
             }

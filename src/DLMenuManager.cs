@@ -337,6 +337,7 @@ namespace Retail.DataLayer
                 mcp.AddParameter("@ExpansionCode", menuvalue.ExpansionCode);
                 mcp.AddParameter("@MEMO", menuvalue.MEMO);
                 menuvalue.CommandParameter = mcp;
+                menuvalue.CmdParamID = mcp.UniqueID;
                 comparalist.Add(mcp);
 
                 //MenuFormManager

@@ -124,6 +124,7 @@ namespace Retail.DataLayer
                     // The warehouse keeps this command, which is where the output @WAREHOUSECODE
                     // can be read after execution.
                     warehouse.CommandParameter = oCommandParameter;
+                    warehouse.CmdParamID = oCommandParameter.UniqueID;
 
                     return oCommandParameter;
                 }
@@ -159,6 +160,7 @@ namespace Retail.DataLayer
                 oCommandParameter.AddParameter("@HIDE", warehouse.HIDE.Trim());
 
                 warehouse.CommandParameter = oCommandParameter;
+                warehouse.CmdParamID = oCommandParameter.UniqueID;
 
                 return oCommandParameter;
             }

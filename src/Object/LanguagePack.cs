@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace Retail.Object
 {
@@ -29,5 +30,29 @@ namespace Retail.Object
         public string TYPE { get; set; }
         public string Thai { get; set; }
         public string UserDefine { get; set; }
+
+        /// <summary>
+        /// 언어 필드 이름(English, Korean, ...: 직원의 UseLanguageField)의 글. 없는 이름이면 null, 쓰기는 무시
+        /// </summary>
+        public string this[string languagefield]
+        {
+            get
+            {
+                PropertyInfo property = LanguageProperty(languagefield);
+                return property == null ? null : (string)property.GetValue(this, null);
+            }
+            set
+            {
+                PropertyInfo property = LanguageProperty(languagefield);
+                if (property != null) property.SetValue(this, value, null);
+            }
+        }
+
+        private PropertyInfo LanguageProperty(string languagefield)
+        {
+            if (string.IsNullOrEmpty(languagefield)) return null;
+            PropertyInfo property = GetType().GetProperty(languagefield, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            return property != null && property.PropertyType == typeof(string) ? property : null;
+        }
     }
 }

@@ -14,6 +14,7 @@ namespace Retail.Object
         }
 
         public bool Bool1 { get; set; }
+        public bool ClearInfo { get; set; }
         public object CommandParameter { get; set; }
         public string CustomerSearch { get; set; }
         public string DateTime1 { get; set; }

@@ -9,6 +9,7 @@ namespace Retail.Object
     public class WareHouse
     {
         public string BasicWareHouse { get; set; }
+        public string CmdParamID { get; set; }
         public object CommandParameter { get; set; }
         public string HIDE { get; set; }
         public string Reg_Date { get; set; }
