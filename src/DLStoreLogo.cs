@@ -127,9 +127,7 @@ namespace Retail.DataLayer
                         cmdParamList.Add(Param_Update(storelogo));
                         break;
                     case E_RowState.Delete:
-                        // A delete state sends the update command, so Param_Delete is not used
-                        // here.
-                        cmdParamList.Add(Param_Update(storelogo));
+                        cmdParamList.Add(Param_Delete(storelogo));
                         break;
 
                 }

@@ -8,6 +8,13 @@ namespace Retail.Object
     /// </summary>
     public class Store : Customer
     {
+        public Store()
+        {
+            CustomerPolicy = new CustomerPolicy();
+            POSUnitList = new List<POSUnit>();
+            WareHouseList = new List<WareHouse>();
+        }
+
         public string BusinessItem { get; set; }
         public string BusinessStatus { get; set; }
         public string CEOFirstName { get; set; }
