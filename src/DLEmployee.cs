@@ -192,6 +192,7 @@ namespace Retail.DataLayer
                 cmdparam.AddParameter("@REG_EMPLOYEE", ((Employee)LoginEmployee.Instance).Employee_CODE);
                 // The built parameter set is stored on the entity as well as returned, so the
                 // entity and the caller hold the same CommandParameter.
+                data.CmdParamID = cmdparam.UniqueID;
                 data.CommandParameter = cmdparam;
                 return cmdparam;
             }

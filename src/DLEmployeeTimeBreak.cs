@@ -229,7 +229,7 @@ namespace Retail.DataLayer
             try
             {
                 // The list always holds exactly one command.
-                List<CommandParameter> cmdparam = new List<CommandParameter> { this.sp_EmployeeTimeBreak_Get(starthdate, endhdate, billSerialNo, serialNo) };
+                List<CommandParameter> cmdparam = new List<CommandParameter> { this.sp_EmployeeTimeBreak_Search(starthdate, endhdate, billSerialNo, serialNo, "") };
 
                 return cmdparam;
             }

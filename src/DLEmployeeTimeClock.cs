@@ -230,15 +230,12 @@ namespace  Retail.DataLayer
             {
                 List<CommandParameter> paramList = new List<CommandParameter>();
 
-                // cp is declared outside the loop, so for an Unchanged parent it still holds the
-                // previous parent's call, or this empty instance for the first parent. A break
-                // insert under that parent would then be linked to that call.
-                CommandParameter cp = new CommandParameter();
-
                 // Calls are queued parent first, then that parent's breaks, so a new break runs
                 // after the clock insert that produces its serial number.
                 foreach (EmployeeTimeClock valueobject in valueobjectList)
                 {
+                    // An Unchanged parent leaves cp empty, so its new breaks keep their own BillSerialNo.
+                    CommandParameter cp = new CommandParameter();
                     switch (valueobject.RowState)
                     {
                         case E_RowState.Insert:

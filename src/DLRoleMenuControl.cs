@@ -100,8 +100,7 @@ namespace Retail.DataLayer
             {
                 CommandParameter param = new CommandParameter("sp_PB_RoleMenuControl_Insert");
 
-                // The roleid argument is ignored. The role ID always comes from the object.
-                param.AddParameter("@RoleID", rolemenucontrol.RoleID.Trim());
+                param.AddParameter("@RoleID", roleid.Trim());
                 param.AddParameter("@MenuID", rolemenucontrol.MenuID.Trim());
                 param.AddParameter("@UseLevel", rolemenucontrol.UseLevel.Trim());
                 param.AddParameter("@REG_EMPLOYEE", ((Employee)LoginEmployee.Instance).Employee_CODE);                
@@ -195,7 +194,6 @@ namespace Retail.DataLayer
                 List<RoleMenuControl> rolemenucontrollist = new List<RoleMenuControl>();
                 foreach (DataRow dr in dt.Rows)
                 {
-                    // HIDE is not read back and stays at its default value.
                     RoleMenuControl rolemenucontrol = new RoleMenuControl()
                     {
                         RoleID = ConvertUtil.Instance.ToString(dr["RoleID"]),
@@ -203,6 +201,7 @@ namespace Retail.DataLayer
                         UseLevel = ConvertUtil.Instance.ToString(dr["UseLevel"]),
                         Reg_Employee = VarObject.g_EmployeeInfo.GetEmployeeName(ConvertUtil.Instance.ToString(dr["Reg_Employee"])),
                         Reg_Date = ConvertUtil.Instance.ToString(dr["Reg_Date"]),
+                        HIDE = ConvertUtil.Instance.DataRowFieldValue(dr, "HIDE"),
 
                     };
 

@@ -57,6 +57,7 @@ namespace Retail.DataLayer
                 // The command is kept on the role so its generated id can be looked up later by
                 // the role's CmdParamID.
                 rolepolicy.CommandParameter = cmdParam;
+                rolepolicy.CmdParamID = cmdParam.UniqueID;
 				return cmdParam;
             }
 

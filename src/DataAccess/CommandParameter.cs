@@ -37,6 +37,9 @@ namespace Retail.DataAccess
         /// <summary>저장 프로시저 이름 또는 SQL 문</summary>
         public string CommandText { get; set; }
 
+        /// <summary>추가된 파라미터 (연결된 값은 갱신하지 않는다: GetParameterList)</summary>
+        public List<SqlParameter> SqlParamList { get { return m_ParameterList; } }
+
         /// <summary>실행 결과</summary>
         public DataSet DataSet { get; set; }
         #endregion

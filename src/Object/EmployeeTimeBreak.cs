@@ -10,7 +10,7 @@ namespace Retail.Object
     {
         public DateTime ApplyHolidayEndtime { get; set; }
         public DateTime ApplyHolidayStartTime { get; set; }
-        public string ApplyHolidayTime { get; set; }
+        public TimeSpan ApplyHolidayTime { get; set; }
         public string BillSerialNo { get; set; }
         public object CommandParameter { get; set; }
         public string HDATE { get; set; }
@@ -18,7 +18,7 @@ namespace Retail.Object
         public string HolidayReason { get; set; }
         public string HolidayReasonName { get; set; }
         public DateTime HolidayStartTime { get; set; }
-        public string HolidayTime { get; set; }
+        public TimeSpan HolidayTime { get; set; }
         public string Memo { get; set; }
         public string ModifyEmployee { get; set; }
         public string ModifyEmployeeName { get; set; }

@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class EmployeeTimeClock
     {
+        public EmployeeTimeClock()
+        {
+            EmployeeTimeBreakList = new List<EmployeeTimeBreak>();
+        }
+
         public DateTime ApplyWorkingEndTime { get; set; }
         public DateTime ApplyWorkingStartTime { get; set; }
         public string BillSerialNo { get; set; }
@@ -22,11 +27,11 @@ namespace Retail.Object
         public string ModifyEmployee { get; set; }
         public string ModifyReason { get; set; }
         public E_RowState RowState { get; set; }
-        public string StandardWorkingTime { get; set; }
+        public TimeSpan StandardWorkingTime { get; set; }
         public string StoreName { get; set; }
         public TimeSpan TotalDoubleTime { get; set; }
-        public string TotalHolidayTime { get; set; }
-        public string TotalWorkingTime { get; set; }
+        public TimeSpan TotalHolidayTime { get; set; }
+        public TimeSpan TotalWorkingTime { get; set; }
         public TimeSpan WeekOverTime { get; set; }
         public string WorkClose { get; set; }
         public DateTime WorkingEndTime { get; set; }

@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class RolePolicy
     {
+        public RolePolicy()
+        {
+            RoleMenuControlList = new List<RoleMenuControl>();
+        }
+
         public string CmdParamID { get; set; }
         public object CommandParameter { get; set; }
         public string HIDE { get; set; }

@@ -20,5 +20,12 @@ namespace Retail.Util
             if (!int.TryParse(value, out number) || !Enum.IsDefined(enumtype, number)) return string.Empty;
             return Enum.GetName(enumtype, number);
         }
+
+        /// <summary>Enum 이름의 값(숫자 문자열). 정의되지 않은 이름은 빈 문자열 (GetEnumName의 반대)</summary>
+        public string GetEnumValue(Type enumtype, string name)
+        {
+            if (name == null || !Enum.IsDefined(enumtype, name)) return string.Empty;
+            return Convert.ToInt32(Enum.Parse(enumtype, name)).ToString();
+        }
     }
 }
