@@ -52,5 +52,12 @@ namespace Retail.Util
             }
             return target;
         }
+
+        /// <summary>Enum 이름의 값(숫자 문자열). 정의되지 않은 이름은 빈 문자열 (GetEnumName의 반대)</summary>
+        public string GetEnumValue(Type enumtype, string name)
+        {
+            if (name == null || !Enum.IsDefined(enumtype, name)) return string.Empty;
+            return Convert.ToInt32(Enum.Parse(enumtype, name)).ToString();
+        }
     }
 }
