@@ -8,6 +8,13 @@ namespace Retail.Object
     /// </summary>
     public class PurchaseBill
     {
+        public class UnitCodeStatus : UnitCode<UnitCodeStatus> { }
+
+        public PurchaseBill()
+        {
+            PurchaseBillDetailList = new List<PurchaseBillDetail>();
+        }
+
         public string Amount { get; set; }
         public decimal Amountdecimal { get; set; }
         public string ApplyCurrencyRate { get; set; }
@@ -35,7 +42,7 @@ namespace Retail.Object
         public string ItemName { get; set; }
         public string Note { get; set; }
         public string PONumber { get; set; }
-        public List<object> PurchaseBillDetailList { get; set; }
+        public List<PurchaseBillDetail> PurchaseBillDetailList { get; set; }
         public string PurchaseOrderCustomerCODE { get; set; }
         public string PurchaseOrderStatus { get; set; }
         public string RefNo { get; set; }

@@ -8,20 +8,25 @@ namespace Retail.Object
     /// </summary>
     public class PurchaseBillDetail
     {
+        public PurchaseBillDetail()
+        {
+            Batches = new List<BatchExpiry>();
+        }
+
         public string Amount { get; set; }
         public string Available { get; set; }
         public string Barcode { get; set; }
         public int BatchNo { get; set; }
-        public List<object> Batches { get; set; }
+        public List<BatchExpiry> Batches { get; set; }
         public string BillNumber { get; set; }
         public object CommandParameter { get; set; }
         public string Committed { get; set; }
         public string CostEach { get; set; }
         public string CustomerName { get; set; }
         public string DCGubun { get; set; }
-        public decimal DCValue { get; set; }
+        public string DCValue { get; set; }
         public bool ExpiryAddReceiving { get; set; }
-        public DateTime ExpiryDate { get; set; }
+        public DateTime? ExpiryDate { get; set; }
         public DateTime FORMAT_HDATE { get; set; }
         public string HDATE { get; set; }
         public string HNO { get; set; }
@@ -32,14 +37,14 @@ namespace Retail.Object
         public string Item_CODE { get; set; }
         public string LastHDATE { get; set; }
         public string MemberQty { get; set; }
-        public decimal NettAmount { get; set; }
+        public string NettAmount { get; set; }
         public string Note { get; set; }
         public string OrderInQty { get; set; }
         public string OrderQuantity { get; set; }
         public string OutPrice { get; set; }
         public string POINO { get; set; }
         public string Price { get; set; }
-        public DateTime ProductionDate { get; set; }
+        public DateTime? ProductionDate { get; set; }
         public string Rate { get; set; }
         public E_RowState RowState { get; set; }
         public List<SerialItem> SerialItemList { get; set; }

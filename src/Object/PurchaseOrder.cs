@@ -6,11 +6,10 @@ namespace Retail.Object
     /// <summary>
     /// PurchaseOrder Value Object
     /// </summary>
-    public class PurchaseOrder
+    public class PurchaseOrder : ValueObjectBase
     {
         public string Amount { get; set; }
         public string ApplyCurrencyRate { get; set; }
-        public object CommandParameter { get; set; }
         public string CurrencyAmt { get; set; }
         public string CurrencyUnit { get; set; }
         public string CustomerName { get; set; }
@@ -28,11 +27,10 @@ namespace Retail.Object
         public string Note { get; set; }
         public string PONumber { get; set; }
         public string PurchaseDate { get; set; }
-        public List<object> PurchaseOrderDetailList { get; set; }
+        public List<PurchaseOrderDetail> PurchaseOrderDetailList { get; set; }
         public PurchaseOrderExtend PurchaseOrderExtend { get; set; }
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }
-        public E_RowState RowState { get; set; }
         public string ShipCost { get; set; }
         public string Status { get; set; }
         public string StoreName { get; set; }

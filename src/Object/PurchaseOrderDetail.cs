@@ -6,11 +6,10 @@ namespace Retail.Object
     /// <summary>
     /// PurchaseOrderDetail Value Object
     /// </summary>
-    public class PurchaseOrderDetail
+    public class PurchaseOrderDetail : ValueObjectBase
     {
         public string Amount { get; set; }
         public string Barcode { get; set; }
-        public object CommandParameter { get; set; }
         public string DESC1 { get; set; }
         public string DESC2 { get; set; }
         public string DESC3 { get; set; }
@@ -31,7 +30,6 @@ namespace Retail.Object
         public string OutPrice { get; set; }
         public string Price { get; set; }
         public string Rate { get; set; }
-        public E_RowState RowState { get; set; }
         public int SNO { get; set; }
         public string SerialMultiSection { get; set; }
         public string Standard { get; set; }

@@ -32,7 +32,7 @@ namespace Retail.Object
         public string PaymentReceiptNumber { get; set; }
         public string Pos_Code { get; set; }
         public string PurchaseDate { get; set; }
-        public List<object> PurchaseOrderDetailList { get; set; }
+        public List<PurchaseOrderDetail> PurchaseOrderDetailList { get; set; }
         public PurchaseOrderExtend PurchaseOrderExtend { get; set; }
         public string Reg_Date { get; set; }
         public string Reg_Employee { get; set; }

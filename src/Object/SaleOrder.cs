@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Retail.DataAccess;
 
 namespace Retail.Object
 {
@@ -9,7 +10,7 @@ namespace Retail.Object
     public class SaleOrder
     {
         public string Amount { get; set; }
-        public object CommandParameter { get; set; }
+        public CommandParameter CommandParameter { get; set; }
         public string CustomerName { get; set; }
         public string Customer_CODE { get; set; }
         public string EmployeeName { get; set; }

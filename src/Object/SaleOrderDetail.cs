@@ -8,7 +8,7 @@ namespace Retail.Object
     /// </summary>
     public class SaleOrderDetail
     {
-        public decimal Amount { get; set; }
+        public string Amount { get; set; }
         public string Barcode { get; set; }
         public object CommandParameter { get; set; }
         public string CostEach { get; set; }
@@ -34,7 +34,7 @@ namespace Retail.Object
         public string Standard { get; set; }
         public string Status { get; set; }
         public string Store_CODE { get; set; }
-        public decimal Tax { get; set; }
+        public string Tax { get; set; }
         public string TaxSalesH_CODE { get; set; }
         public string TotalAmt { get; set; }
         public string UnitCodeName { get; set; }
