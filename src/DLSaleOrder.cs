@@ -210,8 +210,8 @@ namespace Retail.DataLayer
             catch { throw; }
         }
         /// <summary>
-        /// Reloads only detail data into an order that already has its header; the returned DataSet
-        /// has one table, not two.
+        /// Reloads detail and extend data into an order that already has its header, as tables 0
+        /// and 1 that FillData(SaleOrder, DataSet) reads.
         /// </summary>
         public SaleOrder GetData(SaleOrder saleorder)
         {
@@ -219,6 +219,7 @@ namespace Retail.DataLayer
             {
                 List<CommandParameter> cmdParamList = new List<CommandParameter>();
                 cmdParamList.Add(m_DLSaleOrderDetail.sp_SaleOrderDetail_Get(saleorder.Store_CODE, saleorder.HDATE, saleorder.HNO));
+                cmdParamList.Add(m_DLSaleOrderExtend.sp_PurchaseOrderExtend_Get(saleorder.Store_CODE, saleorder.HDATE, saleorder.HNO));
                 DataSet resultDS = base.GetProc(ref cmdParamList);
                 return FillData(saleorder, resultDS);
             }

@@ -11,20 +11,18 @@ namespace Retail.DataLayer
     {
         #region Sp SaleOrderExtend
         /// <summary>
-        /// Builds the read command for an order's extra details. The store, date and number are
-        /// passed unchanged, without going through ConvertUtil.
+        /// Builds the read command for an order's extra details, from the procedure the insert and
+        /// update write to. The store, date and number are passed unchanged, without going through
+        /// ConvertUtil.
         /// </summary>
         public CommandParameter sp_PurchaseOrderExtend_Get(string storecode, string hdate, string hno)
         {
             try
             {
-                CommandParameter Param = new CommandParameter("sp_PB_POSD_Get");
+                CommandParameter Param = new CommandParameter("sp_PB_PurchaseOrderExtend_Get");
                 Param.AddParameter("@Store_CODE", storecode);
-                Param.AddParameter("@POS_CODE", ConvertUtil.Instance.ToString("00"));
                 Param.AddParameter("@HDATE", hdate);
-                Param.AddParameter("@BillType", ConvertUtil.Instance.ToString("10"));
                 Param.AddParameter("@HNO", hno);
-                Param.AddParameter("@LanguageField", LoginEmployee.Instance.UseLanguageField);
 
                 return Param;
             }
@@ -172,7 +170,7 @@ namespace Retail.DataLayer
                         ShipEndDate = ConvertUtil.Instance.ToString(dr["ShipEndDate"]),
                         Freight = ConvertUtil.Instance.ToString(dr["Freight"]),
                         Shipvia = ConvertUtil.Instance.ToString(dr["Shipvia"]),
-                        FOBPoint = ConvertUtil.Instance.ToString(dr["Terms"]),
+                        FOBPoint = ConvertUtil.Instance.ToString(dr["FOBPoint"]),
                         Terms = ConvertUtil.Instance.ToString(dr["Terms"]),
                         TransferDate = ConvertUtil.Instance.ToString(dr["TransferDate"])
 

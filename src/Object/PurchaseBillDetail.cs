@@ -11,6 +11,7 @@ namespace Retail.Object
         public PurchaseBillDetail()
         {
             Batches = new List<BatchExpiry>();
+            SerialItemTransactionList = new List<SerialItemTransaction>();
         }
 
         public string Amount { get; set; }
