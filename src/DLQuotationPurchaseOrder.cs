@@ -352,7 +352,9 @@ namespace Retail.DataLayer
             try
             {
                 List<CommandParameter> cmdparamlist = new List<CommandParameter>();
-                // The extend procedure's result is read by FillData, which uses tables 0 and 2.
+                // The quotation procedure returns the header and lines as tables 0 and 1, and the
+                // extend procedure's result follows as table 2, the tables FillData reads.
+                cmdparamlist.Add(sp_PurchaseOrder_Get(storecode, hdate, hno));
                 cmdparamlist.Add(m_DLPurchaseOrderExtend.sp_PurchaseOrderExtend_Get(storecode, hdate, hno));
 
                 DataSet ds = GetProc(ref cmdparamlist);

@@ -183,10 +183,11 @@ namespace Retail.DataLayer.Tests
             db.AddRow("POSH", "Store_CODE", "S1", "POS_CODE", "01", "BillType", "21", "HDATE", "20260105", "HNO", "000003", "Name", "Kim", "ItemAmount", "90", "Amount", "99", "SaleDate", "2026-01-05");
             db.AddRow("POSH", "Store_CODE", "S1", "POS_CODE", "01", "BillType", "10", "HDATE", "20260105", "HNO", "000004");
             CannedDatabase canned = new CannedDatabase();
-            DataTable header = new DataTable(), lines = new DataTable();
-            foreach (string c in "BillNumber HDATE HNO MemberName FirstName OrderStatus".Split(' ')) header.Columns.Add(c);
+            DataTable header = db.Database.Tables["POSH"].Clone(), lines = new DataTable();
+            header.Columns.Add("MemberName"); header.Columns.Add("FirstName");
             foreach (string c in "Store_CODE HDATE HNO Item_CODE Quantity DefaultPrice DiscountAmount SNO".Split(' ')) lines.Columns.Add(c);
-            header.Rows.Add("B-3", "20260105", "000003", "Lee", "Min", "1");
+            header.Rows.Add("S1", "01", "B-3", "", "21", "", "20260105", "000003");
+            header.Rows[0]["MemberName"] = "Lee"; header.Rows[0]["FirstName"] = "Min";
             lines.Rows.Add("S1", "20260105", "000003", "I1", "2", "45", "0", "1");
             lines.Rows.Add("S1", "20260105", "000009", "I9", "1", "5", "0", "1");
             canned.Canned["sp_PB_POSH_QUOTATION_Get"] = new[] { header, lines };
@@ -202,6 +203,12 @@ namespace Retail.DataLayer.Tests
             PurchaseOrderDetail line = quote.PurchaseOrderDetailList.Single();
             Assert.Equal(new[] { "I1", "2", "45" }, new[] { line.Item_CODE, line.OrderQuantity, line.Price });
             Assert.Equal(1, line.SNO);
+
+            // By key: the quotation's header and lines, then its extend as the third table.
+            Cols(canned, "PurchaseOrderExtend", ExtendColumns);
+            canned.AddRow("PurchaseOrderExtend", "Store_CODE", "S1", "HDATE", "20260105", "HNO", "000003", "Terms", "Net30");
+            QuotationPurchaseOrder byKey = new DLQuotationPurchaseOrder().GetData("S1", "20260105", "000003");
+            Assert.Equal(new[] { "B-3", "Net30" }, new[] { byKey.BillNumber, byKey.PurchaseOrderExtend.Terms });
         }
 
         [Fact]
