@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlTypes;
-using RENRAVEL.Utils.SQLBackup;
 using Retail.DataAccess;
 using Retail.Object;
 using Retail.Util;

@@ -203,7 +203,7 @@ namespace Retail.DataLayer
             }
         }
 
-        public Object GetData()
+        public object GetData()
         {
             try
             {
@@ -215,7 +215,7 @@ namespace Retail.DataLayer
             }
         }
 
-        public Object GetData(string storecode)
+        public object GetData(string storecode)
         {
             try
             {
@@ -227,7 +227,7 @@ namespace Retail.DataLayer
             }
         }
 
-        public Object GetData(string storecode, string lockercode)
+        public object GetData(string storecode, string lockercode)
         {
             try
             {
@@ -251,12 +251,12 @@ namespace Retail.DataLayer
             }
         }
 
-        public Object SaveData(object obj)
+        public object SaveData(object obj)
         {
             return this.SaveData(new object[] { obj });
         }
 
-        public Object SaveData(params object[] objs)
+        public object SaveData(params object[] objs)
         {
             try
             {
@@ -300,7 +300,7 @@ namespace Retail.DataLayer
         /// DataTable값을 객체(ValueObject)로 복사.
         /// </summary>
         /// <param name="obj">DataTable객체.</param>
-        public Object FillData(object obj)
+        public object FillData(object obj)
         {
             try
             {

@@ -89,7 +89,7 @@ namespace Retail.DataLayer
             }
         }
 
-        public CommandParameter Param_Insert(Object obj)
+        public CommandParameter Param_Insert(object obj)
         {
             try
             {
@@ -123,7 +123,7 @@ namespace Retail.DataLayer
                 throw;
             }
         }
-        public CommandParameter Param_Update(Object obj)
+        public CommandParameter Param_Update(object obj)
         {
             try
             {
@@ -159,7 +159,7 @@ namespace Retail.DataLayer
             }
         }
 
-        public CommandParameter Param_Delete(Object obj)
+        public CommandParameter Param_Delete(object obj)
         {
             try
             {
@@ -176,7 +176,7 @@ namespace Retail.DataLayer
         /// Clears every allowed employee of the group. SaveData queues this before the inserts, so
         /// the saved list replaces the old one.
         /// </summary>
-        public CommandParameter Param_AuthEmployee_Delete(Object obj)
+        public CommandParameter Param_AuthEmployee_Delete(object obj)
         {
             LockerH cbpoint = (LockerH)obj;
             CommandParameter param = new CommandParameter("sp_PB_LockerHAutharedEmployees_Delete");
@@ -185,7 +185,7 @@ namespace Retail.DataLayer
             cbpoint.CommandParameter = param;
             return param;
         }
-        public CommandParameter Param_AuthEmployee_Insert(Object obj, string Employee_CODE)
+        public CommandParameter Param_AuthEmployee_Insert(object obj, string Employee_CODE)
         {
             LockerH cbpoint = (LockerH)obj;
             CommandParameter param = new CommandParameter("sp_PB_LockerHAutharedEmployees_Insert");
@@ -199,7 +199,7 @@ namespace Retail.DataLayer
         /// <summary>
         /// Clears every locker assigned to the group, ahead of inserting the current set.
         /// </summary>
-        public CommandParameter Param_LockerDs_Delete(Object obj)
+        public CommandParameter Param_LockerDs_Delete(object obj)
         {
             LockerH cbpoint = (LockerH)obj;
             CommandParameter param = new CommandParameter("sp_PB_LockerHsLockerDs_Delete");
@@ -208,7 +208,7 @@ namespace Retail.DataLayer
             cbpoint.CommandParameter = param;
             return param;
         }
-        public CommandParameter Param_LockerDs_Insert(Object obj, string LockerD_Code)
+        public CommandParameter Param_LockerDs_Insert(object obj, string LockerD_Code)
         {
             LockerH cbpoint = (LockerH)obj;
             CommandParameter param = new CommandParameter("sp_PB_LockerHsLockerDs_Insert");
@@ -324,7 +324,7 @@ namespace Retail.DataLayer
         /// The Deleted state is sent as an update, because Param_Delete always throws. Rows in any
         /// other state skip the header write but still have their links rewritten.
         /// </summary>
-        public Object SaveData(Object obj)
+        public object SaveData(object obj)
         {
             try
             {
@@ -392,7 +392,7 @@ namespace Retail.DataLayer
         /// Builds group objects from table rows. An empty table gives an empty list, and every
         /// object starts as Original.
         /// </summary>
-        public Object FillData(object obj)
+        public object FillData(object obj)
         {
             try
             {

@@ -14,7 +14,7 @@ namespace Retail.DataLayer
     /// procedure, and each item is loaded together with its authorized staff and its unavailable
     /// periods.
     /// </summary>
-    public class DLReservation : CDataLayerBase, IDataLayer
+    public class DLReservation : CDataLayerBase
     {
         public DLReservation() { }
         public DLReservation(IAccessLayer iaccesslayer)

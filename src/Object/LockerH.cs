@@ -4,12 +4,26 @@ using System.Collections.Generic;
 namespace Retail.Object
 {
     /// <summary>
-    /// LockerH Value Object
+    /// LockerH Value Object: 사물함 그룹, 허가된 직원과 사물함 목록
     /// </summary>
     public class LockerH
     {
+        public LockerH()
+        {
+            LockerDs = new List<LockerD>();
+            LockerH_AutharizedEmployees_List = new List<Employee>();
+        }
+        public string CmdParamID { get; set; }
+        public object CommandParameter { get; set; }
         public string ConvertToPOSD_SUB { get; set; }
+        public string HIDE { get; set; }
+        public List<LockerD> LockerDs { get; set; }
+        public List<Employee> LockerH_AutharizedEmployees_List { get; set; }
+        public string LockerH_Code { get; set; }
+        public string LockerH_Memo { get; set; }
+        public string LockerH_Name { get; set; }
         public string LockerH_OutRateBracket { get; set; }
+        public string LockerH_Period_ByDay { get; set; }
         public string LockerH_Price { get; set; }
         public string LockerH_PriceLevel0 { get; set; }
         public string LockerH_PriceLevel1 { get; set; }
@@ -21,5 +35,8 @@ namespace Retail.Object
         public string LockerH_PriceLevel7 { get; set; }
         public string LockerH_PriceLevel8 { get; set; }
         public string LockerH_PriceLevel9 { get; set; }
+        public string LockerH_Store_CODE { get; set; }
+        public string Reg_Date { get; set; }
+        public E_RowState RowState { get; set; }
     }
 }
