@@ -132,6 +132,7 @@ namespace Retail.DataLayer
                 // SaveData looks up the output value through _obj.CmdParamID, so the parameter set
                 // has to be attached to the object here, before execution.
                 _obj.CommandParameter = p;
+                _obj.CmdParamID = p.UniqueID;
 
                 return p;
             }

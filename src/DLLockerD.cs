@@ -123,6 +123,7 @@ namespace Retail.DataLayer
                 // The saving employee always comes from the current login, not from the object.
                 cp.AddParameter("@Reg_Employee", LoginEmployee.Instance.Employee_CODE);
                 valueObject.CommandParameter = cp;
+                valueObject.CmdParamID = cp.UniqueID;
 
                 return cp;
             }

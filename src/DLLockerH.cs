@@ -116,6 +116,7 @@ namespace Retail.DataLayer
                 param.AddParameter("@LockerH_PriceLevel9", cbpoint.LockerH_PriceLevel9);
 
                 cbpoint.CommandParameter = param;
+                cbpoint.CmdParamID = param.UniqueID;
                 return param;
             }
             catch

@@ -130,6 +130,7 @@ namespace Retail.DataLayer
                 // Storing the command on the item lets SaveData find the output parameter again by
                 // the item's CmdParamID.
                 param.CommandParameter = commandParameter;
+                param.CmdParamID = commandParameter.UniqueID;
                 return commandParameter;
             }
             catch

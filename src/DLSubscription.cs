@@ -120,6 +120,7 @@ namespace Retail.DataLayer
                 // The command is attached to the item so its parameters can be found again after
                 // execution, as SaveData does for the new code.
                 item.CommandParameter = cmd;
+                item.CmdParamID = cmd.UniqueID;
 
                 return cmd;
             }
@@ -373,7 +374,7 @@ namespace Retail.DataLayer
                     vo.AdminStoreName = ConvertUtil.Instance.DataRowFieldValue(dr, "StoreName");
                     vo.CategoryCode = ConvertUtil.Instance.ToString(dr["CategoryCode"]);
                     vo.LargeCategoryCode = ConvertUtil.Instance.ToString(dr["LargeCategory"]);
-                    vo.UserGroupName = VarObject.g_BasInfo[ConvertUtil.Instance.ToString(dr["CategoryCode"])];
+                    vo.UserGroupName = VarObject.g_BasInfo[ConvertUtil.Instance.ToString(dr["UserGroup"])];
                     vo.ItemName = ConvertUtil.Instance.ToString(dr["Name"]);
                     vo.Barcode = ConvertUtil.Instance.ToString(dr["Barcode"]);
                     vo.OutRateBracket = ConvertUtil.Instance.ToString(dr["SalesTaxCode"]);
