@@ -60,7 +60,7 @@ namespace Retail.Util
                 case DateTimeFormat.DateOnly: return date.ToShortDateString();
                 case DateTimeFormat.YearMonthDayHoursMinute: return date.ToString("yyyyMMddHHmm");
                 case DateTimeFormat.Server: return date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-                case DateTimeFormat.MY_DATETIME: return date.ToString("MM/yyyy");
+                case DateTimeFormat.MY_DATETIME: return date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                 case DateTimeFormat.iMDDataFieldFormat: return date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
                 default: return date.ToString();
             }
