@@ -163,30 +163,30 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void M11_Locker_groups_read_with_employees_and_lockers_and_saved_with_their_links()
         {
-            VarObject.g_EmployeeInfo.m_EmployeeList = new List<Employee> { Emp("E01"), Emp("E02") };
+            VarObject.g_EmployeeInfo.m_EmployeeList = new List<Employee> { Emp("K1"), Emp("K2") };
             DateTime now = DateTime.Now;
             CannedDatabase db = Canned("sp_PB_LockerH_GetAll",
                 T(LockerHColumns, R("LockerH_Code", "H1", "LockerH_Price", "10"), R("LockerH_Code", "H2")),
-                T("LockerH_Code Employee_CODE", R("LockerH_Code", "H1", "Employee_CODE", "E02")),
+                T("LockerH_Code Employee_CODE", R("LockerH_Code", "H1", "Employee_CODE", "K2")),
                 T(LockerDColumns, R("LockerD_CODE", "L1", "LockerH_Code", "H1"), R("LockerD_CODE", "L2", "LockerH_Code", "H2")),
                 T("Item_CODE LockerH_StartDate LockerH_EndDate", R("Item_CODE", "L1", "LockerH_StartDate", now.AddDays(-1), "LockerH_EndDate", now.AddDays(1))));
             DLLockerH dl = new DLLockerH();
 
             List<LockerH> groups = (List<LockerH>)dl.GetData();
-            Assert.Equal("E02", groups[0].LockerH_AutharizedEmployees_List.Single().Employee_CODE);
+            Assert.Equal("K2", groups[0].LockerH_AutharizedEmployees_List.Single().Employee_CODE);
             Assert.NotSame(VarObject.g_EmployeeInfo.m_EmployeeList[1], groups[0].LockerH_AutharizedEmployees_List[0]);
-            Assert.Equal("NE02", groups[0].LockerH_AutharizedEmployees_List[0].Name);
+            Assert.Equal("NK2", groups[0].LockerH_AutharizedEmployees_List[0].Name);
             Assert.Empty(groups[1].LockerH_AutharizedEmployees_List);
             Assert.True(groups[0].LockerDs.Single().IsCurrentlyRented);
             Assert.Equal("L2", groups[1].LockerDs.Single().Item_CODE);
 
             LockerH added = new LockerH { LockerH_Name = "Gym", RowState = E_RowState.Inserted };
-            added.LockerH_AutharizedEmployees_List.Add(Emp("E01"));
+            added.LockerH_AutharizedEmployees_List.Add(Emp("K1"));
             added.LockerDs.Add(new LockerD { Item_CODE = "L1" });
             dl.SaveData(added);
             Assert.Equal("1", added.LockerH_Code);
             Assert.Equal(E_RowState.Original, added.RowState);
-            Assert.Equal("1|E01", string.Join("|", Stored(db, "LockerHAutharedEmployees").Rows[0].ItemArray));
+            Assert.Equal("1|K1", string.Join("|", Stored(db, "LockerHAutharedEmployees").Rows[0].ItemArray));
             Assert.Equal("1|L1", string.Join("|", Stored(db, "LockerHsLockerDs").Rows[0].ItemArray));
 
             // a deleted group is hidden through the update and its links are rewritten
@@ -239,28 +239,28 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void M13_Reservation_items_read_with_staff_and_closed_dates_and_saved()
         {
-            VarObject.g_EmployeeInfo.m_EmployeeList = new List<Employee> { Emp("E01"), Emp("E02") };
+            VarObject.g_EmployeeInfo.m_EmployeeList = new List<Employee> { Emp("K1"), Emp("K2") };
             CannedDatabase db = Canned("sp_PB_Reservation_GetAll",
                 T(ReservationColumns + " " + TimeColumns, R("Item_CODE", "R1", "ItemName", "Court", "MinimumOutPrice", 4.5m, "NotRefund", "1", "MaxOverLap", "2"), R("Item_CODE", "R2")),
-                T("Reservation_CODE Employee_CODE", R("Reservation_CODE", "R1", "Employee_CODE", "E01"), R("Reservation_CODE", "R2", "Employee_CODE", "E09")),
+                T("Reservation_CODE Employee_CODE", R("Reservation_CODE", "R1", "Employee_CODE", "K1"), R("Reservation_CODE", "R2", "Employee_CODE", "K9")),
                 T("Reservation_Code StartDateTime EndDateTime", R("Reservation_Code", "R1", "StartDateTime", "2026-12-24 00:00:00", "EndDateTime", "2026-12-26 00:00:00")));
             DLReservation dl = new DLReservation();
 
             List<Reservation> items = (List<Reservation>)dl.GetData("S1");
             Assert.Equal(4.5m, items[0].MinimumOutPrice);
             Assert.True(items[0].NotRefund);
-            Assert.Equal("E01", items[0].AutharizedEmployees_List.Single().Employee_CODE);
+            Assert.Equal("K1", items[0].AutharizedEmployees_List.Single().Employee_CODE);
             Assert.Equal("2026-12-24 00:00:00", items[0].UnAvilableDates.Single().StartDateTime);
             Assert.Empty(items[1].AutharizedEmployees_List);
             Assert.Empty(items[1].UnAvilableDates);
 
             Reservation added = new Reservation { ItemName = "Room", OutPrice = "30", RowState = E_RowState.Inserted };
-            added.AutharizedEmployees_List.Add(Emp("E02"));
+            added.AutharizedEmployees_List.Add(Emp("K2"));
             added.UnAvilableDates.Add(new SartEndDateTime("2026-12-31 00:00:00", "2027-01-01 00:00:00"));
             dl.SaveData(added);
             Assert.Equal("1", added.Item_CODE);
             Assert.Equal(30m, Stored(db, "Reservation").Rows[0]["OutPrice"]);
-            Assert.Equal("1|E02", string.Join("|", Stored(db, "ReservationAutharedEmployees").Rows[0].ItemArray));
+            Assert.Equal("1|K2", string.Join("|", Stored(db, "ReservationAutharedEmployees").Rows[0].ItemArray));
             DataRow closed = Stored(db, "ReservationUnAvilableDates").Rows[0];
             Assert.Equal("1", closed["Reservation_CODE"]);
             Assert.Equal(new DateTime(2026, 12, 31), closed["StartDateTime"]);
@@ -270,27 +270,27 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void M14_Subscriptions_read_with_staff_and_saved()
         {
-            VarObject.g_EmployeeInfo.m_EmployeeList = new List<Employee> { Emp("E01"), Emp("E02") };
-            VarObject.g_BasInfo.m_BASDList.Add(new BASD { BASH_CODE = "G0", BASD_CODE = "01", Name = "Gold" });
-            VarObject.g_BasInfo.m_BASDList.Add(new BASD { BASH_CODE = "C0", BASD_CODE = "05", Name = "Fitness" });
+            VarObject.g_EmployeeInfo.m_EmployeeList = new List<Employee> { Emp("K1"), Emp("K2") };
+            VarObject.g_BasInfo.m_BASDList.Add(new BASD { BASH_CODE = "M9", BASD_CODE = "01", Name = "Gold" });
+            VarObject.g_BasInfo.m_BASDList.Add(new BASD { BASH_CODE = "M8", BASD_CODE = "05", Name = "Fitness" });
             CannedDatabase db = Canned("sp_PB_Subscription_GetAll",
-                T(SubscriptionColumns, R("Subscription_CODE", "S9", "Name", "Monthly", "CategoryCode", "C005", "UserGroup", "G001", "CanBe_Paused", "1", "PriceLevel10", "90")),
-                T("Subscription_CODE Employee_CODE", R("Subscription_CODE", "S9", "Employee_CODE", "E02")));
+                T(SubscriptionColumns, R("Subscription_CODE", "S9", "Name", "Monthly", "CategoryCode", "M805", "UserGroup", "M901", "CanBe_Paused", "1", "PriceLevel10", "90")),
+                T("Subscription_CODE Employee_CODE", R("Subscription_CODE", "S9", "Employee_CODE", "K2")));
             DLSubscription dl = new DLSubscription();
 
             Subscription sub = ((List<Subscription>)dl.GetData()).Single();
             Assert.Equal("Gold", sub.UserGroupName);
             Assert.True(sub.CanBe_Paused);
             Assert.Equal("90", sub.PriceLevel10);
-            Assert.Equal("E02", sub.AutharizedEmployees_List.Single().Employee_CODE);
+            Assert.Equal("K2", sub.AutharizedEmployees_List.Single().Employee_CODE);
             Assert.Equal(E_RowState.Unchanged, sub.RowState);
 
             Subscription added = new Subscription { ItemName = "Yearly", Period_ByDay = "365", RowState = E_RowState.Inserted };
-            added.AutharizedEmployees_List.Add(Emp("E01"));
+            added.AutharizedEmployees_List.Add(Emp("K1"));
             dl.SaveData(added);
             Assert.Equal("1", added.Item_CODE);
             Assert.Equal("365", Stored(db, "Subscription").Rows[0]["Period_ByDay"]);
-            Assert.Equal("1|E01", string.Join("|", Stored(db, "SubscriptionAutharedEmployees").Rows[0].ItemArray));
+            Assert.Equal("1|K1", string.Join("|", Stored(db, "SubscriptionAutharedEmployees").Rows[0].ItemArray));
             Assert.Equal(E_RowState.Unchanged, added.RowState);
         }
     }
