@@ -123,6 +123,7 @@ namespace Retail.DataLayer
                 // The saving employee always comes from the current login, not from the object.
                 cp.AddParameter("@Reg_Employee", LoginEmployee.Instance.Employee_CODE);
                 valueObject.CommandParameter = cp;
+                valueObject.CmdParamID = cp.UniqueID;
 
                 return cp;
             }
@@ -203,7 +204,7 @@ namespace Retail.DataLayer
             }
         }
 
-        public Object GetData()
+        public object GetData()
         {
             try
             {
@@ -215,7 +216,7 @@ namespace Retail.DataLayer
             }
         }
 
-        public Object GetData(string storecode)
+        public object GetData(string storecode)
         {
             try
             {
@@ -227,7 +228,7 @@ namespace Retail.DataLayer
             }
         }
 
-        public Object GetData(string storecode, string lockercode)
+        public object GetData(string storecode, string lockercode)
         {
             try
             {
@@ -251,12 +252,12 @@ namespace Retail.DataLayer
             }
         }
 
-        public Object SaveData(object obj)
+        public object SaveData(object obj)
         {
             return this.SaveData(new object[] { obj });
         }
 
-        public Object SaveData(params object[] objs)
+        public object SaveData(params object[] objs)
         {
             try
             {
@@ -300,7 +301,7 @@ namespace Retail.DataLayer
         /// DataTable값을 객체(ValueObject)로 복사.
         /// </summary>
         /// <param name="obj">DataTable객체.</param>
-        public Object FillData(object obj)
+        public object FillData(object obj)
         {
             try
             {

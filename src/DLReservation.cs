@@ -14,7 +14,7 @@ namespace Retail.DataLayer
     /// procedure, and each item is loaded together with its authorized staff and its unavailable
     /// periods.
     /// </summary>
-    public class DLReservation : CDataLayerBase, IDataLayer
+    public class DLReservation : CDataLayerBase
     {
         public DLReservation() { }
         public DLReservation(IAccessLayer iaccesslayer)
@@ -130,6 +130,7 @@ namespace Retail.DataLayer
                 // Storing the command on the item lets SaveData find the output parameter again by
                 // the item's CmdParamID.
                 param.CommandParameter = commandParameter;
+                param.CmdParamID = commandParameter.UniqueID;
                 return commandParameter;
             }
             catch
