@@ -277,11 +277,9 @@ namespace Retail.DataLayer
                 for (int tempDay = 0; tempDay < 32; tempDay++)
                 {
 
-                    // The match is on Day, but the blank entries set only Day3, so their Day is
-                    // null and the lambda throws when it reaches one on a later pass.
                     if (!objValueObjects.Exists(CompareDaySales => CompareDaySales.Day.Equals(tempDay.ToString())))
                     {
-                        objValueObjects.Insert(tempDay, new Retail.Object.CompareDaySales { Day3 = tempDay.ToString() });
+                        objValueObjects.Insert(tempDay, new Retail.Object.CompareDaySales { Day = tempDay.ToString() });
                     }
                 }
                 // The first entry is removed, as in FillData, but these days are never padded with

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Collections.Generic;
 
-using POSBANK.Utils;
 using Retail.Util;
-using Retail.Handler;
 using Retail.DataAccess;
 using Retail.Resource;
 using Retail.Object;

@@ -34,7 +34,7 @@ namespace Retail.Object
         public string PM2 { get; set; }
         public string PM3 { get; set; }
         public string PName { get; set; }
-        public List<object> POSDList { get; set; }
+        public List<POSD> POSDList { get; set; }
         public string ProcessType { get; set; }
         public string RAccountNo { get; set; }
         public string RAddress { get; set; }
@@ -55,7 +55,7 @@ namespace Retail.Object
         public string SINGO_Y { get; set; }
         public string SaleDate { get; set; }
         public string Store_Code { get; set; }
-        public List<object> TMItemList { get; set; }
+        public List<TMItem> TMItemList { get; set; }
         public string Tax { get; set; }
         public string TaxCHK { get; set; }
         public string Total { get; set; }

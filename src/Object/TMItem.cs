@@ -10,6 +10,7 @@ namespace Retail.Object
     {
         public string Amount { get; set; }
         public object CommandParameter { get; set; }
+        public string HIDE { get; set; }
         public string HNumber { get; set; }
         public string ItemName { get; set; }
         public string Price { get; set; }

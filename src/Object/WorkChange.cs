@@ -12,7 +12,7 @@ namespace Retail.Object
         public string BussinessSection { get; set; }
         public string CashInAmount { get; set; }
         public string CashOutAmount { get; set; }
-        public List<object> CasherCashList { get; set; }
+        public List<CasherCash> CasherCashList { get; set; }
         public string CasherCashTotal { get; set; }
         public object CommandParameter { get; set; }
         public string Confirm_Date { get; set; }
@@ -43,8 +43,8 @@ namespace Retail.Object
         public string Store_CODE { get; set; }
         public string SystemAmount { get; set; }
         public List<TAXWorkClose> TAXWorkCloseList { get; set; }
-        public List<object> WorkChangeDList { get; set; }
-        public List<object> WorkChangeGroupList { get; set; }
+        public List<WorkChangeD> WorkChangeDList { get; set; }
+        public List<WorkChangeGroup> WorkChangeGroupList { get; set; }
         public List<WorkChangeZZ> WorkChangeZZList { get; set; }
     }
 }

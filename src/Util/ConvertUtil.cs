@@ -32,6 +32,12 @@ namespace Retail.Util
             return text.Length == 0 ? defaultvalue : text;
         }
 
+        /// <summary>row의 column 값을 문자열로 (DataRowFieldValue와 같다).</summary>
+        public string ToString(DataRow row, string column)
+        {
+            return DataRowFieldValue(row, column);
+        }
+
         public decimal ToDecimal(object value)
         {
             decimal result;
