@@ -85,6 +85,7 @@ namespace Retail.DataLayer
                 param.AddParameter("@HIDE", ConvertUtil.Instance.ToString(taxlocationalias.HIDE));
 
                 taxlocationalias.CommandParameter = param;
+                taxlocationalias.CmdParamID = param.UniqueID;
 
                 return param;
             }
@@ -102,7 +103,7 @@ namespace Retail.DataLayer
         {
             try
             {
-                CommandParameter param = new CommandParameter("sp_PB_TaxSheet_Insert");
+                CommandParameter param = new CommandParameter("sp_PB_TaxLocationAlias_Insert");
 
                 param.AddParameter("@TaxLocation_CODE", taxlocationcode.Trim());
                 param.AddParameter("@INO", ConvertUtil.Instance.ToString(taxlocationalias.INO), ParameterDirection.Output, SqlDbType.Int);

@@ -81,6 +81,7 @@ namespace Retail.DataLayer
                 param.AddParameter("@HIDE", ConvertUtil.Instance.ToString(taxSalesD.HIDE));
 
                 taxSalesD.CommandParameter = param;
+                taxSalesD.CmdParamID = param.UniqueID;
 
                 return param;
             }
@@ -112,6 +113,7 @@ namespace Retail.DataLayer
                 param.AddParameter("@HIDE", ConvertUtil.Instance.ToString(taxSalesD.HIDE));
 
                 taxSalesD.CommandParameter = param;
+                taxSalesD.CmdParamID = param.UniqueID;
 
                 return param;
             }

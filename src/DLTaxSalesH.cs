@@ -210,6 +210,8 @@ namespace Retail.DataLayer
 
 
                 // 연결 (매핑)
+                dlTaxSalesD.Merge(taxSalesDList, taxlist);
+                dlTaxSalesD.Merge(taxSalesDList, taxlocationList);
                 return Merge(taxsalehList, taxSalesDList);
             }
             catch

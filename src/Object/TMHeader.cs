@@ -8,6 +8,12 @@ namespace Retail.Object
     /// </summary>
     public class TMHeader
     {
+        public TMHeader()
+        {
+            POSDList = new List<POSD>();
+            TMItemList = new List<TMItem>();
+        }
+
         public string Amount { get; set; }
         public object CommandParameter { get; set; }
         public string DMCK { get; set; }

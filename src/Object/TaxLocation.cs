@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class TaxLocation
     {
+        public TaxLocation()
+        {
+            TaxLocationAliasList = new List<TaxLocationAlias>();
+        }
+
         public object CommandParameter { get; set; }
         public string Description { get; set; }
         public string HIDE { get; set; }

@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class TaxSalesH
     {
+        public TaxSalesH()
+        {
+            TaxSalesDList = new List<TaxSalesD>();
+        }
+
         public object CommandParameter { get; set; }
         public string HIDE { get; set; }
         public string Reg_Date { get; set; }

@@ -8,6 +8,15 @@ namespace Retail.Object
     /// </summary>
     public class WorkChange
     {
+        public WorkChange()
+        {
+            CasherCashList = new List<CasherCash>();
+            CurrencyWorkCloseList = new List<CurrencyWorkClose>();
+            TAXWorkCloseList = new List<TAXWorkClose>();
+            WorkChangeDList = new List<WorkChangeD>();
+            WorkChangeGroupList = new List<WorkChangeGroup>();
+        }
+
         public string BatchNumber { get; set; }
         public string BussinessSection { get; set; }
         public string CashInAmount { get; set; }
