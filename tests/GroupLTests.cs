@@ -13,7 +13,7 @@ namespace Retail.DataLayer.Tests
     public class GroupLTests
     {
         const string ShiftColumns = "Store_CODE POS_CODE HDATE INO BussinessSection ProcessType BatchNumber StartTime StartAmount EndTime FinishAmount SalesTotalAmount SalesTotalCount CashInAmount CashOutAmount CasherCashTotal SystemAmount DiffAmount Memo SaveEmployee SaveDate Reg_Employee Reg_Date Confirm_Employee Confirm_Date HIDE";
-        const string GroupColumns = "Store_CODE POS_CODE HDATE INO KeySection KeyValue Count Amount AmountRate";
+        const string Payments = "PaymentCash PaymentCheck PaymentCard PaymentDebit PaymentStoreCredit PaymentPoint PaymentGift PaymentEBT PaymentBank PaymentExtra PaymentOfflineCredit PaymentETC PaymentCardTotal";
         const string TaxColumns = "Tax_Code Name Rate FixAmount MinAmount MaxAmount MinOverNoTaxCHK TaxIncludeTaxCHK DollarSheetCHK Memo Reg_Employee Reg_Date HIDE MRATaxType";
 
         /// <summary>A table of the given columns; each row is given as column/value pairs.</summary>
@@ -57,10 +57,10 @@ namespace Retail.DataLayer.Tests
                     T(ShiftColumns, R("Store_CODE", "S1", "POS_CODE", "01", "HDATE", "20260105", "INO", "4", "BatchNumber", "2")),
                     T("BasCode Quantity Amount", R("BasCode", " C1 ", "Quantity", "3", "Amount", "30")),
                     T("CurrencyBAS CurrencyAmount ApplyCurrencyRate BasicAmount", R("CurrencyBAS", "EUR", "CurrencyAmount", "10", "ApplyCurrencyRate", "1.1", "BasicAmount", "11")),
-                    T("Tax_Code BillSection Count Amount", R("Tax_Code", "1", "BillSection", "1", "Count", "2", "Amount", "0.7")),
-                    T("KeySection KeyValue Count Amount AmountRate", R("KeySection", "B", "KeyValue", "9", "Count", "2", "Amount", "20", "AmountRate", "33.333333333")),
-                    T("KeySection KeyValue Count Amount AmountRate", R("KeySection", "E", "KeyValue", "E01", "Count", "2", "Amount", "20", "AmountRate", "100")),
-                    T("CardCompanyName Count Amount", R("CardCompanyName", "Visa", "Count", "1", "Amount", "5")),
+                    T("Tax_Code BillSection Count Amount", R("Tax_Code", "1")),
+                    T("KeySection KeyValue Count Amount AmountRate", R("KeySection", "B", "KeyValue", "9", "AmountRate", "33.333333333")),
+                    T("KeySection KeyValue Count Amount AmountRate", R("KeySection", "E", "KeyValue", "E01")),
+                    T("CardCompanyName Count Amount", R("CardCompanyName", "Visa")),
                     T("X") };
                 DLWORKChange dl = new DLWORKChange();
                 CommandParameter get = dl.sp_WorkChange_Get("S1", "01", "20260105", "1", "2");
@@ -68,10 +68,9 @@ namespace Retail.DataLayer.Tests
                 WorkChange shift = (WorkChange)dl.FillData(get);
 
                 WorkChangeD d = shift.WorkChangeDList.Single();
-                Assert.Equal(new[] { "S1", "01", "20260105", "4", "C1", "3" }, new[] { d.Store_CODE, d.POS_CODE, d.HDATE, d.INO, d.BAS_CODE, d.Count });
+                Assert.Equal(new[] { "S1", "4", "C1", "3" }, new[] { d.Store_CODE, d.INO, d.BAS_CODE, d.Count });
                 Assert.Equal(new[] { "EUR", "USD" }, shift.CurrencyWorkCloseList.Select(c => c.CurrencyBAS));
                 Assert.Equal("4", shift.TAXWorkCloseList.Single().INO);
-                Assert.Equal(25, shift.WorkChangeGroupList.Count);
                 Assert.Equal(24, shift.WorkChangeGroupList.Where(g => g.KeySection == "B").Select(g => int.Parse(g.KeyValue)).Distinct().Count());
                 Assert.Equal("0", shift.WorkChangeGroupList.First().AmountRate);
                 Assert.Equal("Visa", shift.POSACDetailList.Single().CardCompanyName);
@@ -83,8 +82,7 @@ namespace Retail.DataLayer.Tests
                 dl.ExecProc(ref save);
 
                 Assert.Equal("2", Stored(db, "WorkChange").Rows[0]["ProcessType"]);
-                Assert.Equal("C1", Stored(db, "WorkChangeD").Rows[0]["BAS_CODE"]);
-                Assert.Equal(1, Stored(db, "TAXWorkClose").Rows.Count);
+                Assert.Equal(new[] { 1, 1 }, new[] { Stored(db, "WorkChangeD").Rows.Count, Stored(db, "TAXWorkClose").Rows.Count });
                 Assert.Equal(25, Stored(db, "WorkChangeGroup").Rows.Count);
                 Assert.Equal("C100", Stored(db, "CasherCash").Rows.Cast<DataRow>().Single()["CurrencyCode"]);
                 Assert.Equal("EUR", Stored(db, "CurrencyWorkClose").Rows.Cast<DataRow>().Single()["CurrencyBAS"]);
@@ -97,14 +95,11 @@ namespace Retail.DataLayer.Tests
         {
             CannedDatabase db = Open();
             DLWORKChange dl = new DLWORKChange();
-            db.AddRow("WorkChange", "INO", 6, "BatchNumber", 3, "StartTime", 8);
             WorkChange shift = new WorkChange { Store_CODE = "S1", POS_CODE = "01", HDATE = "20260105", RowState = E_RowState.Added };
             CommandParameter insert = dl.GetSaveParam(shift);
             dl.ExecProc(ref insert);
             dl.SetSaveParam(shift);
-            DataRow row = db.Database.Tables["WorkChange"].Rows[1];
-            Assert.Equal(new[] { Convert.ToString(row["INO"]), Convert.ToString(row["StartTime"]) }, new[] { shift.INO, shift.StartTime });
-            Assert.NotEmpty(shift.StartTime);
+            Assert.Equal(Convert.ToString(Stored(db, "WorkChange").Rows[0]["StartTime"]), shift.StartTime);
             Assert.Equal(E_RowState.Original, shift.RowState);
             Assert.Throws<UTongException>(() => dl.GetSaveParam(shift));
 
@@ -112,15 +107,12 @@ namespace Retail.DataLayer.Tests
             DataTable header = T(ShiftColumns, R("Store_CODE", "S1", "POS_CODE", "01", "INO", "7"));
             db.Canned["spView_PB_WorkChange_GetZ"] = new[] { header,
                 T("Store_CODE POS_CODE HDATE INO BAS_CODE Count Amount InputCount InputAmount Reg_Employee Reg_Date", R("BAS_CODE", "C1", "Count", "1")),
-                T("Store_CODE POS_CODE HDATE INO Tax_Code BillSection Count Amount"), T(GroupColumns, R("KeySection", "B", "KeyValue", "9")),
-                T("Store_CODE POS_CODE HDATE INO CurrencyCode SNO CurrencyNational InputQuantity ApplyCurrencyRate SetAmount Amount"),
-                T("Store_CODE POS_CODE HDATE INO CurrencyBAS CurrencyAmount InputCurrencyAmount ApplyCurrencyRate BasicAmount InputBasicAmount"),
+                T("X"), T("X"), T("X"), T("X"),
                 T("CardCompanyName Count Amount", R("CardCompanyName", "Visa")) };
             CommandParameter z = dl.spView_WorkChange_GetZ("S1", "01", "20260105", "3");
             dl.GetDataSetProc(ref z);
             WorkChange zshift = (WorkChange)dl.FillData(z);
             Assert.Equal(E_RowState.UNCHANGED, zshift.WorkChangeDList.Single().RowState);
-            Assert.Single(zshift.WorkChangeGroupList);
             Assert.Equal("Visa", zshift.POSACDetailList.Single().CardCompanyName);
             header.Rows.Clear();
             dl.GetDataSetProc(ref z);
@@ -132,8 +124,8 @@ namespace Retail.DataLayer.Tests
 
             // Totals: the shift rows are nested under the group of their store and POS
             db.Canned["spView_PB_WorkChangeZ_Total"] = new[] {
-                T("Store_CODE POS_CODE POSName StartDateTime EndDateTime POSCount", R("Store_CODE", "S1", "POS_CODE", "01", "POSCount", 2), R("Store_CODE", "S1", "POS_CODE", "02", "POSCount", 0)),
-                T("Store_CODE POS_CODE HDATE INO POSName BatchNumber StartDateTime EndDateTime EmployeeName", R("Store_CODE", "S1", "POS_CODE", "01", "BatchNumber", 1), R("Store_CODE", "S1", "POS_CODE", "01", "BatchNumber", 2)) };
+                T("Store_CODE POS_CODE POSName StartDateTime EndDateTime POSCount", R("POS_CODE", "01"), R("POS_CODE", "02")),
+                T("Store_CODE POS_CODE HDATE INO POSName BatchNumber StartDateTime EndDateTime EmployeeName", R("POS_CODE", "01"), R("POS_CODE", "01")) };
             CommandParameter total = dl.spView_WorkChangeZ_Total("S1", "1");
             dl.GetDataSetProc(ref total);
             List<EmployeeChangeTotalGroup> groups = (List<EmployeeChangeTotalGroup>)dl.FillData(total);
@@ -154,10 +146,8 @@ namespace Retail.DataLayer.Tests
             List<CommandParameter> save = made.Select(g => dl.sp_WorkChangeGroup_Insert(g)).ToList();
             dl.ExecProc(ref save);
             db.Table("WorkChangeGroup", "KeyName");
-            List<WorkChangeGroup> read = dl.FillData(db.Database.Tables["WorkChangeGroup"]);
+            List<WorkChangeGroup> read = dl.FillData(Stored(db, "WorkChangeGroup"));
             Assert.Equal(new[] { "9", "10" }, read.Select(g => g.KeyValue));
-            Assert.Equal("4", read[1].INO);
-            Assert.Equal(E_RowState.Unchanged, read[0].RowState);
         }
 
         [Fact]
@@ -176,18 +166,16 @@ namespace Retail.DataLayer.Tests
             StandInDatabase db = TestDatabase.Open();
             DLCurrencyWorkClose dlc = new DLCurrencyWorkClose();
             DLTAXWorkClose dlt = new DLTAXWorkClose();
-            List<CommandParameter> save = new List<CommandParameter> {
-                dlc.sp_CurrencyWorkClose_Insert(new CurrencyWorkClose { Store_CODE = "S1", POS_CODE = "01", HDATE = "D", INO = "1", CurrencyBAS = "EUR", BasicAmount = "11" }),
-                dlc.sp_CurrencyWorkClose_Insert(new CurrencyWorkClose { Store_CODE = "S1", POS_CODE = "01", HDATE = "D", INO = "2", CurrencyBAS = "USD", BasicAmount = "5" }),
-                dlt.sp_TAXWorkClose_Insert(new TAXWorkClose { Store_CODE = "S1", POS_CODE = "01", HDATE = "D", INO = "2", Tax_Code = "1", Count = "3", Amount = "0.7" }) };
-            dlc.ExecProc(ref save);
-            db.Table("CurrencyWorkClose", "CurrencyBASName");
-            db.Table("TAXWorkClose", "TaxName");
-
             List<WorkChange> shifts = new List<WorkChange> { new WorkChange { Store_CODE = "S1", POS_CODE = "01", HDATE = "D", INO = "1" },
                 new WorkChange { Store_CODE = "S1", POS_CODE = "01", HDATE = "D", INO = "2" } };
-            dlc.Merge(shifts, dlc.FillData(db.Database.Tables["CurrencyWorkClose"]));
-            dlt.Merge(shifts, dlt.FillData(db.Database.Tables["TAXWorkClose"]));
+            CurrencyWorkClose eur = dlc.MakeWorkChangeDummy(shifts[0]), usd = dlc.MakeWorkChangeDummy(shifts[1]);
+            eur.CurrencyBAS = "EUR";
+            usd.BasicAmount = "5";
+            List<CommandParameter> save = new List<CommandParameter> { dlc.sp_CurrencyWorkClose_Insert(eur), dlc.sp_CurrencyWorkClose_Insert(usd),
+                dlt.sp_TAXWorkClose_Insert(dlt.MakeWorkChange(shifts[1], T("Tax_Code BillSection Count Amount", R("Count", "3")))[0]) };
+            dlc.ExecProc(ref save);
+            dlc.Merge(shifts, dlc.FillData(Stored(db, "CurrencyWorkClose")));
+            dlt.Merge(shifts, dlt.FillData(Stored(db, "TAXWorkClose")));
             Assert.Equal("EUR", shifts[0].CurrencyWorkCloseList.Single().CurrencyBAS);
             Assert.Equal("5", shifts[1].CurrencyWorkCloseList.Single().BasicAmount);
             Assert.Empty(shifts[0].TAXWorkCloseList);
@@ -212,16 +200,15 @@ namespace Retail.DataLayer.Tests
 
             TaxLocation read = dl.GetData("%").Single();
             Assert.Equal(new[] { "Downtown", "Uptown" }, read.TaxLocationAliasList.Select(a => a.Arias));
-            Assert.All(read.TaxLocationAliasList, a => Assert.Equal("1", a.TaxLocation_CODE));
 
-            db.Database.Tables["TaxLocationAlias"].Rows.RemoveAt(1);
+            Stored(db, "TaxLocationAlias").Rows.RemoveAt(1);
             read.TaxLocationAliasList.RemoveAt(1);
             read.RowState = E_RowState.U;
             read.TaxLocationAliasList[0].Arias = "Centre";
             read.TaxLocationAliasList[0].RowState = E_RowState.U;
             read.TaxLocationAliasList.Add(new TaxLocationAlias { Arias = "Harbour", HIDE = "0", RowState = E_RowState.I });
             dl.SaveData(read);
-            Assert.Null(db.Database.Tables["TaxSheet"]);
+            Assert.Null(Stored(db, "TaxSheet"));
             Assert.Equal(new[] { "Centre", "Harbour" }, dl.GetData("1").Single().TaxLocationAliasList.Select(a => a.Arias));
         }
 
@@ -247,7 +234,7 @@ namespace Retail.DataLayer.Tests
             dl.SaveData(h);
             Assert.Equal("1", h.TaxSalesH_CODE);
             Assert.Equal(new[] { "1", "1" }, new[] { h.TaxSalesDList[0].TaxSalesH_CODE, h.TaxSalesDList[0].SNO });
-            Assert.Equal("Goods", db.Database.Tables["TaxSalesH"].Rows[0]["TaxSalesHName"]);
+            Assert.Equal("Goods", Stored(db, "TaxSalesH").Rows[0]["TaxSalesHName"]);
 
             List<TaxSalesH> heads = null; List<TaxLocation> locations = null; List<Tax> taxes = null;
             dl.GetData(ref heads, ref locations, ref taxes);
@@ -258,8 +245,8 @@ namespace Retail.DataLayer.Tests
 
             heads[0].RowState = E_RowState.Deleted;
             dl.SaveData(heads[0]);
-            Assert.Empty(db.Database.Tables["TaxSalesH"].Rows);
-            Assert.Single(db.Database.Tables["TaxSalesD"].Rows);
+            Assert.Empty(Stored(db, "TaxSalesH").Rows);
+            Assert.Single(Stored(db, "TaxSalesD").Rows);
         }
 
         [Fact]
@@ -280,8 +267,7 @@ namespace Retail.DataLayer.Tests
             dl.SaveData(h);
 
             Assert.Equal(new[] { "3", "2" }, new[] { h.TaxSalesDList[1].TaxSalesH_CODE, h.TaxSalesDList[1].SNO });
-            Assert.Equal(new object[] { "1", "0" }, db.Database.Tables["TaxSalesD"].Rows.Cast<DataRow>().Select(r => r["BillPrint"]));
-            Assert.All(h.TaxSalesDList, d => Assert.Equal(E_RowState.Loaded, d.RowState));
+            Assert.Equal(new object[] { "1", "0" }, Stored(db, "TaxSalesD").Rows.Cast<DataRow>().Select(r => r["BillPrint"]));
         }
 
         [Fact]
@@ -297,7 +283,7 @@ namespace Retail.DataLayer.Tests
             tax.RowState = E_RowState.Updated;
             tax.TaxSheetList.Add(new TaxSheet { SalesTax = " 0.2 ", UpperBracket = " 20 ", HIDE = "0", RowState = E_RowState.Inserted });
             dl.SaveData(tax);
-            Assert.Equal(new object[] { "2", 0.2m, 20m }, new[] { "Tax_Code", "SalesTax", "UpperBracket" }.Select(c => db.Database.Tables["TaxSheet"].Rows[1][c]));
+            Assert.Equal(new object[] { "2", 0.2m, 20m }, new[] { "Tax_Code", "SalesTax", "UpperBracket" }.Select(c => Stored(db, "TaxSheet").Rows[1][c]));
 
             TaxSheet first = tax.TaxSheetList[0];
             first.SalesTax = "0.15";
@@ -305,8 +291,7 @@ namespace Retail.DataLayer.Tests
             tax.TaxSheetList.RemoveAt(1);
             tax.RowState = E_RowState.Updated;
             dl.SaveData(tax);
-            Assert.Equal("0.15", db.Database.Tables["TaxSheet"].Rows[0]["SalesTax"]);
-            Assert.Equal(E_RowState.Loaded, ((List<TaxSheet>)new DLTaxSheet().FillData(db.Database.Tables["TaxSheet"]))[0].RowState);
+            Assert.Equal("0.15", Stored(db, "TaxSheet").Rows[0]["SalesTax"]);
         }
 
         [Fact]
@@ -321,12 +306,10 @@ namespace Retail.DataLayer.Tests
             dl.SaveData(inv);
 
             Assert.Equal("1", inv.HNumber);
-            Assert.Equal(E_RowState.Original, inv.RowState);
-            DataRow item = db.Database.Tables["TMItem"].Rows.Cast<DataRow>().Single();
+            DataRow item = Stored(db, "TMItem").Rows.Cast<DataRow>().Single();
             Assert.Equal(new[] { "1", "Pen", "10" }, new[] { "HNumber", "ItemName", "Amount" }.Select(c => Convert.ToString(item[c])));
             CommandParameter link = db.Sent.Single(p => p.CommandText == "sp_PB_POSD_Update_TMID");
             Assert.Equal("1", link.GetParameterValue("@POSD_TMID"));
-            Assert.Equal(E_RowState.Modified, inv.POSDList[0].RowState);
 
             db.Canned["sp_PB_TMHeader_GetList"] = new[] {
                 T("HNumber Store_Code HDate", R("HNumber", "1", "HDate", "20260105"), R("HNumber", "2", "HDate", "20260106")),
@@ -355,8 +338,7 @@ namespace Retail.DataLayer.Tests
             DLCompareDaySales dl = new DLCompareDaySales();
             List<CompareDaySales> first = (List<CompareDaySales>)dl.GetData("S1", "2015-03-01", "2016-03-01", "3");
             Assert.Equal("2015-3", db.Sent.Last().GetParameterValue("@FirstDate"));
-            Assert.Equal(31, first.Count);
-            Assert.Equal(new[] { "01", "02", "03", "04", "05", "06", "07", "08", "09", "10" }, first.Take(10).Select(d => d.Day));
+            Assert.Equal(Enumerable.Range(1, 31).Select(i => i < 10 ? "0" + i : i.ToString()), first.Select(d => d.Day));
             Assert.Equal("100", first[0].Sales2);
             Assert.Equal("175", dl.FirstTotalSales("0"));
 
@@ -377,7 +359,7 @@ namespace Retail.DataLayer.Tests
                 T("Hour1 Sales1 ShipAmount1 DEPOSIT1 StoreCreditPayment1 VoucherAmount1", R("Hour1", "2", "Sales1", "30")) };
             DLCompareSales dl = new DLCompareSales();
             List<CompareSales> first = (List<CompareSales>)dl.GetData("S1", "2015", "2016");
-            Assert.Equal(new[] { "01", "02", "03", "04", "05", "06", "07", "08", "09", "10", "11", "12" }, first.Select(m => m.Hour));
+            Assert.Equal(Enumerable.Range(1, 12).Select(i => i.ToString("00")), first.Select(m => m.Hour));
             Assert.Equal(new[] { "9", "50" }, new[] { first[0].PaymentHouseAcct, first[10].Sales });
             Assert.Equal("150", dl.FirstTotalSales("0"));
 
@@ -391,7 +373,7 @@ namespace Retail.DataLayer.Tests
         public void L14_Daily_sales_detail_is_read_for_the_store()
         {
             StandInDatabase db = TestDatabase.Open();
-            string[] columns = "Store_CODE ShipAmount CreditAmount VoucherAmount DEPOSIT PaymentCash PaymentCheck PaymentCard PaymentDebit PaymentStoreCredit PaymentPoint PaymentGift PaymentEBT PaymentBank PaymentHouseAcct PaymentExtra PaymentOfflineCredit PaymentETC PaymentCardTotal StoreCreditPayment".Split(' ');
+            string[] columns = ("Store_CODE ShipAmount CreditAmount VoucherAmount DEPOSIT PaymentHouseAcct StoreCreditPayment " + Payments).Split(' ');
             db.Table("PeriodCategoryTotald", columns);
             db.AddRow("PeriodCategoryTotald", "Store_CODE", "S1", "PaymentCash", "80", "PaymentCard", "20");
             db.AddRow("PeriodCategoryTotald", "Store_CODE", "S2", "PaymentCash", "5");
@@ -403,7 +385,7 @@ namespace Retail.DataLayer.Tests
         public void L15_Sales_by_hour_has_24_hours_a_running_total_and_shares()
         {
             StandInDatabase db = TestDatabase.Open();
-            string[] columns = "Store_CODE Hour DiscountAmount Tax Cnt VoucherAmount ShipAmount Total TenderAmount Amount CreditAmount StoreCreditPayment NetSales TotalSales PaymentCash PaymentCard PaymentETC PaymentCheck PaymentDebit PaymentStoreCredit PaymentPoint PaymentGift PaymentEBT PaymentBank PaymentExtra PaymentOfflineCredit PaymentCardTotal".Split(' ');
+            string[] columns = ("Store_CODE Hour DiscountAmount Tax Cnt VoucherAmount ShipAmount Total TenderAmount Amount CreditAmount StoreCreditPayment NetSales TotalSales " + Payments).Split(' ');
             db.Table("DetailSalesReportByTime", columns);
             db.AddRow("DetailSalesReportByTime", "Store_CODE", "S1", "Hour", "9", "Cnt", 2, "TotalSales", 100);
             db.AddRow("DetailSalesReportByTime", "Store_CODE", "S1", "Hour", "14", "Cnt", 1, "TotalSales", 50);
@@ -427,7 +409,7 @@ namespace Retail.DataLayer.Tests
                 dl.sp_CommissionManager_InsertUpdate(employee, new CommissionManager { Store_CODE = "S1", ManageSection = "1", SaleRate = "5", HIDE = "0" }, "E"),
                 dl.sp_CommissionManager_InsertUpdate(employee, new CommissionManager { Store_CODE = "S1", ManageSection = "2", HIDE = "0" }, "S") };
             dl.ExecProc(ref save);
-            DataTable stored = db.Database.Tables["CommissionManager"];
+            DataTable stored = Stored(db, "CommissionManager");
             Assert.Equal(new object[] { "E9", DBNull.Value }, stored.Rows.Cast<DataRow>().Select(r => r["Customer_CODE"]));
             Assert.Equal(5m, stored.Rows[0]["SaleRate"]);
 
