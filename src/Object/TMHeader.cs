@@ -8,6 +8,12 @@ namespace Retail.Object
     /// </summary>
     public class TMHeader
     {
+        public TMHeader()
+        {
+            POSDList = new List<POSD>();
+            TMItemList = new List<TMItem>();
+        }
+
         public string Amount { get; set; }
         public object CommandParameter { get; set; }
         public string DMCK { get; set; }
@@ -34,7 +40,7 @@ namespace Retail.Object
         public string PM2 { get; set; }
         public string PM3 { get; set; }
         public string PName { get; set; }
-        public List<object> POSDList { get; set; }
+        public List<POSD> POSDList { get; set; }
         public string ProcessType { get; set; }
         public string RAccountNo { get; set; }
         public string RAddress { get; set; }
@@ -55,7 +61,7 @@ namespace Retail.Object
         public string SINGO_Y { get; set; }
         public string SaleDate { get; set; }
         public string Store_Code { get; set; }
-        public List<object> TMItemList { get; set; }
+        public List<TMItem> TMItemList { get; set; }
         public string Tax { get; set; }
         public string TaxCHK { get; set; }
         public string Total { get; set; }
