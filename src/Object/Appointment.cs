@@ -52,5 +52,39 @@ namespace Retail.Object
         public string TimeUnitMinut { get; set; }
         public string Type { get; set; }
         public string UniqueID { get; set; }
+
+        /// <summary>판매 줄의 예약: 같은 이름의 예약 값을 옮긴다</summary>
+        public POSD_RESERV ConvertToPOSD_Reserv()
+        {
+            return new POSD_RESERV
+            {
+                AllDay = AllDay,
+                CanChangeDefultTime = CanChangeDefultTime,
+                CanOverLap = CanOverLap,
+                DefultTimeUnitDay = DefultTimeUnitDay,
+                DefultTimeUnitHoure = DefultTimeUnitHoure,
+                DefultTimeUnitMinut = DefultTimeUnitMinut,
+                EndTime = EndTime,
+                EndTimeRecurrence = EndTimeRecurrence,
+                FreeTimeUnitDay = FreeTimeUnitDay,
+                FreeTimeUnitHoure = FreeTimeUnitHoure,
+                FreeTimeUnitMinut = FreeTimeUnitMinut,
+                IsCalcPriceBsedOnTime = IsCalcPriceBsedOnTime,
+                MaxOverLap = MaxOverLap,
+                ReccoranceBillMode = ReccoranceBillMode,
+                ReccoranceFirstLink_ID = ReccoranceFirstLink_ID,
+                RecurrenceInfo = RecurrenceInfo,
+                ReminderInfo = ReminderInfo,
+                ResourceIDs = ResourceIDs,
+                StartTime = StartTime,
+                StartTimeRecurrence = StartTimeRecurrence,
+                TagIndex = TagIndex,
+                TimeUnitAmount = TimeUnitAmount,
+                TimeUnitDay = TimeUnitDay,
+                TimeUnitHoure = TimeUnitHoure,
+                TimeUnitMinut = TimeUnitMinut,
+                Type = Type
+            };
+        }
     }
 }

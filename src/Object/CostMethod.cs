@@ -1,15 +1,12 @@
-using System;
-using System.Collections.Generic;
-
 namespace Retail.Object
 {
     /// <summary>
-    /// CostMethod Value Object
+    /// 매출 원가 기준 (기초 코드 A0207의 Field1). 그 밖의 값은 세금으로 계산한 원가를 그대로 쓴다
     /// </summary>
-    public class CostMethod
+    public enum CostMethod
     {
-        public string AvgInPrice { get; set; }
-        public string LastInPrice { get; set; }
-        public string StandardCost { get; set; }
+        StandardCost = 1,
+        LastInPrice = 2,
+        AvgInPrice = 3
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Retail.Util;
 
 namespace Retail.Object
 {
@@ -8,8 +9,10 @@ namespace Retail.Object
     /// </summary>
     public class LockerH
     {
-        public string ConvertToPOSD_SUB { get; set; }
+        public string LockerH_Code { get; set; }
+        public string LockerH_Name { get; set; }
         public string LockerH_OutRateBracket { get; set; }
+        public string LockerH_Period_ByDay { get; set; }
         public string LockerH_Price { get; set; }
         public string LockerH_PriceLevel0 { get; set; }
         public string LockerH_PriceLevel1 { get; set; }
@@ -21,5 +24,19 @@ namespace Retail.Object
         public string LockerH_PriceLevel7 { get; set; }
         public string LockerH_PriceLevel8 { get; set; }
         public string LockerH_PriceLevel9 { get; set; }
+
+        /// <summary>판매 줄의 사물함 대여: 오늘 시작해 LockerH_Period_ByDay 일째 끝난다</summary>
+        public POSD_LOCK ConvertToPOSD_SUB()
+        {
+            DateTime start = DateTime.Today;
+            return new POSD_LOCK
+            {
+                EndDate = start.AddDays(ConvertUtil.Instance.ToInt32(LockerH_Period_ByDay)).AddSeconds(-1),
+                LockerH_Code = LockerH_Code,
+                LockerH_Name = LockerH_Name,
+                Period_ByDay = LockerH_Period_ByDay,
+                StartDate = start
+            };
+        }
     }
 }

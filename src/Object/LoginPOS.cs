@@ -13,6 +13,7 @@ namespace Retail.Object
         private LoginPOS()
         {
             POSMode = E_POSMode.Normal;
+            SaleCount = new SaleCount();
         }
 
         /// <summary>POS 단말의 실행 방식</summary>
@@ -24,9 +25,14 @@ namespace Retail.Object
         /// <summary>영업일 (yyyyMMdd). 비어 있으면 오늘</summary>
         public string BillHDATE { get; set; }
 
+        /// <summary>이 단말에서 MRA 전자 영수증을 쓰는가</summary>
+        public bool MRA_Enabled { get; set; }
+
         public string POSCode { get; set; }
 
         public E_POSMode POSMode { get; set; }
+
+        public SaleCount SaleCount { get; set; }
 
         public string StoreCode { get; set; }
 

@@ -85,7 +85,7 @@ namespace Retail.Object
         public VoucherEntry VoucherEntry { get; set; }
         public string WarehouseName { get; set; }
         public string Warehouse_CODE { get; set; }
-        public string WarrantExpires { get; set; }
+        public DateTime WarrantExpires { get; set; }
         public string batchDetails { get; set; }
         public SerialItemTransaction serialItemTransaction { get; set; }
     }

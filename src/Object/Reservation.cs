@@ -8,7 +8,7 @@ namespace Retail.Object
     /// </summary>
     public class Reservation
     {
-        public string SelectedAppointment { get; set; }
+        public Appointment SelectedAppointment { get; set; }
         public string enReserveType { get; set; }
     }
 }

@@ -19,6 +19,27 @@ namespace Retail.Object
         public List<TaxSalesH> TaxSalesHList { get; set; }
 
         /// <summary>
+        /// 세금 그룹 taxsalesh_code의 세율로 수량 x 단가의 세금(taxprice)과 세금 포함 금액(taxamount)을 구한다.
+        /// 세금 그룹의 TaxAdd가 "0"이면 세금을 더하고, 아니면 단가에 세금이 들어 있다. taxcode가 있으면 그 세금만 센다
+        /// </summary>
+        public void GetTax(decimal quantity, decimal price, string taxsalesh_code, string taxcode, ref decimal taxamount, ref decimal taxprice)
+        {
+            decimal amount = quantity * price;
+            decimal rate = 0;
+            TaxSalesH taxsalesh = TaxSalesHList.Find(p => p.TaxSalesH_CODE == taxsalesh_code);
+            if (taxsalesh != null && taxsalesh.TaxSalesDList != null)
+            {
+                foreach (TaxSalesD taxsalesd in taxsalesh.TaxSalesDList)
+                {
+                    if (string.IsNullOrEmpty(taxcode) || taxsalesd.Tax.Tax_Code == taxcode) rate += ConvertUtil.Instance.ToDecimal(taxsalesd.Tax.Rate);
+                }
+            }
+            bool taxadd = taxsalesh == null || taxsalesh.TaxAdd == "0";
+            taxprice = taxadd ? amount * rate / 100 : amount - amount * 100 / (100 + rate);
+            taxamount = taxadd ? amount + taxprice : amount;
+        }
+
+        /// <summary>
         /// 견적 전표의 세금: 줄마다 그 세금 그룹의 세율을 금액에 곱해 줄의 Tax에 넣고, 세금 코드마다
         /// POSTAX 한 줄(대상 금액, 세금)을 전표의 POSTAXList에 새로 만든다.
         /// </summary>
