@@ -337,6 +337,7 @@ namespace Retail.DataLayer
                 {
                     switch (valueobject.RowState)
                     {
+                        case E_RowState.Inserted:
                         case E_RowState.Added:
                             commandparameterlist.Add(sp_POSAC_Insert(posacparam, valueobject));
                             break;

@@ -163,7 +163,7 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// Returns null for any state other than Insert, so callers must skip null before running
+        /// Returns null for any state other than Insert or Inserted, so callers must skip null before running
         /// the batch.
         /// </summary>
         public CommandParameter GetSaveParam(CommandParameter param,POSDCommission posdcommission)
@@ -172,6 +172,7 @@ namespace Retail.DataLayer
             {
                 switch (posdcommission.RowState)
                 {
+                    case E_RowState.Inserted:
                     case E_RowState.Insert:
                         return sp_POSDCommission_Insert(param,posdcommission);
                 }

@@ -222,7 +222,7 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// Returns null unless the discount is in the Insert state, and callers have to handle
+        /// Returns null unless the discount is in the Insert (or Inserted) state, and callers have to handle
         /// that.
         /// </summary>
         public CommandParameter GetSaveParam(CommandParameter cmdparam,POSDiscount posdiscount)
@@ -231,6 +231,7 @@ namespace Retail.DataLayer
             {
                 switch (posdiscount.RowState)
                 {
+                    case E_RowState.Inserted:
                     case E_RowState.Insert:
                         return sp_POSDiscount_Insert(cmdparam,posdiscount);
                 }

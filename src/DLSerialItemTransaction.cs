@@ -262,6 +262,7 @@ namespace Retail.DataLayer
                 }
                 switch (valueobject.RowState)
                 {
+                    case E_RowState.Inserted:
                     case E_RowState.Added: return sp_SerialItemTransaction_Insert(cmdparam, valueobject);
                     case E_RowState.Modified: return sp_SerialItemtransaction_Update(valueobject);
                     case E_RowState.Deleted: return sp_SerialItemtransaction_Delete(valueobject);

@@ -21,6 +21,7 @@ namespace Retail.Object
             POSD_Reserv = new POSD_RESERV();
             POSD_SUB = new POSD_SUB();
             Rental = new Rental();
+            serialItemTransaction = new SerialItemTransaction();
         }
 
         public string Amount { get; set; }

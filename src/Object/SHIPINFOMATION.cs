@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class SHIPINFOMATION
     {
+        public SHIPINFOMATION()
+        {
+            POSDList = new List<POSD>();
+        }
+
         public string Address { get; set; }
         public string Address1 { get; set; }
         public string Address2 { get; set; }
