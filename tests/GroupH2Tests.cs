@@ -72,5 +72,122 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(E_RowState.Select, line.RowState);
             Assert.Equal(sales + 1, LoginPOS.Instance.SaleCount.SaleBasic);
         }
+
+        [Fact]
+        public void H1_Bill_is_got_with_its_lines_and_credit_lines()
+        {
+            PaddedDatabase db = Open();
+            Row(db, "POSH", PoshCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=7 Customer_CODE=GEN Amount=10 Tax=0.8 CreditAmount=5 StoreCreditPayment=3");
+            Row(db, "spView_PB_POSH_Get:4", PosdCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=7 SNO=1 TaxSalesH_CODE=T1 Item_CODE=I1 Amount=9 DiscountAmount=1");
+            db.Table("spView_PB_POSH_Get:11");
+            DLPOSH dl = new DLPOSH();
+            CommandParameter cp = dl.spView_POSH_Get("S1", "P1", "20260301", "10", "7", "");
+            db.GetProc(ref cp);
+
+            POSH posh = (POSH)dl.FillData(cp);
+
+            Assert.Equal("10.8", posh.AmountTax);
+            Assert.Equal(LoginLanguage.Instance.GetValue("5206"), posh.MemberName);
+            Assert.Null(posh.AccountName);
+            Assert.Equal(3, posh.POSDList.Count);
+            Assert.Equal("10", posh.POSDList[0].SalesCost);
+            POSD credit = posh.POSDList[1];
+            Assert.Equal(POSD.E_ItemKind.AccountRec, credit.ItemKind);
+            Assert.Equal("GEN", credit.Item.Barcode);
+            Assert.Equal("5", credit.Amount);
+            Assert.Equal("3", posh.POSDList[2].Amount);
+
+            Row(db, "sp_PB_POSH_Get:6", PosdCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=7 SNO=2 TaxSalesH_CODE=T1 Item_CODE=I2");
+            cp = dl.sp_POSH_Get("S1", "P1", "20260301", "10", "7");
+            db.GetProc(ref cp);
+            Assert.Equal("I2", ((POSH)dl.FillData(cp)).POSDList.Single().Item_CODE);
+        }
+
+        [Fact]
+        public void H1_Bills_are_searched_and_listed_as_order_lists()
+        {
+            PaddedDatabase db = Open();
+            Row(db, "POSH", PoshCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=1");
+            Row(db, "POSH", PoshCols, "Store_CODE=S1 POS_CODE=P2 HDATE=20260301 BillType=18 HNO=2");
+            Row(db, "POSH", PoshCols, "Store_CODE=S2 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=3");
+            DLPOSH dl = new DLPOSH();
+            Func<CommandParameter, List<POSH>> run = cp => { db.GetProc(ref cp); return (List<POSH>)dl.FillData(cp); };
+
+            Assert.Equal("1", run(dl.spView_POSH_Search("S2", "P2", "", "", "0", "", "", "", "")).Single().HNO);
+            Assert.Equal("2", run(dl.spView_POSH_SearchOrderList("S2", "%", "18", "", "0", "", "", "", "")).Single().HNO);
+            Assert.Equal("3", run(dl.sp_POSH_GetList("S2", "P1", "", "", "", "", "", "", "", "")).Single().HNO);
+            CommandParameter other = new CommandParameter("sp_PB_POSH_Other");
+            Assert.Throws<UTongException>(() => dl.FillData(other));
+        }
+
+        [Fact]
+        public void H1_Bill_delete_goes_through_the_POS_layer_when_POSState_is_set()
+        {
+            Open();
+            RecordingDatabase pos = new RecordingDatabase();
+            VarDataLayer.AccessPOS = pos;
+            VarDataLayer.POSState = true;
+            try
+            {
+                new DLPOSH().DeletePOSH(new POSH { Store_CODE = "S1", POS_CODE = "P1", HDATE = "20260301", BillType = "10", HNO = "7" });
+            }
+            finally { VarDataLayer.POSState = false; }
+
+            Assert.Equal("sp_PB_POSH_Delete", pos.Sent.Single().CommandText);
+            Assert.Equal("7", pos.Sent[0].GetParameterValue("@HNO"));
+        }
+
+        [Fact]
+        public void H2_Sale_lines_are_read_with_their_tax_group()
+        {
+            PaddedDatabase db = Open();
+            Row(db, "POSD", PosdCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=7 SNO=2 TaxSalesH_CODE=T1 Item_CODE=I1 Quantity=2 BatchNo=0");
+            DLPOSD dl = new DLPOSD();
+            CommandParameter cp = dl.sp_POSD_GetList("S1", "P1", "", "", "10", "7", "", "");
+            db.GetProc(ref cp);
+
+            POSD line = dl.FillData(cp).Single();
+
+            Assert.Equal(2, line.SNO);
+            Assert.Equal("0", line.TaxAdd);
+            Assert.Equal("I1", line.Item.Item_CODE);
+            Assert.Equal(E_RowState.Select, line.RowState);
+            Assert.Throws<Retail.Util.JalvaNiaException>(() => dl.FillData(new CommandParameter("sp_PB_POSD_Other")));
+        }
+
+        [Fact]
+        public void H2_Set_lines_discounts_and_commissions_merge_by_line_number()
+        {
+            Func<int, POSD> line = sno => new POSD { Store_CODE = "S1", POS_CODE = "P1", HDATE = "20260301", BillType = "10", HNO = "7", SNO = sno, Item_CODE = "I1" };
+            POSD first = line(1), second = line(2);
+            List<POSD> lines = new List<POSD> { first, second };
+            DLPOSD dl = new DLPOSD();
+
+            dl.Merge(lines, new List<POSDSET> { new POSDSET { Store_CODE = "S1", POS_CODE = "P1", HDATE = "20260301", BillType = "10", HNO = "7", SNO = "2", Item_CODE = "I1" } });
+            dl.Merge(lines, new List<POSDiscount> { new POSDiscount { Store_CODE = "S1", POS_CODE = "P1", HDATE = "20260301", BillType = "10", HNO = "7", SNO = "1" } });
+            dl.Merge(lines, new List<POSDCommission> { new POSDCommission { Store_CODE = "S1", POS_CODE = "P1", HDATE = "20260301", BillType = "10", HNO = "7", SNO = "2" } });
+
+            Assert.Empty(first.POSDSETList);
+            Assert.Single(second.POSDSETList);
+            Assert.Single(first.POSDiscountList);
+            Assert.Empty(second.POSDiscountList);
+            Assert.Empty(first.POSDCommissionList);
+            Assert.Single(second.POSDCommissionList);
+        }
+
+        [Fact]
+        public void H2_Line_state_and_kind_pick_the_command()
+        {
+            Open();
+            LoginPOS.Instance.POSMode = LoginPOS.E_POSMode.Normal;
+            Func<E_RowState, POSD.E_ItemKind, POSD> line = (state, kind) => { POSD p = new POSD { Store_CODE = "S1", SNO = 1, ItemType = "I0102", RowState = state, ItemKind = kind }; p.Item.RentalSection = "0"; return p; };
+            List<POSD> lines = new List<POSD> { line(E_RowState.Inserted, POSD.E_ItemKind.Item), line(E_RowState.Update, POSD.E_ItemKind.Item),
+                line(E_RowState.Delete, POSD.E_ItemKind.Item), line(E_RowState.Inserted, POSD.E_ItemKind.Voucher), line(E_RowState.Select, POSD.E_ItemKind.Item) };
+
+            List<CommandParameter> sent = new DLPOSD().GetSaveParam(null, lines);
+
+            Assert.Equal(new[] { "sp_PB_POSD_Insert", "sp_PB_POSD_Update", "sp_PB_POSD_Delete" }, sent.Select(p => p.CommandText));
+            Assert.Equal("S1", sent[0].GetParameterValue("@Store_CODE"));
+        }
     }
 }
