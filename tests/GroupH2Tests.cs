@@ -189,5 +189,102 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(new[] { "sp_PB_POSD_Insert", "sp_PB_POSD_Update", "sp_PB_POSD_Delete" }, sent.Select(p => p.CommandText));
             Assert.Equal("S1", sent[0].GetParameterValue("@Store_CODE"));
         }
+
+        [Fact]
+        public void H3_Item_is_looked_up_as_a_sale_line_with_cost_and_tax()
+        {
+            PaddedDatabase db = Open();
+            LoginLanguage.Instance.UseLanguageEnum = E_Language.English;
+            Row(db, "POSItem", ItemCols, "Item_CODE=I1 ItemType=I0101 HIDE=0 RentalSection=0 StoreOutPrice=20 StoreInPrice=10 StoreInRateBracket=T1 StoreOutRateBracket=T1");
+            Row(db, "POSItem", ItemCols, "Item_CODE=L1 ItemType=I0110 HIDE=0 StoreOutPrice=5");
+            db.Table("sp_PB_POSItem_GetByCode:5");
+            List<TaxSalesH> taxes = StoreTax.Instance.TaxSalesHList;
+            StoreTax.Instance.TaxSalesHList = new List<TaxSalesH> { new TaxSalesH { TaxSalesH_CODE = "T1", TaxAdd = "0",
+                TaxSalesDList = new List<TaxSalesD> { new TaxSalesD { Tax = new Tax { Tax_Code = "X", Name = "VAT", Rate = "10" } } } } };
+            DLPOSMain dl = new DLPOSMain();
+            try
+            {
+                POSD line = dl.CreatePOSDByItemCode("I1", "C1");
+
+                Assert.Equal("I1", line.Item_CODE);
+                Assert.Equal("20", line.SalesPrice);
+                Assert.Equal("11", line.Cost);
+                Assert.Equal("10", line.TaxRate);
+                Assert.Equal("VAT", line.TaxName);
+                Assert.Equal(E_RowState.Added, line.RowState);
+                Assert.Null(dl.CreatePOSDByItemCode("I9", "C1"));
+                Assert.Throws<UTongException>(() => dl.CreatePOSDByItemCode("L1", "C1"));
+            }
+            finally { StoreTax.Instance.TaxSalesHList = taxes; }
+        }
+
+        [Fact]
+        public void H3_Price_stock_and_scale_lookups()
+        {
+            PaddedDatabase db = Open();
+            db.AddRow("POSItemPrice", "Item_CODE", "I1", "StoreOutPrice", "18");
+            Row(db, "ScaleItem", ItemCols, "Item_CODE=W1 WeightCode=200 HIDE=0");
+            ((Store)LoginStore.Instance).Store_CODE = "S1";
+            DLPOSMain dl = new DLPOSMain();
+
+            CodeNameValue price = dl.GetCustomerPrice("C1", "I1").Single();
+            Assert.Equal("I1", price.Code);
+            Assert.Equal("18", price.Value);
+            Assert.Equal("W1", dl.SearchScaleItem("200").Single().Item_CODE);
+            Assert.Empty(dl.SearchScaleItem("300"));
+            dl.GetItemInventoryQty("A'B");
+            Assert.Equal("SELECT dbo.fn_PB_InventoryItem_Get('S1', '%', 'A''B')", db.SqlLog.Last());
+        }
+
+        [Fact]
+        public void C3_Level_price_is_saved_and_priced_by_customer_type()
+        {
+            PaddedDatabase db = Open();
+            DLCustomerLevelPrice dl = new DLCustomerLevelPrice();
+            List<CustomerLevelPrice> prices = new List<CustomerLevelPrice> { new CustomerLevelPrice { Store_CODE = "1000", Item_CODE = "I1", Level1 = "15", RowState = E_RowState.Added } };
+            List<CommandParameter> cps = dl.GetSaveParam(prices);
+            db.ExecProc(ref cps);
+            dl.SetSaveParam(prices);
+            db.Table("CustomerLevelPrice", "Reg_Date");
+            BASD option = new BASD { BASH_CODE = "A0", BASD_CODE = "127", Field1 = "A5102" }, level = new BASD { BASH_CODE = "A0", BASD_CODE = "128", Field1 = "A6101" };
+            VarObject.g_BasInfo.m_BASDList.AddRange(new[] { option, level });
+            try
+            {
+                Item item = new Item { Item_CODE = "I1", OutPrice = "20" };
+                Assert.Equal(15m, db.Database.Tables["CustomerLevelPrice"].Rows[0]["Level1"]);
+                Assert.Equal(E_RowState.Original, prices[0].RowState);
+                Assert.Equal("15", dl.CustomerLevelPrice("C1", "I1", "S", item));
+                Assert.Equal("20", dl.CustomerLevelPrice("C1", "I1", "X", item));
+                level.Field1 = "A6102";
+                Assert.Equal("20", dl.CustomerLevelPrice("C1", "I1", "S", item));
+            }
+            finally
+            {
+                VarObject.g_BasInfo.m_BASDList.Remove(option);
+                VarObject.g_BasInfo.m_BASDList.Remove(level);
+            }
+        }
+
+        [Fact]
+        public void F6_Set_members_are_saved_read_in_SNO_order_and_merged_by_item_type()
+        {
+            PaddedDatabase db = Open();
+            DLSetItem dl = new DLSetItem();
+            List<CommandParameter> cps = new List<CommandParameter> { dl.sp_SetItem_Insert(new SetItem { Item_CODE = "B1", MemberItem = "M2", MemberQty = "2", SNO = "2", HIDE = "0" }),
+                dl.sp_SetItem_Insert(new SetItem { Item_CODE = "B1", MemberItem = "M10", MemberQty = "1", SNO = "10", HIDE = "0" }) };
+            db.ExecProc(ref cps);
+            db.Table("SetItem", "Reg_Date");
+            CommandParameter cp = dl.sp_SetItem_Get("B1", "", "", "");
+            db.GetProc(ref cp);
+
+            List<SetItem> members = (List<SetItem>)dl.FillData(cp);
+            Assert.Equal(new[] { "M10", "M2" }, members.Select(m => m.MemberItem));
+            Assert.Equal("E01", db.Database.Tables["SetItem"].Rows[0]["REG_EMPLOYEE"]);
+
+            Item box = new Item { Item_CODE = "B1", ItemType = "I0105" }, plain = new Item { Item_CODE = "B1", ItemType = "I0101" };
+            dl.Merge(new List<Item> { box, plain }, members);
+            Assert.Equal(2, box.BoxItemList.Count);
+            Assert.Equal(2, plain.SetItemList.Count);
+        }
     }
 }
