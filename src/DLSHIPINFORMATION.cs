@@ -301,6 +301,7 @@ namespace Retail.DataLayer
 			{
 				switch (shipinformation.RowState)
 				{
+					case E_RowState.Inserted:
 					case E_RowState.Added:
 						return sp_SHIPINFOMATION_Insert(headerparam, shipinformation);
 					case E_RowState.Modified:

@@ -367,6 +367,7 @@ namespace Retail.DataLayer
             {
                 switch (voucherentry.RowState)
                 {
+                    case E_RowState.Inserted:
                     case E_RowState.Added:
                         return this.sp_VoucherEntry_Insert(headerparam, voucherentry);
                     case E_RowState.Modified:

@@ -56,6 +56,8 @@ namespace Retail.DataLayer.Tests
             line.POSDiscountList.Add(new POSDiscount { SNO = "1", DiscountValue = "1" });
             line.POSDCommissionList.Add(new POSDCommission { SNO = "1", CommissionAmount = "2" });
             posh.POSDList.Add(line);
+            posh.SHIPINFOMATION.POSDList.Add(line);
+            posh.VoucherEntryList.Add(new VoucherEntry { Voucher_CODE = "V1", VoucherType = "G", ExpiryDate = "", ProcessType = "0" });
             posh.POSACList.Add(new POSAC { SNO = 1, PaymentType = "CASH", PayAmount = "10", RowState = E_RowState.Added });
 
             new DLPOSH().SaveData(posh);
@@ -65,7 +67,8 @@ namespace Retail.DataLayer.Tests
             Assert.Equal("E01", header["Reg_Employee"]);
             Assert.False(string.IsNullOrEmpty(posh.HNO));
             Assert.Equal(posh.HNO, line.HNO);
-            foreach (string table in new[] { "POSD", "POSAC", "POSDiscount", "POSDCommission" })
+            Assert.Equal("GEN", db.Database.Tables["VoucherEntry"].Rows[0]["Customer_CODE"]);
+            foreach (string table in new[] { "POSD", "POSAC", "POSDiscount", "POSDCommission", "SHIPINFOMATION", "VoucherEntry" })
                 Assert.Equal(posh.HNO, db.Database.Tables[table].Rows.Cast<DataRow>().Single()["HNO"].ToString());
             Assert.Equal(posh.BillNumber, db.Database.Tables["SerialItemTransaction"].Rows[0]["BillNumber"].ToString());
             Assert.Equal(E_RowState.NoChanged, posh.RowState);
