@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Retail.Util;
 
 namespace Retail.Object
 {
@@ -15,7 +16,6 @@ namespace Retail.Object
         }
         public string CmdParamID { get; set; }
         public object CommandParameter { get; set; }
-        public string ConvertToPOSD_SUB { get; set; }
         public string HIDE { get; set; }
         public List<LockerD> LockerDs { get; set; }
         public List<Employee> LockerH_AutharizedEmployees_List { get; set; }
@@ -38,5 +38,19 @@ namespace Retail.Object
         public string LockerH_Store_CODE { get; set; }
         public string Reg_Date { get; set; }
         public E_RowState RowState { get; set; }
+
+        /// <summary>판매 줄의 사물함 대여: 오늘 시작해 LockerH_Period_ByDay 일째 끝난다</summary>
+        public POSD_LOCK ConvertToPOSD_SUB()
+        {
+            DateTime start = DateTime.Today;
+            return new POSD_LOCK
+            {
+                EndDate = start.AddDays(ConvertUtil.Instance.ToInt32(LockerH_Period_ByDay)).AddSeconds(-1),
+                LockerH_Code = LockerH_Code,
+                LockerH_Name = LockerH_Name,
+                Period_ByDay = LockerH_Period_ByDay,
+                StartDate = start
+            };
+        }
     }
 }
