@@ -12,20 +12,6 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    /// <summary>A stand-in database that also keeps every command sent and the cursor seen.</summary>
-    public class RecordingDatabase : StandInDatabase
-    {
-        public List<CommandParameter> Sent = new List<CommandParameter>();
-        public Cursor CursorDuringCall;
-
-        protected override void Execute(List<CommandParameter> paramA, bool isprocedure, bool isquery)
-        {
-            Sent.AddRange(paramA);
-            CursorDuringCall = Cursor.Current;
-            base.Execute(paramA, isprocedure, isquery);
-        }
-    }
-
     public class GroupATests
     {
         static readonly string[] TaxColumns = { "Tax_Code", "Name", "Rate", "FixAmount", "MinAmount", "MaxAmount", "MinOverNoTaxCHK", "TaxIncludeTaxCHK", "DollarSheetCHK", "Memo", "Reg_Employee", "Reg_Date", "HIDE", "MRATaxType" };

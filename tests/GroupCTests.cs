@@ -8,18 +8,6 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    /// <summary>A stand-in database whose reads also return a second table, as a procedure with two result sets does.</summary>
-    public class TwoTableDatabase : StandInDatabase
-    {
-        public string Second;
-
-        protected override void Execute(List<CommandParameter> paramA, bool isprocedure, bool isquery)
-        {
-            base.Execute(paramA, isprocedure, isquery);
-            if (Second != null && isquery) paramA.ForEach(p => p.DataSet.Tables.Add(Table(Second).Copy()));
-        }
-    }
-
     public class GroupCTests
     {
         static readonly string[] CustomerColumns = { "Customer_CODE", "Type", "Name", "NameAlias", "FirstName", "MiddleName", "LastName", "Status", "UserGroup", "IDNO",
@@ -28,14 +16,6 @@ namespace Retail.DataLayer.Tests
         static readonly string[] PolicyColumns = { "Customer_CODE", "CreditLimit", "GuaranteeAmount", "ContractType", "ContractLevel", "OrderMinAmount" };
         static readonly string[] ShipColumns = { "POS_CODE", "Store_CODE", "HDATE", "BillType", "HNO", "Customer_CODE", "FinishCHK", "Customer", "Phone", "Mobile", "ZIP",
             "Address1", "Address2", "CITY", "COUNTY", "STATE", "COUNTRY", "ReservationTime", "StartTime", "Delivery_EMP", "FinishTime", "Note", "Reg_Employee", "Reg_Date" };
-
-        static T Open<T>(T db) where T : StandInDatabase
-        {
-            TestDatabase.Open();
-            VarDataLayer.AccessBackoffice = db;
-            VarDataLayer.AccessPOS = db;
-            return db;
-        }
 
         /// <summary>Adds a row with every column empty but the ones named.</summary>
         static DataRow Row(StandInDatabase db, string table, string[] columns, params object[] values)
@@ -48,11 +28,11 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void C1_Customers_are_got_searched_saved_deleted_and_merged()
         {
-            TwoTableDatabase db = Open(new TwoTableDatabase { Second = "CustomerPolicy" });
+            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
             VarObject.g_BasInfo.m_BASDList.Add(new BASD { BASH_CODE = "C9", BASD_CODE = "300", Name = "Gold" });
             Row(db, "Customer", CustomerColumns, "Customer_CODE", "C1", "Name", "Kim", "Type", "M", "UserGroup", "C9300", "BalanceOut", "7");
             Row(db, "Customer", CustomerColumns, "Customer_CODE", "C2", "Name", "Lee", "Type", "C");
-            Row(db, "CustomerPolicy", PolicyColumns, "Customer_CODE", "C1", "CreditLimit", "500");
+            db.Canned["sp_PB_Customer_Get"] = new[] { null, Row(db, "CustomerPolicy", PolicyColumns, "Customer_CODE", "C1", "CreditLimit", "500").Table };
             DLCustomer dl = new DLCustomer();
 
             Customer kim = ((List<Customer>)dl.GetData("C1")).Single();
@@ -62,9 +42,8 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(7m, kim.BalanceOut);
             Assert.Equal("500", kim.CustomerPolicyList.Single().CreditLimit);
 
-            db.Second = "CommissionManager";
-            db.AddRow("CommissionManager", "Store_CODE", "S1", "Customer_CODE", "C2", "ManageSection", "1", "FixAmount", "3", "SaleRate", "0", "ProfitRate", "0",
-                "MaxAmount", "0", "Reg_Employee", "E01", "Reg_Date", "", "HIDE", "0");
+            db.Canned["sp_PB_Customer_Search"] = new[] { null, db.AddRow("CommissionManager", "Store_CODE", "S1", "Customer_CODE", "C2", "ManageSection", "1", "FixAmount", "3",
+                "SaleRate", "0", "ProfitRate", "0", "MaxAmount", "0", "Reg_Employee", "E01", "Reg_Date", "", "HIDE", "0").Table };
             List<Customer> found = (List<Customer>)dl.GetData("S1", "", "S", "C", "M", "E");
             Assert.Equal("3", found.Single(c => c.Customer_CODE == "C2").CommissionManager.FixAmount);
             Assert.Null(found.Single(c => c.Customer_CODE == "C1").CommissionManager);
@@ -94,7 +73,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void C1_Empty_searches_are_refused_by_setting_a_loaded_row_is_not_saved_and_a_row_may_lack_balances()
         {
-            RecordingDatabase db = Open(new RecordingDatabase());
+            RecordingDatabase db = TestDatabase.Open(new RecordingDatabase());
             DLCustomer dl = new DLCustomer();
             LoginSystem.Instance.IsVendorAllSearch = true;
             try

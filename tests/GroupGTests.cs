@@ -9,29 +9,6 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    /// <summary>A stand-in database whose procedures named in Extra also return the listed tables, as a procedure with several result sets does.</summary>
-    public class MultiTableDatabase : StandInDatabase
-    {
-        public Dictionary<string, string[]> Extra = new Dictionary<string, string[]>();
-
-        protected override void Execute(List<CommandParameter> paramA, bool isprocedure, bool isquery)
-        {
-            base.Execute(paramA, isprocedure, isquery);
-            foreach (CommandParameter param in paramA.Where(p => Extra.ContainsKey(p.CommandText)))
-                foreach (string name in Extra[param.CommandText])
-                    param.DataSet.Tables.Add(Table(name).Copy());
-        }
-
-        public static MultiTableDatabase Open()
-        {
-            TestDatabase.Open();
-            MultiTableDatabase db = new MultiTableDatabase();
-            VarDataLayer.AccessBackoffice = db;
-            VarDataLayer.AccessPOS = db;
-            return db;
-        }
-    }
-
     public class GroupGTests
     {
         static void Row(StandInDatabase db, string table, string columns, params object[] values)
@@ -77,9 +54,9 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void G2_Adjustments_are_read_by_store_and_a_new_one_is_saved_with_its_lines_and_serials()
         {
-            MultiTableDatabase db = MultiTableDatabase.Open();
+            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
             AddAdjustmentRows(db, "InventoryAdjustment", "AdjustmentLines");
-            db.Extra["sp_PB_InventoryAdjustment_Get"] = new[] { "AdjustmentLines" };
+            db.Canned["sp_PB_InventoryAdjustment_Get"] = new[] { null, db.Table("AdjustmentLines") };
             DLInventoryAdjustmentRegister dl = new DLInventoryAdjustmentRegister();
 
             List<InventoryTrans> read = (List<InventoryTrans>)dl.GetData("%", "", "");
@@ -102,9 +79,9 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void G2_Movement_list_counts_lines_per_type()
         {
-            MultiTableDatabase db = MultiTableDatabase.Open();
+            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
             AddAdjustmentRows(db, "InventoryTrans", "TransLines");
-            db.Extra["sp_PB_InventoryTrans_Get"] = new[] { "TransLines" };
+            db.Canned["sp_PB_InventoryTrans_Get"] = new[] { null, db.Table("TransLines") };
             DLInventoryAdjustmentRegister dl = new DLInventoryAdjustmentRegister();
 
             List<InventoryTrans> kit = (List<InventoryTrans>)dl.GetData("%", "", "", "KIT");
@@ -167,14 +144,14 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void G6_Ledger_carries_stock_over_and_keeps_a_running_balance()
         {
-            MultiTableDatabase db = MultiTableDatabase.Open();
+            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
             Row(db, "InventoryLedger", "Qty Warehouse_CODE WarehouseName", 10, "01", "Main");
             const string sums = "HDATE InQtySum InAmountSum InAdjustSum OutQtySum OutAmountSum OutAdjustSum InventorySum";
             Row(db, "LedgerMonth", sums, "202403", 5, 50, 1, 3, 30, 0, 3);
             Row(db, "LedgerTotal", sums, "202403", 5, 50, 1, 3, 30, 0, 3);
             Row(db, "LedgerMoves", LedgerColumns, "S1", "20240305", "000002", "01", "2024-03-05", "", "2", "0", "", "", "0", "3", "", "", "0", "", "", "", "", "", "", 2, "2024-03-05 10:00:00");
             Row(db, "LedgerMoves", LedgerColumns, "S1", "20240301", "000001", "01", "2024-03-01", "", "1", "5", "", "", "1", "0", "", "", "0", "", "", "", "", "", "", 1, "2024-03-01 10:00:00");
-            db.Extra["spView_PB_InventoryLedger_Get"] = new[] { "LedgerMonth", "LedgerTotal", "LedgerMoves" };
+            db.Canned["spView_PB_InventoryLedger_Get"] = new[] { null, db.Table("LedgerMonth"), db.Table("LedgerTotal"), db.Table("LedgerMoves") };
             DLInventoryLedger dl = new DLInventoryLedger();
 
             CommandParameter cp = dl.spView_InventoryLedger_Get("S1", "%", "20240301", "20240331", "A", "", "0");

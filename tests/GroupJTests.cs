@@ -13,22 +13,6 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    /// <summary>A stand-in database that answers the named procedures with the given result tables.</summary>
-    public class CannedDatabase : RecordingDatabase
-    {
-        public Dictionary<string, DataTable[]> Canned = new Dictionary<string, DataTable[]>();
-
-        protected override void Execute(List<CommandParameter> paramA, bool isprocedure, bool isquery)
-        {
-            base.Execute(paramA, isprocedure, isquery);
-            foreach (CommandParameter p in paramA.Where(p => Canned.ContainsKey(p.CommandText)))
-            {
-                p.DataSet = new DataSet();
-                foreach (DataTable t in Canned[p.CommandText]) p.DataSet.Tables.Add(t.Copy());
-            }
-        }
-    }
-
     public class GroupJTests
     {
         const string CustomerColumns = "Customer_CODE Type Name NameAlias FirstName MiddleName LastName Status UserGroup AdminStore AdminEmployee BalanceOut BalanceIn BalanceOutIn AccountNo Address1 Address2 BankName BankNo CashBillNumber DMCHK Fax HIDE IDNO LinkCode MAILCHK Mail Mobile Note Phone PublicCHK SMSCHK SNO State ZIP";

@@ -18,10 +18,10 @@ namespace Retail.DataLayer.Tests
         const string MenuCols = "RoleID MenuID UseLevel Reg_Employee Reg_Date";
 
         /// <summary>Adds a row with the listed columns; columns past the values get "".</summary>
-        static void Row(StandInDatabase db, string table, string columns, params object[] values)
+        static DataTable Row(StandInDatabase db, string table, string columns, params object[] values)
         {
             string[] names = columns.Split(' ');
-            db.AddRow(table, names.SelectMany((c, i) => new[] { c, i < values.Length ? values[i] : "" }).ToArray());
+            return db.AddRow(table, names.SelectMany((c, i) => new[] { c, i < values.Length ? values[i] : "" }).ToArray()).Table;
         }
 
         static Employee NewEmployee(E_RowState state)
@@ -37,12 +37,12 @@ namespace Retail.DataLayer.Tests
         public void M1_Employees_are_read_with_their_parts_and_a_new_one_is_saved_with_its_commission()
         {
             TestDatabase.Open();
-            PaddedDatabase db = new PaddedDatabase();
+            CannedDatabase db = new CannedDatabase();
             VarDataLayer.AccessBackoffice = db;
             Row(db, "Employee", EmployeeCols, "E7", "E7", "Lee", "E", "02", "D1");
             Row(db, "Employee", EmployeeCols, "E8", "E8", "Park", "E", "09", "D9");
-            Row(db, "sp_PB_Employee_GetAll:1", "Employee_CODE LoginID PasswordChanageDate LoginUseSection LoginIP LoginDate InfomationMessage InfomationMessageOK IrisDataSize ShowExpiryDate IrisData", "E7", "lee");
-            Row(db, "sp_PB_Employee_GetAll:2", "Store_CODE Customer_CODE ManageSection FixAmount SaleRate ProfitRate MaxAmount Reg_Employee Reg_Date HIDE", "S1", "E7", "1", "0", "5");
+            db.Canned["sp_PB_Employee_GetAll"] = new[] { null, Row(db, "Logins", "Employee_CODE LoginID PasswordChanageDate LoginUseSection LoginIP LoginDate InfomationMessage InfomationMessageOK IrisDataSize ShowExpiryDate IrisData", "E7", "lee"),
+                Row(db, "Commissions", "Store_CODE Customer_CODE ManageSection FixAmount SaleRate ProfitRate MaxAmount Reg_Employee Reg_Date HIDE", "S1", "E7", "1", "0", "5") };
             Row(db, "RolePolicy", RoleCols, "02", "Cashier");
             Row(db, "CustomerPolicy", "Customer_CODE CreditLimit GuaranteeAmount ContractType ContractLevel OrderMinAmount", "E7", "100");
             Row(db, "POSWorkDisplay", "DisplayCode DisplayName DisplaySection UserGroup DisplayClass DisplayClass1 DisplayClass2 DisplayClass3 DisplayClass4 DisplayClass5 DisplayClass6 DisplayClass7 Memo HIDE DisableUserEdit IsScrollableMenu", "D1", "Main", "D");

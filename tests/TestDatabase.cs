@@ -1,4 +1,8 @@
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Retail.DataAccess;
 using Retail.DataLayer;
 using Retail.Object;
 using Retail.Stubs;
@@ -9,6 +13,42 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
+    /// <summary>A stand-in database that also keeps every command sent and the cursor seen.</summary>
+    public class RecordingDatabase : StandInDatabase
+    {
+        public List<CommandParameter> Sent = new List<CommandParameter>();
+        public Cursor CursorDuringCall;
+
+        protected override void Execute(List<CommandParameter> paramA, bool isprocedure, bool isquery)
+        {
+            Sent.AddRange(paramA);
+            CursorDuringCall = Cursor.Current;
+            base.Execute(paramA, isprocedure, isquery);
+        }
+    }
+
+    /// <summary>
+    /// A recording stand-in whose procedures named in Canned answer with the given result tables, as a procedure with
+    /// several result sets does. The tables are copied when the procedure runs; a null keeps what the stand-in answers
+    /// at that place: its own table first, an empty table after it.
+    /// </summary>
+    public class CannedDatabase : RecordingDatabase
+    {
+        public Dictionary<string, DataTable[]> Canned = new Dictionary<string, DataTable[]>();
+
+        protected override void Execute(List<CommandParameter> paramA, bool isprocedure, bool isquery)
+        {
+            base.Execute(paramA, isprocedure, isquery);
+            foreach (CommandParameter p in paramA.Where(p => Canned.ContainsKey(p.CommandText)))
+            {
+                DataTableCollection own = p.DataSet.Tables;
+                p.DataSet = new DataSet();
+                DataTable[] tables = Canned[p.CommandText];
+                for (int i = 0; i < tables.Length; i++) p.DataSet.Tables.Add((tables[i] ?? (i < own.Count ? own[i] : new DataTable())).Copy());
+            }
+        }
+    }
+
     /// <summary>
     /// Points VarDataLayer at a new stand-in database, logged in as employee E01.
     /// </summary>
@@ -16,7 +56,12 @@ namespace Retail.DataLayer.Tests
     {
         public static StandInDatabase Open()
         {
-            StandInDatabase db = new StandInDatabase();
+            return Open(new StandInDatabase());
+        }
+
+        /// <summary>Points VarDataLayer at the given stand-in database, logged in as employee E01.</summary>
+        public static T Open<T>(T db) where T : StandInDatabase
+        {
             VarDataLayer.AccessBackoffice = db;
             VarDataLayer.AccessPOS = db;
             VarDataLayer.BOState = false;
