@@ -11,28 +11,14 @@ using Retail.Object.ValueObject.QuotationSale;
 using Retail.Stubs;
 using Xunit;
 
+using static Retail.DataLayer.Tests.TestDatabase;
+
 namespace Retail.DataLayer.Tests
 {
     public class GroupJTests
     {
         const string CustomerColumns = "Customer_CODE Type Name NameAlias FirstName MiddleName LastName Status UserGroup AdminStore AdminEmployee BalanceOut BalanceIn BalanceOutIn AccountNo Address1 Address2 BankName BankNo CashBillNumber DMCHK Fax HIDE IDNO LinkCode MAILCHK Mail Mobile Note Phone PublicCHK SMSCHK SNO State ZIP";
         const string EntryColumns = "Store_CODE POS_CODE HDATE HNO SNO Status BillType DCSection Customer_CODE CurrencyUnit CurrencyAmt ApplyCurrencyRate CurrencyAmount BillNumber BatchNumber CommonMemo Reg_Employee Reg_Date HIDE TaxAmount";
-
-        /// <summary>A table of the given columns; each row is given as column/value pairs.</summary>
-        static DataTable T(string columns, params object[][] rows)
-        {
-            DataTable t = new DataTable();
-            foreach (string c in columns.Split(' ')) t.Columns.Add(c, typeof(object));
-            foreach (object[] r in rows)
-            {
-                DataRow dr = t.NewRow();
-                for (int i = 0; i < r.Length; i += 2) dr[(string)r[i]] = r[i + 1];
-                t.Rows.Add(dr);
-            }
-            return t;
-        }
-
-        static object[] R(params object[] pairs) { return pairs; }
 
         static CommandParameter Bill(string hno)
         {

@@ -8,6 +8,8 @@ using Retail.Stubs;
 using Retail.Util;
 using Xunit;
 
+using static Retail.DataLayer.Tests.TestDatabase;
+
 namespace Retail.DataLayer.Tests
 {
     public class GroupLTests
@@ -15,22 +17,6 @@ namespace Retail.DataLayer.Tests
         const string ShiftColumns = "Store_CODE POS_CODE HDATE INO BussinessSection ProcessType BatchNumber StartTime StartAmount EndTime FinishAmount SalesTotalAmount SalesTotalCount CashInAmount CashOutAmount CasherCashTotal SystemAmount DiffAmount Memo SaveEmployee SaveDate Reg_Employee Reg_Date Confirm_Employee Confirm_Date HIDE";
         const string Payments = "PaymentCash PaymentCheck PaymentCard PaymentDebit PaymentStoreCredit PaymentPoint PaymentGift PaymentEBT PaymentBank PaymentExtra PaymentOfflineCredit PaymentETC PaymentCardTotal";
         const string TaxColumns = "Tax_Code Name Rate FixAmount MinAmount MaxAmount MinOverNoTaxCHK TaxIncludeTaxCHK DollarSheetCHK Memo Reg_Employee Reg_Date HIDE MRATaxType";
-
-        /// <summary>A table of the given columns; each row is given as column/value pairs.</summary>
-        static DataTable T(string columns, params object[][] rows)
-        {
-            DataTable t = new DataTable();
-            foreach (string c in columns.Split(' ')) t.Columns.Add(c, typeof(object));
-            foreach (object[] r in rows)
-            {
-                DataRow dr = t.NewRow();
-                for (int i = 0; i < r.Length; i += 2) dr[(string)r[i]] = r[i + 1];
-                t.Rows.Add(dr);
-            }
-            return t;
-        }
-
-        static object[] R(params object[] pairs) { return pairs; }
 
         static CannedDatabase Open()
         {

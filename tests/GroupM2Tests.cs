@@ -7,6 +7,8 @@ using Retail.Object;
 using Retail.Stubs;
 using Xunit;
 
+using static Retail.DataLayer.Tests.TestDatabase;
+
 namespace Retail.DataLayer.Tests
 {
     public class GroupM2Tests
@@ -19,22 +21,6 @@ namespace Retail.DataLayer.Tests
         const string AppointmentColumns = "R_StartTime R_EndTime R_TagIndex R_Type R_AllDay R_ReminderInfo R_RecurrenceInfo R_ResourceIDs R_ReccoranceBillMode R_ReccoranceFirstLink_ID Store_Code POS_Code UniqueID IsNoReceipt AppointmentID A_IsCanceled A_Price D_Item_CODE D_Memo H_Customer_CODE H_MemberName H_PhoneNumber H_Mobile H_Mail H_MailCHK";
         const string ReservationColumns = "Store_CODE StoreName CategoryCode LargeCategory ItemName Barcode SalesTaxCode Price MinimumOutPrice Memo DiscountUse NotRefund HIDE Reg_Employee PublicItem Reg_Date Item_CODE AutharizationType";
         const string SubscriptionColumns = "Subscription_CODE Store_CODE CategoryCode LargeCategory Name Barcode SalesTaxCode Period_ByDay Price PriceLevel1 PriceLevel2 PriceLevel3 PriceLevel4 PriceLevel5 PriceLevel6 PriceLevel7 PriceLevel8 PriceLevel9 PriceLevel10 CanBe_Paused Maximum_PauseCount Maximum_TotalPauseDays Memo HIDE Reg_Date UserGroup";
-
-        /// <summary>A table of the given columns; each row is given as column/value pairs.</summary>
-        static DataTable T(string columns, params object[][] rows)
-        {
-            DataTable t = new DataTable();
-            foreach (string c in columns.Split(' ')) t.Columns.Add(c, typeof(object));
-            foreach (object[] r in rows)
-            {
-                DataRow dr = t.NewRow();
-                for (int i = 0; i < r.Length; i += 2) dr[(string)r[i]] = r[i + 1];
-                t.Rows.Add(dr);
-            }
-            return t;
-        }
-
-        static object[] R(params object[] pairs) { return pairs; }
 
         /// <summary>Adds a row with every column of the list to the stand-in's table.</summary>
         static void Add(StandInDatabase db, string table, string columns, params object[] pairs)

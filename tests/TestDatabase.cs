@@ -70,6 +70,22 @@ namespace Retail.DataLayer.Tests
             return db;
         }
 
+        /// <summary>A table of the given columns; each row is given as column/value pairs.</summary>
+        public static DataTable T(string columns, params object[][] rows)
+        {
+            DataTable t = new DataTable();
+            foreach (string c in columns.Split(' ')) t.Columns.Add(c, typeof(object));
+            foreach (object[] r in rows)
+            {
+                DataRow dr = t.NewRow();
+                for (int i = 0; i < r.Length; i += 2) dr[(string)r[i]] = r[i + 1];
+                t.Rows.Add(dr);
+            }
+            return t;
+        }
+
+        public static object[] R(params object[] pairs) { return pairs; }
+
         /// <summary>Adds a row to the table, making the columns it names.</summary>
         public static DataRow AddRow(this StandInDatabase db, string table, params object[] namesandvalues)
         {
