@@ -2,11 +2,13 @@
 // A plain in-memory IAccessLayer over a DataSet, generic, with no procedure written out:
 // - the table of a procedure is its name less the prefix up to "PB_" (sp_PB_, spView_PB_) or
 //   "sp_", less its last "_Word": sp_PB_CustomerType_Get -> CustomerType.
-// - last word containing Insert adds a row (one column per parameter; an empty output parameter
-//   gets the next number of its column); Update changes the rows whose first parameter's column
+// - last word containing Insert adds a row (one column per parameter; an output parameter left
+//   empty or sent as 0 gets the next number of its column); Update changes the rows whose first parameter's column
 //   matches; Delete removes the rows matching every parameter that names a column; anything else
 //   reads the rows matching every parameter that names a column (null, "" or "%" match all, a
-//   value ending in "%" matches the start).
+//   value ending in "%" matches the start). A read procedure that returns several result sets is
+//   told its tables, in order, with Results; its read answers one table per name, each filtered
+//   the same way.
 // - a list of commands is all or nothing. SQL text is only kept in SqlLog and answers with an
 //   empty result.
 using System;
@@ -26,10 +28,19 @@ namespace Retail.Stubs
         /// <summary>Every SQL text run, in order.</summary>
         public List<string> SqlLog { get; private set; }
 
+        /// <summary>The result tables, in order, of the read procedures that return several.</summary>
+        private Dictionary<string, string[]> results = new Dictionary<string, string[]>();
+
         public StandInDatabase()
         {
             Database = new DataSet();
             SqlLog = new List<string>();
+        }
+
+        /// <summary>Tells the tables, in order, that a read of the procedure returns.</summary>
+        public void Results(string procedure, params string[] tables)
+        {
+            results[procedure] = tables;
         }
 
         /// <summary>The table of the name, made with the given columns when it is missing.</summary>
@@ -93,7 +104,7 @@ namespace Retail.Stubs
                 foreach (SqlParameter p in sqlparams)
                 {
                     string column = p.ParameterName.TrimStart('@');
-                    if (p.Direction != ParameterDirection.Input && IsEmpty(p.Value))
+                    if (p.Direction != ParameterDirection.Input && (IsEmpty(p.Value) || Convert.ToString(p.Value) == "0"))
                     {
                         p.Value = table.Rows.Cast<DataRow>().Select(r => ToNumber(r[column])).DefaultIfEmpty(0).Max() + 1;
                     }
@@ -129,14 +140,26 @@ namespace Retail.Stubs
             }
             else
             {
-                DataTable result = table == null ? new DataTable() : table.Clone();
-                if (table != null)
-                {
-                    Matching(table, sqlparams, true).ForEach(row => result.ImportRow(row));
-                }
                 param.DataSet = new DataSet();
-                param.DataSet.Tables.Add(result);
+                string[] tablenames;
+                if (!results.TryGetValue(param.CommandText, out tablenames)) tablenames = new[] { tablename };
+                foreach (string each in tablenames)
+                {
+                    param.DataSet.Tables.Add(Read(Database.Tables[each], sqlparams));
+                }
             }
+        }
+
+        /// <summary>A copy of the table holding its rows that match the parameters, or an empty table.</summary>
+        private DataTable Read(DataTable table, List<SqlParameter> sqlparams)
+        {
+            DataTable result = table == null ? new DataTable() : table.Clone();
+            if (table != null)
+            {
+                Matching(table, sqlparams, true).ForEach(row => result.ImportRow(row));
+            }
+            result.TableName = string.Empty;
+            return result;
         }
 
         /// <summary>Rows matching every parameter that names a column of the table.</summary>

@@ -344,10 +344,9 @@ namespace Retail.DataLayer.Tests
 
             dl.SaveData(dl.MakeModifyLogCashDraw("R1", "First"));
             LOGCashDraw log = dl.MakeModifyLogCashDraw("R1", "No sale");
-            log.SNO = null; // the stand-in numbers only an empty output
             dl.SaveData(log);
 
-            Assert.Equal("1", log.SNO);
+            Assert.Equal("2", log.SNO);
             Assert.Equal(E_RowState.Unchanged, log.RowState);
             DataRow stored = Row(db.Database.Tables["LOGCashDraw"], 1);
             Assert.Equal("No sale", stored["ReasonString"]);
