@@ -28,11 +28,12 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void C1_Customers_are_got_searched_saved_deleted_and_merged()
         {
-            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
+            StandInDatabase db = TestDatabase.Open();
             VarObject.g_BasInfo.m_BASDList.Add(new BASD { BASH_CODE = "C9", BASD_CODE = "300", Name = "Gold" });
             Row(db, "Customer", CustomerColumns, "Customer_CODE", "C1", "Name", "Kim", "Type", "M", "UserGroup", "C9300", "BalanceOut", "7");
             Row(db, "Customer", CustomerColumns, "Customer_CODE", "C2", "Name", "Lee", "Type", "C");
-            db.Canned["sp_PB_Customer_Get"] = new[] { null, Row(db, "CustomerPolicy", PolicyColumns, "Customer_CODE", "C1", "CreditLimit", "500").Table };
+            Row(db, "CustomerPolicy", PolicyColumns, "Customer_CODE", "C1", "CreditLimit", "500");
+            db.Results("sp_PB_Customer_Get", "Customer", "CustomerPolicy");
             DLCustomer dl = new DLCustomer();
 
             Customer kim = ((List<Customer>)dl.GetData("C1")).Single();
@@ -42,8 +43,9 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(7m, kim.BalanceOut);
             Assert.Equal("500", kim.CustomerPolicyList.Single().CreditLimit);
 
-            db.Canned["sp_PB_Customer_Search"] = new[] { null, db.AddRow("CommissionManager", "Store_CODE", "S1", "Customer_CODE", "C2", "ManageSection", "1", "FixAmount", "3",
-                "SaleRate", "0", "ProfitRate", "0", "MaxAmount", "0", "Reg_Employee", "E01", "Reg_Date", "", "HIDE", "0").Table };
+            db.AddRow("CommissionManager", "Store_CODE", "S1", "Customer_CODE", "C2", "ManageSection", "1", "FixAmount", "3",
+                "SaleRate", "0", "ProfitRate", "0", "MaxAmount", "0", "Reg_Employee", "E01", "Reg_Date", "", "HIDE", "0");
+            db.Results("sp_PB_Customer_Search", "Customer", "CommissionManager");
             List<Customer> found = (List<Customer>)dl.GetData("S1", "", "S", "C", "M", "E");
             Assert.Equal("3", found.Single(c => c.Customer_CODE == "C2").CommissionManager.FixAmount);
             Assert.Null(found.Single(c => c.Customer_CODE == "C1").CommissionManager);

@@ -14,11 +14,9 @@ namespace Retail.DataLayer.Tests
     {
         static readonly string[] ItemColumns = ("AdminStore Barcode BarcodeType CategoryCode CommisionProcessType CreateDate DESC1 DESC2 DESC3 DiscountUse EBTSection HIDE InventoryManage InventoryState ItemGroup ItemName ItemType Item_CODE MSRP Madein Memo MessageCode MinimumStock MinimumStockRoal NotRefund OpenPrice ParentsItemCode ParentsItemSection PeriodCircle PointRate PointUse PromotionCode PromotionValue PublicItem Reg_Date Reg_Employee RentalSection RentalType SerialMultiSection Standard StyleBarcodeString StyleCode StyleCode2 StyleCode3 StyleNameString StyleStandardString UnitCode WeightCode WeightScale WeightType expiryAddReceiving expiryAddSall").Split(' ');
 
-        static CannedDatabase Open()
+        static StandInDatabase Open()
         {
-            TestDatabase.Open();
-            CannedDatabase db = new CannedDatabase();
-            VarDataLayer.AccessBackoffice = db;
+            StandInDatabase db = TestDatabase.Open();
             LoginSystem.Instance.IsItemAllSearch = false;
             return db;
         }
@@ -32,12 +30,13 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void E1_Item_is_read_with_aliases_and_picture_and_found_by_barcode()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             ItemRow(db, "Item", "I1", "ItemName", "Milk", "ParentsItemCode", "I1", "StoreOutPrice", "2.5");
             ItemRow(db, "Item", "I2", "ItemName", "Bread");
-            DataTable[] results = db.Canned["sp_PB_Item_Get"] = new DataTable[15];
-            results[1] = db.AddRow("Aliases", "Item_CODE", "I1", "SerialNo", 4, "AliasCode", "A-1", "Reg_Employee", "E01", "Reg_Date", "", "HIDE", "0").Table;
-            results[13] = db.AddRow("Images", "Item_CODE", "I1", "Image", new byte[] { 7 }, "Reg_Employee", "E01", "Reg_Date", "", "HIDE", "0").Table;
+            db.Results("sp_PB_Item_Get", "Item", "ItemAlias", "SetItem", "SetMember", "SerialItem", "StyleItem", "StyleCategoryBracket", "StyleItem2", "StyleCategoryBracket2",
+                "StyleItem3", "StyleCategoryBracket3", "SubstitutesItem", "SubstitutesMember", "ItemImage", "StoreItemPromotion");
+            db.AddRow("ItemAlias", "Item_CODE", "I1", "SerialNo", 4, "AliasCode", "A-1", "Reg_Employee", "E01", "Reg_Date", "", "HIDE", "0");
+            db.AddRow("ItemImage", "Item_CODE", "I1", "Image", new byte[] { 7 }, "Reg_Employee", "E01", "Reg_Date", "", "HIDE", "0");
             ItemRow(db, "ItemByBarcode", "I2", "Barcode", "880");
 
             Item milk = ((List<Item>)new DLItem().GetData("I1")).Single();
@@ -55,11 +54,12 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void E1_Item_lists_attach_set_members_by_item_type()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             ItemRow(db, "Item", "B1", "ItemType", "I0105");
             ItemRow(db, "Item", "S1", "ItemType", "I0106");
-            DataTable sets = db.AddRow("SetItems", "Item_CODE", "B1", "MemberItem", "I9", "MemberQty", "6", "MemberPrice", "", "DimensionCode1", "", "DimensionCode2", "", "DimensionCode3", "", "SNO", "1", "Reg_Employee", "", "Reg_Date", "", "HIDE", "0").Table;
-            db.Canned["sp_PB_Item_GetList"] = new[] { null, sets, ItemRow(db, "SetMembers", "I9", "ItemName", "Can") };
+            db.AddRow("SetItem", "Item_CODE", "B1", "MemberItem", "I9", "MemberQty", "6", "MemberPrice", "", "DimensionCode1", "", "DimensionCode2", "", "DimensionCode3", "", "SNO", "1", "Reg_Employee", "", "Reg_Date", "", "HIDE", "0");
+            ItemRow(db, "SetMember", "I9", "ItemName", "Can");
+            db.Results("sp_PB_Item_GetList", "Item", "SetItem", "SetMember");
 
             List<Item> items = new DLItem().GetDataList("S1", "%");
             Item box = items.Single(i => i.Item_CODE == "B1");
@@ -75,7 +75,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void E1_New_item_is_saved_with_its_alias_and_picture_then_changed_and_deleted()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             DLItem dl = new DLItem();
             Item item = new Item { ItemName = "Tea", ItemType = "I0100", RowState = E_RowState.Inserted };
             item.ItemAliasList.Add(new ItemAlias { AliasCode = "T-1", RowState = E_RowState.Inserted });
@@ -109,7 +109,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void E1_Searched_items_get_the_batches_of_their_store()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             ItemRow(db, "Item_GetList", "I1", "AdminStore", "S1");
             db.AddRow("BatchNo", "Item_CODE", "I1", "Store_CODE", "S1", "BatchNo", 3, "ExpiryDate", "2027-01-31");
             db.AddRow("BatchNo", "Item_CODE", "I1", "Store_CODE", "S2", "BatchNo", 4, "ExpiryDate", "2027-02-28");
@@ -125,7 +125,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void E1_Tax_sale_point_and_cost_changes_are_sent_for_changed_items_only()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             LoginStore.Instance.Store_CODE = "S1";
             db.AddRow("ItemTax", "StoreCode", "S1", "Item_CODE", "I1", "CostTax", "1", "SalesTax", "1");
             db.AddRow("ItemPoint", "Item_CODE", "I1", "PointUse", "0", "PointRate", 0m);

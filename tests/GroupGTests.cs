@@ -54,9 +54,9 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void G2_Adjustments_are_read_by_store_and_a_new_one_is_saved_with_its_lines_and_serials()
         {
-            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
+            StandInDatabase db = TestDatabase.Open();
             AddAdjustmentRows(db, "InventoryAdjustment", "AdjustmentLines");
-            db.Canned["sp_PB_InventoryAdjustment_Get"] = new[] { null, db.Table("AdjustmentLines") };
+            db.Results("sp_PB_InventoryAdjustment_Get", "InventoryAdjustment", "AdjustmentLines");
             DLInventoryAdjustmentRegister dl = new DLInventoryAdjustmentRegister();
 
             List<InventoryTrans> read = (List<InventoryTrans>)dl.GetData("%", "", "");
@@ -79,9 +79,9 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void G2_Movement_list_counts_lines_per_type()
         {
-            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
+            StandInDatabase db = TestDatabase.Open();
             AddAdjustmentRows(db, "InventoryTrans", "TransLines");
-            db.Canned["sp_PB_InventoryTrans_Get"] = new[] { null, db.Table("TransLines") };
+            db.Results("sp_PB_InventoryTrans_Get", "InventoryTrans", "TransLines");
             DLInventoryAdjustmentRegister dl = new DLInventoryAdjustmentRegister();
 
             List<InventoryTrans> kit = (List<InventoryTrans>)dl.GetData("%", "", "", "KIT");
@@ -144,14 +144,14 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void G6_Ledger_carries_stock_over_and_keeps_a_running_balance()
         {
-            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
+            StandInDatabase db = TestDatabase.Open();
             Row(db, "InventoryLedger", "Qty Warehouse_CODE WarehouseName", 10, "01", "Main");
             const string sums = "HDATE InQtySum InAmountSum InAdjustSum OutQtySum OutAmountSum OutAdjustSum InventorySum";
             Row(db, "LedgerMonth", sums, "202403", 5, 50, 1, 3, 30, 0, 3);
             Row(db, "LedgerTotal", sums, "202403", 5, 50, 1, 3, 30, 0, 3);
             Row(db, "LedgerMoves", LedgerColumns, "S1", "20240305", "000002", "01", "2024-03-05", "", "2", "0", "", "", "0", "3", "", "", "0", "", "", "", "", "", "", 2, "2024-03-05 10:00:00");
             Row(db, "LedgerMoves", LedgerColumns, "S1", "20240301", "000001", "01", "2024-03-01", "", "1", "5", "", "", "1", "0", "", "", "0", "", "", "", "", "", "", 1, "2024-03-01 10:00:00");
-            db.Canned["spView_PB_InventoryLedger_Get"] = new[] { null, db.Table("LedgerMonth"), db.Table("LedgerTotal"), db.Table("LedgerMoves") };
+            db.Results("spView_PB_InventoryLedger_Get", "InventoryLedger", "LedgerMonth", "LedgerTotal", "LedgerMoves");
             DLInventoryLedger dl = new DLInventoryLedger();
 
             CommandParameter cp = dl.spView_InventoryLedger_Get("S1", "%", "20240301", "20240331", "A", "", "0");

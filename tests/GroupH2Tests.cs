@@ -22,9 +22,9 @@ namespace Retail.DataLayer.Tests
             db.AddRow(table, cols.Split(' ').SelectMany(c => new object[] { c, given.ContainsKey(c) ? given[c] : "" }).ToArray());
         }
 
-        static CannedDatabase Open()
+        static StandInDatabase Open()
         {
-            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
+            StandInDatabase db = TestDatabase.Open();
             LoginSystem.Instance.IsItemAllSearch = false;
             LoginSystem.Instance.GeneralMemberCode = "GEN";
             LoginPOS.Instance.StoreCode = "S1";
@@ -44,7 +44,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void H1_Bill_is_saved_with_its_lines_and_payments()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             int sales = LoginPOS.Instance.SaleCount.SaleBasic;
             POSH posh = new POSH { Store_CODE = "S1", POS_CODE = "P1", BillType = "10", Customer_CODE = "GEN", Total = "10", RowState = E_RowState.Inserted };
             POSD line = new POSD { SNO = 1, ItemType = "I0101", Item_CODE = "I1", Quantity = "1", Amount = "10", RowState = E_RowState.Added };
@@ -76,11 +76,10 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void H1_Bill_is_got_with_its_lines_and_credit_lines()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             Row(db, "POSH", PoshCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=7 Customer_CODE=GEN Amount=10 Tax=0.8 CreditAmount=5 StoreCreditPayment=3");
-            Row(db, "Lines", PosdCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=7 SNO=1 TaxSalesH_CODE=T1 Item_CODE=I1 Amount=9 DiscountAmount=1");
-            db.Canned["spView_PB_POSH_Get"] = new DataTable[12];
-            db.Canned["spView_PB_POSH_Get"][4] = db.Table("Lines");
+            Row(db, "POSD", PosdCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=7 SNO=1 TaxSalesH_CODE=T1 Item_CODE=I1 Amount=9 DiscountAmount=1");
+            db.Results("spView_PB_POSH_Get", "POSH", "POSAC", "POSTAX", "SHIPINFOMATION", "POSD", "POSDiscount", "ItemCommission", "POSDCommission", "SerialItemTransaction", "VoucherEntry", "Rental", "POSH_EINVOICE");
             DLPOSH dl = new DLPOSH();
             CommandParameter cp = dl.spView_POSH_Get("S1", "P1", "20260301", "10", "7", "");
             db.GetProc(ref cp);
@@ -98,18 +97,16 @@ namespace Retail.DataLayer.Tests
             Assert.Equal("5", credit.Amount);
             Assert.Equal("3", posh.POSDList[2].Amount);
 
-            Row(db, "Lines2", PosdCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=7 SNO=2 TaxSalesH_CODE=T1 Item_CODE=I2");
-            db.Canned["sp_PB_POSH_Get"] = new DataTable[7];
-            db.Canned["sp_PB_POSH_Get"][6] = db.Table("Lines2");
+            db.Results("sp_PB_POSH_Get", "POSH", "POSAC", "POSTAX", "POSDiscount", "SHIPINFOMATION", "VoucherEntry", "POSD");
             cp = dl.sp_POSH_Get("S1", "P1", "20260301", "10", "7");
             db.GetProc(ref cp);
-            Assert.Equal("I2", ((POSH)dl.FillData(cp)).POSDList.Single().Item_CODE);
+            Assert.Equal("I1", ((POSH)dl.FillData(cp)).POSDList.Single().Item_CODE);
         }
 
         [Fact]
         public void H1_Bills_are_searched_and_listed_as_order_lists()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             Row(db, "POSH", PoshCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=1");
             Row(db, "POSH", PoshCols, "Store_CODE=S1 POS_CODE=P2 HDATE=20260301 BillType=18 HNO=2");
             Row(db, "POSH", PoshCols, "Store_CODE=S2 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=3");
@@ -143,7 +140,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void H2_Sale_lines_are_read_with_their_tax_group()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             Row(db, "POSD", PosdCols, "Store_CODE=S1 POS_CODE=P1 HDATE=20260301 BillType=10 HNO=7 SNO=2 TaxSalesH_CODE=T1 Item_CODE=I1 Quantity=2 BatchNo=0");
             DLPOSD dl = new DLPOSD();
             CommandParameter cp = dl.sp_POSD_GetList("S1", "P1", "", "", "10", "7", "", "");
@@ -196,11 +193,11 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void H3_Item_is_looked_up_as_a_sale_line_with_cost_and_tax()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             LoginLanguage.Instance.UseLanguageEnum = E_Language.English;
             Row(db, "POSItem", ItemCols, "Item_CODE=I1 ItemType=I0101 HIDE=0 RentalSection=0 StoreOutPrice=20 StoreInPrice=10 StoreInRateBracket=T1 StoreOutRateBracket=T1");
             Row(db, "POSItem", ItemCols, "Item_CODE=L1 ItemType=I0110 HIDE=0 StoreOutPrice=5");
-            db.Canned["sp_PB_POSItem_GetByCode"] = new DataTable[6];
+            db.Results("sp_PB_POSItem_GetByCode", "POSItem", "SetItem", "ItemMessage", "ItemCommission", "StoreItemPromotion", "ItemImage");
             List<TaxSalesH> taxes = StoreTax.Instance.TaxSalesHList;
             StoreTax.Instance.TaxSalesHList = new List<TaxSalesH> { new TaxSalesH { TaxSalesH_CODE = "T1", TaxAdd = "0",
                 TaxSalesDList = new List<TaxSalesD> { new TaxSalesD { Tax = new Tax { Tax_Code = "X", Name = "VAT", Rate = "10" } } } } };
@@ -224,7 +221,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void H3_Price_stock_and_scale_lookups()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             db.AddRow("POSItemPrice", "Item_CODE", "I1", "StoreOutPrice", "18");
             Row(db, "ScaleItem", ItemCols, "Item_CODE=W1 WeightCode=200 HIDE=0");
             ((Store)LoginStore.Instance).Store_CODE = "S1";
@@ -242,7 +239,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void C3_Level_price_is_saved_and_priced_by_customer_type()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             DLCustomerLevelPrice dl = new DLCustomerLevelPrice();
             List<CustomerLevelPrice> prices = new List<CustomerLevelPrice> { new CustomerLevelPrice { Store_CODE = "1000", Item_CODE = "I1", Level1 = "15", RowState = E_RowState.Added } };
             List<CommandParameter> cps = dl.GetSaveParam(prices);
@@ -271,7 +268,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void F6_Set_members_are_saved_read_in_SNO_order_and_merged_by_item_type()
         {
-            CannedDatabase db = Open();
+            StandInDatabase db = Open();
             DLSetItem dl = new DLSetItem();
             List<CommandParameter> cps = new List<CommandParameter> { dl.sp_SetItem_Insert(new SetItem { Item_CODE = "B1", MemberItem = "M2", MemberQty = "2", SNO = "2", HIDE = "0" }),
                 dl.sp_SetItem_Insert(new SetItem { Item_CODE = "B1", MemberItem = "M10", MemberQty = "1", SNO = "10", HIDE = "0" }) };

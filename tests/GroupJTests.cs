@@ -35,20 +35,16 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void J1_Close_data_merges_policies_and_cheques()
         {
-            TestDatabase.Open();
-            CannedDatabase db = new CannedDatabase();
-            VarDataLayer.AccessBackoffice = db;
+            StandInDatabase db = TestDatabase.Open();
             object[] key = { "Store_CODE", "S1", "POS_CODE", "01", "HDATE", "20260105", "HNO", "000004" };
-            db.Canned["sp_PB_POSAccount_Get"] = new[]
-            {
-                T(CustomerColumns, R("Customer_CODE", "C1", "Name", "Kim")),
-                T("Customer_CODE CreditLimit GuaranteeAmount ContractType ContractLevel OrderMinAmount", R("Customer_CODE", "C1", "CreditLimit", "500")),
-                T(EntryColumns, R(key.Concat(new object[] { "SNO", "1", "Customer_CODE", "C1", "CurrencyAmount", 100m, "TaxAmount", 8m }).ToArray()),
-                    R(key.Concat(new object[] { "SNO", "2", "Customer_CODE", "C1", "CurrencyAmount", 20m }).ToArray())),
-                T("Store_CODE POS_CODE HDATE HNO Status Customer_CODE CurrencyAmount CommonMemo Reg_Employee HIDE", R(key.Concat(new object[] { "CurrencyAmount", 120m }).ToArray())),
-                T("Store_CODE POS_CODE HDATE HNO SNO PaymentDate PaymentPlace ACCOUNT_CODE IssueDate IssueName IssueBank ExpirationDate Arguments",
-                    R(key.Concat(new object[] { "SNO", "2", "IssueBank", "KB", "PaymentDate", "2026-01-10" }).ToArray()))
-            };
+            db.Load("Customer", T(CustomerColumns, R("Customer_CODE", "C1", "Name", "Kim")));
+            db.Load("CustomerPolicy", T("Customer_CODE CreditLimit GuaranteeAmount ContractType ContractLevel OrderMinAmount", R("Customer_CODE", "C1", "CreditLimit", "500")));
+            db.Load("POSAccount", T(EntryColumns, R(key.Concat(new object[] { "SNO", "1", "Customer_CODE", "C1", "CurrencyAmount", 100m, "TaxAmount", 8m }).ToArray()),
+                R(key.Concat(new object[] { "SNO", "2", "Customer_CODE", "C1", "CurrencyAmount", 20m }).ToArray())));
+            db.Load("POSAccountAll", T("Store_CODE POS_CODE HDATE HNO Status Customer_CODE CurrencyAmount CommonMemo Reg_Employee HIDE", R(key.Concat(new object[] { "CurrencyAmount", 120m }).ToArray())));
+            db.Load("POSCheckAccount", T("Store_CODE POS_CODE HDATE HNO SNO PaymentDate PaymentPlace ACCOUNT_CODE IssueDate IssueName IssueBank ExpirationDate Arguments",
+                R(key.Concat(new object[] { "SNO", "2", "IssueBank", "KB", "PaymentDate", "2026-01-10" }).ToArray())));
+            db.Results("sp_PB_POSAccount_Get", "Customer", "CustomerPolicy", "POSAccount", "POSAccountAll", "POSCheckAccount");
 
             Dictionary<string, object> result = new DLPOSAccount().GetData("S1", "01", "20260101", "20260131", "%");
 
@@ -126,8 +122,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void J4_Cheque_takes_the_header_number_and_is_read_back()
         {
-            TestDatabase.Open();
-            CannedDatabase db = new CannedDatabase();
+            StandInDatabase db = TestDatabase.Open();
             DLPOSCheckAcount dl = new DLPOSCheckAcount(db);
             CommandParameter header = Bill("");
             POSCheckAccount cheque = new POSCheckAccount { Store_CODE = "S1", POS_CODE = "01", HDATE = "20260105", SNO = "1", IssueBank = "KB", PaymentDate = new DateTime(2026, 1, 10) };
@@ -136,7 +131,7 @@ namespace Retail.DataLayer.Tests
             DataTable stored = db.Database.Tables["POSCheckAccount"];
             Assert.Equal("2026-01-10", stored.Rows[0]["PaymentDate"]);
 
-            db.Canned["sp_PB_POSCheckAccount_Get"] = new[] { new DataTable(), new DataTable(), stored };
+            db.Results("sp_PB_POSCheckAccount_Get", "POSAccount", "POSAccountAll", "POSCheckAccount");
             CommandParameter get = dl.sp_POSCheckAccount_Get("S1", "01", "20260101", "20260131", "1", "1");
             dl.GetDataSetProc(ref get);
             POSCheckAccount read = ((List<POSCheckAccount>)dl.FillData(get)).Single();

@@ -180,23 +180,16 @@ namespace Retail.DataLayer.Tests
         {
             StandInDatabase db = TestDatabase.Open();
             Cols(db, "POSH", "Store_CODE POS_CODE BillNumber invoiceNumber BillType StoreName HDATE HNO Customer_CODE Status DiscountAmount ItemAmount Amount Tax Total Note Reg_Employee Reg_Date Name HIDE SaleDate LINK_ID OrderStatus");
-            db.AddRow("POSH", "Store_CODE", "S1", "POS_CODE", "01", "BillType", "21", "HDATE", "20260105", "HNO", "000003", "Name", "Kim", "ItemAmount", "90", "Amount", "99", "SaleDate", "2026-01-05");
+            db.AddRow("POSH", "Store_CODE", "S1", "POS_CODE", "01", "BillType", "21", "HDATE", "20260105", "HNO", "000003", "Name", "Kim", "ItemAmount", "90", "Amount", "99", "SaleDate", "2026-01-05",
+                "BillNumber", "B-3", "MemberName", "Lee", "FirstName", "Min");
             db.AddRow("POSH", "Store_CODE", "S1", "POS_CODE", "01", "BillType", "10", "HDATE", "20260105", "HNO", "000004");
-            CannedDatabase canned = new CannedDatabase();
-            DataTable header = db.Database.Tables["POSH"].Clone(), lines = new DataTable();
-            header.Columns.Add("MemberName"); header.Columns.Add("FirstName");
-            foreach (string c in "Store_CODE HDATE HNO Item_CODE Quantity DefaultPrice DiscountAmount SNO".Split(' ')) lines.Columns.Add(c);
-            header.Rows.Add("S1", "01", "B-3", "", "21", "", "20260105", "000003");
-            header.Rows[0]["MemberName"] = "Lee"; header.Rows[0]["FirstName"] = "Min";
-            lines.Rows.Add("S1", "20260105", "000003", "I1", "2", "45", "0", "1");
-            lines.Rows.Add("S1", "20260105", "000009", "I9", "1", "5", "0", "1");
-            canned.Canned["sp_PB_POSH_QUOTATION_Get"] = new[] { header, lines };
+            db.AddRow("POSD", "Store_CODE", "S1", "HDATE", "20260105", "HNO", "000003", "Item_CODE", "I1", "Quantity", "2", "DefaultPrice", "45", "DiscountAmount", "0", "SNO", "1");
+            db.Results("sp_PB_POSH_QUOTATION_Get", "POSH", "POSD", "PurchaseOrderExtend");
 
             List<QuotationPurchaseOrder> list = new DLQuotationPurchaseOrder().GetData("S1", "01", "20260101", "20260131", "21");
 
             QuotationPurchaseOrder quote = list.Single();
             Assert.Equal(new[] { "000003", "Kim", "90", "99" }, new[] { quote.HNO, quote.CustomerName, quote.Amount, quote.NetAmount });
-            VarDataLayer.AccessBackoffice = canned;
             quote.Store_CODE = "S1";
             new DLQuotationPurchaseOrder().GetData(quote);
             Assert.Equal(new[] { "B-3", "Lee", "Min" }, new[] { quote.BillNumber, quote.EmployeeName, quote.customer.FirstName });
@@ -205,8 +198,8 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(1, line.SNO);
 
             // By key: the quotation's header and lines, then its extend as the third table.
-            Cols(canned, "PurchaseOrderExtend", ExtendColumns);
-            canned.AddRow("PurchaseOrderExtend", "Store_CODE", "S1", "HDATE", "20260105", "HNO", "000003", "Terms", "Net30");
+            Cols(db, "PurchaseOrderExtend", ExtendColumns);
+            db.AddRow("PurchaseOrderExtend", "Store_CODE", "S1", "HDATE", "20260105", "HNO", "000003", "Terms", "Net30");
             QuotationPurchaseOrder byKey = new DLQuotationPurchaseOrder().GetData("S1", "20260105", "000003");
             Assert.Equal(new[] { "B-3", "Net30" }, new[] { byKey.BillNumber, byKey.PurchaseOrderExtend.Terms });
         }

@@ -18,13 +18,9 @@ namespace Retail.DataLayer.Tests
         const string Payments = "PaymentCash PaymentCheck PaymentCard PaymentDebit PaymentStoreCredit PaymentPoint PaymentGift PaymentEBT PaymentBank PaymentExtra PaymentOfflineCredit PaymentETC PaymentCardTotal";
         const string TaxColumns = "Tax_Code Name Rate FixAmount MinAmount MaxAmount MinOverNoTaxCHK TaxIncludeTaxCHK DollarSheetCHK Memo Reg_Employee Reg_Date HIDE MRATaxType";
 
-        static CannedDatabase Open()
+        static RecordingDatabase Open()
         {
-            CannedDatabase db = new CannedDatabase();
-            TestDatabase.Open();
-            VarDataLayer.AccessBackoffice = db;
-            VarDataLayer.AccessPOS = db;
-            return db;
+            return TestDatabase.Open(new RecordingDatabase());
         }
 
         static DataTable Stored(StandInDatabase db, string table) { return db.Database.Tables[table]; }
@@ -32,22 +28,19 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void L1_Shift_close_is_made_from_the_header_and_saved_with_its_rows()
         {
-            CannedDatabase db = Open();
-            db.Table("WorkChange", ShiftColumns.Split(' '));
-            db.AddRow("WorkChange", "Store_CODE", "S1", "INO", "4");
+            RecordingDatabase db = Open();
+            db.Load("WorkChange", T(ShiftColumns, R("Store_CODE", "S1", "POS_CODE", "01", "HDATE", "20260105", "INO", "4", "BussinessSection", "1", "BatchNumber", "2")));
             BASD usd = new BASD { BASH_CODE = "CA", BAS_CODE = "USD", HIDE = "0", Name_basd = "Dollar", Field3 = "1" };
             VarObject.g_BasInfo.m_BASDList.Add(usd);
             try
             {
-                db.Canned["sp_PB_WorkChange_Get"] = new[] {
-                    T(ShiftColumns, R("Store_CODE", "S1", "POS_CODE", "01", "HDATE", "20260105", "INO", "4", "BatchNumber", "2")),
-                    T("BasCode Quantity Amount", R("BasCode", " C1 ", "Quantity", "3", "Amount", "30")),
-                    T("CurrencyBAS CurrencyAmount ApplyCurrencyRate BasicAmount", R("CurrencyBAS", "EUR", "CurrencyAmount", "10", "ApplyCurrencyRate", "1.1", "BasicAmount", "11")),
-                    T("Tax_Code BillSection Count Amount", R("Tax_Code", "1")),
-                    T("KeySection KeyValue Count Amount AmountRate", R("KeySection", "B", "KeyValue", "9", "AmountRate", "33.333333333")),
-                    T("KeySection KeyValue Count Amount AmountRate", R("KeySection", "E", "KeyValue", "E01")),
-                    T("CardCompanyName Count Amount", R("CardCompanyName", "Visa")),
-                    T("X") };
+                db.Load("SalesByBas", T("BasCode Quantity Amount", R("BasCode", " C1 ", "Quantity", "3", "Amount", "30")));
+                db.Load("SalesByCurrency", T("CurrencyBAS CurrencyAmount ApplyCurrencyRate BasicAmount", R("CurrencyBAS", "EUR", "CurrencyAmount", "10", "ApplyCurrencyRate", "1.1", "BasicAmount", "11")));
+                db.Load("SalesByTax", T("Tax_Code BillSection Count Amount", R("Tax_Code", "1")));
+                db.Load("SalesByHour", T("KeySection KeyValue Count Amount AmountRate", R("KeySection", "B", "KeyValue", "9", "AmountRate", "33.333333333")));
+                db.Load("SalesByEmployee", T("KeySection KeyValue Count Amount AmountRate", R("KeySection", "E", "KeyValue", "E01")));
+                db.Load("POSACDetail", T("CardCompanyName Count Amount", R("CardCompanyName", "Visa")));
+                db.Results("sp_PB_WorkChange_Get", "WorkChange", "SalesByBas", "SalesByCurrency", "SalesByTax", "SalesByHour", "SalesByEmployee", "POSACDetail", "SalesEnd");
                 DLWORKChange dl = new DLWORKChange();
                 CommandParameter get = dl.sp_WorkChange_Get("S1", "01", "20260105", "1", "2");
                 dl.GetDataSetProc(ref get);
@@ -79,39 +72,39 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void L1_New_shift_gets_its_numbers_and_loaded_ones_are_refused_and_views_read_saved_rows()
         {
-            CannedDatabase db = Open();
+            RecordingDatabase db = Open();
+            db.Table("WorkChange", ShiftColumns.Split(' '));
             DLWORKChange dl = new DLWORKChange();
             WorkChange shift = new WorkChange { Store_CODE = "S1", POS_CODE = "01", HDATE = "20260105", RowState = E_RowState.Added };
             CommandParameter insert = dl.GetSaveParam(shift);
             dl.ExecProc(ref insert);
             dl.SetSaveParam(shift);
             Assert.Equal(Convert.ToString(Stored(db, "WorkChange").Rows[0]["StartTime"]), shift.StartTime);
+            Assert.Equal(new[] { "1", "1" }, new[] { shift.INO, shift.BatchNumber });
             Assert.Equal(E_RowState.Original, shift.RowState);
             Assert.Throws<UTongException>(() => dl.GetSaveParam(shift));
 
             // Z view: saved child rows are read as they are; no header gives null (Get gives a blank shift)
-            DataTable header = T(ShiftColumns, R("Store_CODE", "S1", "POS_CODE", "01", "INO", "7"));
-            db.Canned["spView_PB_WorkChange_GetZ"] = new[] { header,
-                T("Store_CODE POS_CODE HDATE INO BAS_CODE Count Amount InputCount InputAmount Reg_Employee Reg_Date", R("BAS_CODE", "C1", "Count", "1")),
-                T("X"), T("X"), T("X"), T("X"),
-                T("CardCompanyName Count Amount", R("CardCompanyName", "Visa")) };
-            CommandParameter z = dl.spView_WorkChange_GetZ("S1", "01", "20260105", "3");
+            db.Load("WorkChangeD", T("Store_CODE POS_CODE HDATE INO BAS_CODE Count Amount InputCount InputAmount Reg_Employee Reg_Date",
+                R("Store_CODE", "S1", "POS_CODE", "01", "HDATE", "20260105", "INO", "1", "BAS_CODE", "C1", "Count", "1")));
+            db.Load("POSACDetail", T("CardCompanyName Count Amount", R("CardCompanyName", "Visa")));
+            db.Results("spView_PB_WorkChange_GetZ", "WorkChange", "WorkChangeD", "TAXWorkClose", "WorkChangeGroup", "CasherCash", "CurrencyWorkClose", "POSACDetail");
+            CommandParameter z = dl.spView_WorkChange_GetZ("S1", "01", "20260105", "1");
             dl.GetDataSetProc(ref z);
             WorkChange zshift = (WorkChange)dl.FillData(z);
             Assert.Equal(E_RowState.UNCHANGED, zshift.WorkChangeDList.Single().RowState);
             Assert.Equal("Visa", zshift.POSACDetailList.Single().CardCompanyName);
-            header.Rows.Clear();
+            z = dl.spView_WorkChange_GetZ("S1", "01", "20260105", "2");
             dl.GetDataSetProc(ref z);
             Assert.Null(dl.FillData(z));
-            db.Canned["sp_PB_WorkChange_Get"] = new[] { header };
-            CommandParameter get = dl.sp_WorkChange_Get("S1", "01", "20260105", "1", "3");
+            CommandParameter get = dl.sp_WorkChange_Get("S1", "01", "20260105", "1", "2");
             dl.GetDataSetProc(ref get);
             Assert.Null(((WorkChange)dl.FillData(get)).INO);
 
             // Totals: the shift rows are nested under the group of their store and POS
-            db.Canned["spView_PB_WorkChangeZ_Total"] = new[] {
-                T("Store_CODE POS_CODE POSName StartDateTime EndDateTime POSCount", R("POS_CODE", "01"), R("POS_CODE", "02")),
-                T("Store_CODE POS_CODE HDATE INO POSName BatchNumber StartDateTime EndDateTime EmployeeName", R("POS_CODE", "01"), R("POS_CODE", "01")) };
+            db.Load("EmployeeChangeTotalGroup", T("Store_CODE POS_CODE POSName StartDateTime EndDateTime POSCount", R("Store_CODE", "S1", "POS_CODE", "01"), R("Store_CODE", "S1", "POS_CODE", "02")));
+            db.Load("EmployeeChangeTotal", T("Store_CODE POS_CODE HDATE INO POSName BatchNumber StartDateTime EndDateTime EmployeeName", R("Store_CODE", "S1", "POS_CODE", "01"), R("Store_CODE", "S1", "POS_CODE", "01")));
+            db.Results("spView_PB_WorkChangeZ_Total", "EmployeeChangeTotalGroup", "EmployeeChangeTotal");
             CommandParameter total = dl.spView_WorkChangeZ_Total("S1", "1");
             dl.GetDataSetProc(ref total);
             List<EmployeeChangeTotalGroup> groups = (List<EmployeeChangeTotalGroup>)dl.FillData(total);
@@ -283,7 +276,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void L10_L11_New_invoice_saves_its_shown_items_links_its_sales_and_reads_back_with_items()
         {
-            CannedDatabase db = Open();
+            RecordingDatabase db = Open();
             DLTMHeader dl = new DLTMHeader();
             TMHeader inv = new TMHeader { Store_Code = "S1", HDate = "20260105", Amount = "100", HIDE = "0", RowState = E_RowState.Added };
             inv.TMItemList.Add(new TMItem { SNO = 1, ItemName = "Pen", Quantity = "2", Price = "5", Amount = "10", HIDE = "0", RowState = E_RowState.Added });
@@ -297,9 +290,8 @@ namespace Retail.DataLayer.Tests
             CommandParameter link = db.Sent.Single(p => p.CommandText == "sp_PB_POSD_Update_TMID");
             Assert.Equal("1", link.GetParameterValue("@POSD_TMID"));
 
-            db.Canned["sp_PB_TMHeader_GetList"] = new[] {
-                T("HNumber Store_Code HDate", R("HNumber", "1", "HDate", "20260105"), R("HNumber", "2", "HDate", "20260106")),
-                T("HNumber SNO ItemName", R("HNumber", "1", "SNO", 1, "ItemName", "Pen"), R("HNumber", "9", "SNO", 1, "ItemName", "Stray")) };
+            db.AddRow("TMHeader", "HNumber", "2", "Store_Code", "S1", "HDate", "20260106");
+            db.Results("sp_PB_TMHeader_GetList", "TMHeader", "TMItem");
             List<TMHeader> read = dl.GetData("S1", "", "20260101", "20260131", "", "", "");
             Assert.Equal("Pen", read[0].TMItemList.Single().ItemName);
             Assert.Empty(read[1].TMItemList);
@@ -317,10 +309,10 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void L12_Day_compare_fills_missing_days_pads_the_first_and_totals_sales()
         {
-            CannedDatabase db = Open();
-            db.Canned["spView_PB_CompareDaySales"] = new[] {
-                T("Day Sales2 ShipAmount2 DEPOSIT2 StoreCreditPayment2 VoucherAmount2", R("Day", "1", "Sales2", "100"), R("Day", "2", "Sales2", "50"), R("Day", "5", "Sales2", "25")),
-                T("Day3 Sales3 ShipAmount3 DEPOSIT3 StoreCreditPayment3 VoucherAmount3", R("Day3", "3", "Sales3", "40")) };
+            RecordingDatabase db = Open();
+            db.Load("CompareDaySales", T("Day Sales2 ShipAmount2 DEPOSIT2 StoreCreditPayment2 VoucherAmount2", R("Day", "1", "Sales2", "100"), R("Day", "2", "Sales2", "50"), R("Day", "5", "Sales2", "25")));
+            db.Load("CompareDaySales3", T("Day3 Sales3 ShipAmount3 DEPOSIT3 StoreCreditPayment3 VoucherAmount3", R("Day3", "3", "Sales3", "40")));
+            db.Results("spView_PB_CompareDaySales", "CompareDaySales", "CompareDaySales3");
             DLCompareDaySales dl = new DLCompareDaySales();
             List<CompareDaySales> first = (List<CompareDaySales>)dl.GetData("S1", "2015-03-01", "2016-03-01", "3");
             Assert.Equal("2015-3", db.Sent.Last().GetParameterValue("@FirstDate"));
@@ -339,10 +331,10 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void L13_Year_compare_fills_twelve_months_and_totals_each_year()
         {
-            CannedDatabase db = Open();
-            db.Canned["spView_PB_CompareYearSales"] = new[] {
-                T("Hour Sales ShipAmount DEPOSIT StoreCreditPayment VoucherAmount PaymentHouseAcct", R("Hour", "1", "Sales", "100", "PaymentHouseAcct", "9"), R("Hour", "11", "Sales", "50")),
-                T("Hour1 Sales1 ShipAmount1 DEPOSIT1 StoreCreditPayment1 VoucherAmount1", R("Hour1", "2", "Sales1", "30")) };
+            RecordingDatabase db = Open();
+            db.Load("CompareYearSales", T("Hour Sales ShipAmount DEPOSIT StoreCreditPayment VoucherAmount PaymentHouseAcct", R("Hour", "1", "Sales", "100", "PaymentHouseAcct", "9"), R("Hour", "11", "Sales", "50")));
+            db.Load("CompareYearSales1", T("Hour1 Sales1 ShipAmount1 DEPOSIT1 StoreCreditPayment1 VoucherAmount1", R("Hour1", "2", "Sales1", "30")));
+            db.Results("spView_PB_CompareYearSales", "CompareYearSales", "CompareYearSales1");
             DLCompareSales dl = new DLCompareSales();
             List<CompareSales> first = (List<CompareSales>)dl.GetData("S1", "2015", "2016");
             Assert.Equal(Enumerable.Range(1, 12).Select(i => i.ToString("00")), first.Select(m => m.Hour));

@@ -29,12 +29,13 @@ namespace Retail.DataLayer.Tests
             db.AddRow(table, pairs);
         }
 
-        static CannedDatabase Canned(string procedure, params DataTable[] tables)
+        /// <summary>Opens the stand-in with the tables loaded under the names, as the result tables of the procedure.</summary>
+        static StandInDatabase Results(string procedure, string names, params DataTable[] tables)
         {
-            TestDatabase.Open();
-            CannedDatabase db = new CannedDatabase();
-            VarDataLayer.AccessBackoffice = db;
-            db.Canned[procedure] = tables;
+            StandInDatabase db = TestDatabase.Open();
+            string[] each = names.Split(' ');
+            for (int i = 0; i < tables.Length; i++) db.Load(each[i], tables[i]);
+            db.Results(procedure, each);
             return db;
         }
 
@@ -111,7 +112,7 @@ namespace Retail.DataLayer.Tests
             dl.DisableSyncTriger();
             Assert.Equal("DISABLE TRIGGER [dbo].[TRIG_PB_PB_BioStarUserSync_LasChangedDateTime_I_U] ON [dbo].[PB_BioStarUserSync]", db.SqlLog.Single());
 
-            Canned("sp_PB_BioStarUserSync_GetElapsedLogs",
+            Results("sp_PB_BioStarUserSync_GetElapsedLogs", "BioStarUserSync FingerPrint",
                 T(SyncColumns + " Name Phone Hide", R("Customer_Code", "C1", "Name", "Kim", "Hide", "0"), R("Customer_Code", "C2", "Name", "Lee")),
                 T("Customer_CODE F_Index Device_Modle template0 template1 HIDE", R("Customer_CODE", "C1", "F_Index", "1"), R("Customer_CODE", "C1", "F_Index", "2")));
             List<BioStarUserSync> elapsed = new DLBioStarUserSync().GetElapsedLogs();
@@ -124,8 +125,8 @@ namespace Retail.DataLayer.Tests
         public void M10_Locker_rental_periods_are_worked_out_and_a_new_locker_gets_its_code()
         {
             DateTime now = DateTime.Now;
-            CannedDatabase db = Canned("sp_PB_LockerD_GetAll",
-                T(LockerDColumns, R("LockerD_CODE", "L1", "Name", "Box 1", "Price", "5"), R("LockerD_CODE", "L2")),
+            StandInDatabase db = Results("sp_PB_LockerD_GetAll", "LockerD LockerRental",
+                T(LockerDColumns, R("LockerD_CODE", "L1", "Store_CODE", "S1", "Name", "Box 1", "Price", "5"), R("LockerD_CODE", "L2", "Store_CODE", "S1")),
                 T("Item_CODE LockerH_StartDate LockerH_EndDate", R("Item_CODE", "L1", "LockerH_StartDate", now.AddDays(-1), "LockerH_EndDate", now.AddDays(1)),
                     R("Item_CODE", "L1", "LockerH_StartDate", now.AddDays(-30), "LockerH_EndDate", now.AddDays(-2)),
                     R("Item_CODE", "L2", "LockerH_StartDate", now.AddDays(2), "LockerH_EndDate", now.AddDays(9))));
@@ -142,7 +143,7 @@ namespace Retail.DataLayer.Tests
             dl.SaveData(added);
             Assert.Equal("1", added.Item_CODE);
             Assert.Equal(E_RowState.Saved, added.RowState);
-            Assert.Equal("Box 3", Stored(db, "LockerD").Rows[0]["Name"]);
+            Assert.Equal("Box 3", Stored(db, "LockerD").Rows[2]["Name"]);
             Assert.Throws<UTongException>(() => dl.Param_Delete(added));
         }
 
@@ -151,7 +152,7 @@ namespace Retail.DataLayer.Tests
         {
             VarObject.g_EmployeeInfo.m_EmployeeList = new List<Employee> { Emp("K1"), Emp("K2") };
             DateTime now = DateTime.Now;
-            CannedDatabase db = Canned("sp_PB_LockerH_GetAll",
+            StandInDatabase db = Results("sp_PB_LockerH_GetAll", "LockerH LockerHEmployees LockerD LockerRental",
                 T(LockerHColumns, R("LockerH_Code", "H1", "LockerH_Price", "10"), R("LockerH_Code", "H2")),
                 T("LockerH_Code Employee_CODE", R("LockerH_Code", "H1", "Employee_CODE", "K2")),
                 T(LockerDColumns, R("LockerD_CODE", "L1", "LockerH_Code", "H1"), R("LockerD_CODE", "L2", "LockerH_Code", "H2")),
@@ -180,7 +181,7 @@ namespace Retail.DataLayer.Tests
             added.LockerDs.Clear();
             added.RowState = E_RowState.Deleted;
             dl.SaveData(added);
-            Assert.Equal("1", Stored(db, "LockerH").Rows[0]["HIDE"]);
+            Assert.Equal("1", Stored(db, "LockerH").Rows[2]["HIDE"]);
             Assert.Empty(Stored(db, "LockerHsLockerDs").Rows);
             Assert.Single(Stored(db, "LockerHAutharedEmployees").Rows);
         }
@@ -226,8 +227,8 @@ namespace Retail.DataLayer.Tests
         public void M13_Reservation_items_read_with_staff_and_closed_dates_and_saved()
         {
             VarObject.g_EmployeeInfo.m_EmployeeList = new List<Employee> { Emp("K1"), Emp("K2") };
-            CannedDatabase db = Canned("sp_PB_Reservation_GetAll",
-                T(ReservationColumns + " " + TimeColumns, R("Item_CODE", "R1", "ItemName", "Court", "MinimumOutPrice", 4.5m, "NotRefund", "1", "MaxOverLap", "2"), R("Item_CODE", "R2")),
+            StandInDatabase db = Results("sp_PB_Reservation_GetAll", "Reservation ReservationEmployees ReservationClosedDates",
+                T(ReservationColumns + " " + TimeColumns, R("Item_CODE", "R1", "Store_CODE", "S1", "ItemName", "Court", "MinimumOutPrice", 4.5m, "NotRefund", "1", "MaxOverLap", "2"), R("Item_CODE", "R2", "Store_CODE", "S1")),
                 T("Reservation_CODE Employee_CODE", R("Reservation_CODE", "R1", "Employee_CODE", "K1"), R("Reservation_CODE", "R2", "Employee_CODE", "K9")),
                 T("Reservation_Code StartDateTime EndDateTime", R("Reservation_Code", "R1", "StartDateTime", "2026-12-24 00:00:00", "EndDateTime", "2026-12-26 00:00:00")));
             DLReservation dl = new DLReservation();
@@ -245,7 +246,7 @@ namespace Retail.DataLayer.Tests
             added.UnAvilableDates.Add(new SartEndDateTime("2026-12-31 00:00:00", "2027-01-01 00:00:00"));
             dl.SaveData(added);
             Assert.Equal("1", added.Item_CODE);
-            Assert.Equal(30m, Stored(db, "Reservation").Rows[0]["OutPrice"]);
+            Assert.Equal(30m, Stored(db, "Reservation").Rows[2]["OutPrice"]);
             Assert.Equal("1|K2", string.Join("|", Stored(db, "ReservationAutharedEmployees").Rows[0].ItemArray));
             DataRow closed = Stored(db, "ReservationUnAvilableDates").Rows[0];
             Assert.Equal("1", closed["Reservation_CODE"]);
@@ -259,7 +260,7 @@ namespace Retail.DataLayer.Tests
             VarObject.g_EmployeeInfo.m_EmployeeList = new List<Employee> { Emp("K1"), Emp("K2") };
             VarObject.g_BasInfo.m_BASDList.Add(new BASD { BASH_CODE = "M9", BASD_CODE = "01", Name = "Gold" });
             VarObject.g_BasInfo.m_BASDList.Add(new BASD { BASH_CODE = "M8", BASD_CODE = "05", Name = "Fitness" });
-            CannedDatabase db = Canned("sp_PB_Subscription_GetAll",
+            StandInDatabase db = Results("sp_PB_Subscription_GetAll", "Subscription SubscriptionEmployees",
                 T(SubscriptionColumns, R("Subscription_CODE", "S9", "Name", "Monthly", "CategoryCode", "M805", "UserGroup", "M901", "CanBe_Paused", "1", "PriceLevel10", "90")),
                 T("Subscription_CODE Employee_CODE", R("Subscription_CODE", "S9", "Employee_CODE", "K2")));
             DLSubscription dl = new DLSubscription();
@@ -275,7 +276,7 @@ namespace Retail.DataLayer.Tests
             added.AutharizedEmployees_List.Add(Emp("K1"));
             dl.SaveData(added);
             Assert.Equal("1", added.Item_CODE);
-            Assert.Equal("365", Stored(db, "Subscription").Rows[0]["Period_ByDay"]);
+            Assert.Equal("365", Stored(db, "Subscription").Rows[1]["Period_ByDay"]);
             Assert.Equal("1|K1", string.Join("|", Stored(db, "SubscriptionAutharedEmployees").Rows[0].ItemArray));
             Assert.Equal(E_RowState.Unchanged, added.RowState);
         }

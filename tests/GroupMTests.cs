@@ -36,13 +36,12 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void M1_Employees_are_read_with_their_parts_and_a_new_one_is_saved_with_its_commission()
         {
-            TestDatabase.Open();
-            CannedDatabase db = new CannedDatabase();
-            VarDataLayer.AccessBackoffice = db;
+            StandInDatabase db = TestDatabase.Open();
             Row(db, "Employee", EmployeeCols, "E7", "E7", "Lee", "E", "02", "D1");
             Row(db, "Employee", EmployeeCols, "E8", "E8", "Park", "E", "09", "D9");
-            db.Canned["sp_PB_Employee_GetAll"] = new[] { null, Row(db, "Logins", "Employee_CODE LoginID PasswordChanageDate LoginUseSection LoginIP LoginDate InfomationMessage InfomationMessageOK IrisDataSize ShowExpiryDate IrisData", "E7", "lee"),
-                Row(db, "Commissions", "Store_CODE Customer_CODE ManageSection FixAmount SaleRate ProfitRate MaxAmount Reg_Employee Reg_Date HIDE", "S1", "E7", "1", "0", "5") };
+            Row(db, "EmployeeLogin", "Employee_CODE LoginID PasswordChanageDate LoginUseSection LoginIP LoginDate InfomationMessage InfomationMessageOK IrisDataSize ShowExpiryDate IrisData", "E7", "lee");
+            Row(db, "CommissionManager", "Store_CODE Customer_CODE ManageSection FixAmount SaleRate ProfitRate MaxAmount Reg_Employee Reg_Date HIDE", "S1", "E7", "1", "0", "5");
+            db.Results("sp_PB_Employee_GetAll", "Employee", "EmployeeLogin", "CommissionManager");
             Row(db, "RolePolicy", RoleCols, "02", "Cashier");
             Row(db, "CustomerPolicy", "Customer_CODE CreditLimit GuaranteeAmount ContractType ContractLevel OrderMinAmount", "E7", "100");
             Row(db, "POSWorkDisplay", "DisplayCode DisplayName DisplaySection UserGroup DisplayClass DisplayClass1 DisplayClass2 DisplayClass3 DisplayClass4 DisplayClass5 DisplayClass6 DisplayClass7 Memo HIDE DisableUserEdit IsScrollableMenu", "D1", "Main", "D");

@@ -68,8 +68,8 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void N9_Layout_groups_are_read_with_their_menus_and_saved_with_menu_records()
         {
-            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
-            db.Canned["sp_PB_AutoMailLayoutOptionsGroup_GetAll"] = new[] { null, db.Table("AutoMailLayoutOptionsGroup_MenuManagers") };
+            StandInDatabase db = TestDatabase.Open();
+            db.Results("sp_PB_AutoMailLayoutOptionsGroup_GetAll", "AutoMailLayoutOptionsGroup", "AutoMailLayoutOptionsGroup_MenuManagers");
             const string cols = "Group_Code OptionsGroup_Code GName DaysBefore DaysAfter Store_Code POS_CODE Customer_CODE Employee_Code Vendor_Code Store_Text Customer_Text Employee_Text Vendor_Text LastSendedTime AfterFaileTimes WaiteHoursAfterFaileTimes HIDE Reg_Date";
             Row(db, "AutoMailLayoutOptionsGroup", cols, "G1", "1", "Sales");
             Row(db, "AutoMailLayoutOptionsGroup", cols, "G2", "1", "Stock");
@@ -242,8 +242,8 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void N15_Promotion_is_saved_with_its_details_under_the_new_code_and_searched()
         {
-            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
-            db.Canned["sp_PB_Promotion_GetList"] = new[] { null, db.Table("PromotionApplyCycle"), db.Table("PromotionPrice"), db.Table("PromotionApplyStore"), db.Table("PromotionApplyCustomer") };
+            StandInDatabase db = TestDatabase.Open();
+            db.Results("sp_PB_Promotion_GetList", "Promotion", "PromotionApplyCycle", "PromotionPrice", "PromotionApplyStore", "PromotionApplyCustomer");
             Cols(db, "Promotion", PromotionCols);
             Cols(db, "PromotionApplyStore", "TargetName");
             Cols(db, "PromotionApplyCustomer", "TargetName");
@@ -269,7 +269,7 @@ namespace Retail.DataLayer.Tests
         [Fact]
         public void N15_Hidden_promotion_update_sends_only_the_header_and_refresh_reads_the_store_table()
         {
-            CannedDatabase db = TestDatabase.Open(new CannedDatabase());
+            StandInDatabase db = TestDatabase.Open();
             Row(db, "Promotion", PromotionCols, "1", "Spring", "1", "1", "0", "20260101", "20991231");
             DLPromotion dl = new DLPromotion();
             Promotion promotion = NewPromotion();
@@ -288,7 +288,7 @@ namespace Retail.DataLayer.Tests
 
             // Sale quantities come from the store table (the fourth) of the same GetList result.
             Cols(db, "PromotionApplyStore", "TargetName");
-            db.Canned["sp_PB_Promotion_GetList"] = new[] { null, db.Table("PromotionApplyCycle"), db.Table("PromotionPrice"), db.Table("PromotionApplyStore"), db.Table("PromotionApplyCustomer") };
+            db.Results("sp_PB_Promotion_GetList", "Promotion", "PromotionApplyCycle", "PromotionPrice", "PromotionApplyStore", "PromotionApplyCustomer");
             db.Database.Tables["PromotionApplyStore"].Rows[0]["ApplySaleQuantity"] = "4";
             LoginStore.Instance.Store_CODE = "S1";
             LoginPOS.Instance.BackofficeAccessLayer = db;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 using System.Windows.Forms;
 using Retail.DataAccess;
 using Retail.DataLayer;
@@ -24,28 +23,6 @@ namespace Retail.DataLayer.Tests
             Sent.AddRange(paramA);
             CursorDuringCall = Cursor.Current;
             base.Execute(paramA, isprocedure, isquery);
-        }
-    }
-
-    /// <summary>
-    /// A recording stand-in whose procedures named in Canned answer with the given result tables, as a procedure with
-    /// several result sets does. The tables are copied when the procedure runs; a null keeps what the stand-in answers
-    /// at that place: its own table first, an empty table after it.
-    /// </summary>
-    public class CannedDatabase : RecordingDatabase
-    {
-        public Dictionary<string, DataTable[]> Canned = new Dictionary<string, DataTable[]>();
-
-        protected override void Execute(List<CommandParameter> paramA, bool isprocedure, bool isquery)
-        {
-            base.Execute(paramA, isprocedure, isquery);
-            foreach (CommandParameter p in paramA.Where(p => Canned.ContainsKey(p.CommandText)))
-            {
-                DataTableCollection own = p.DataSet.Tables;
-                p.DataSet = new DataSet();
-                DataTable[] tables = Canned[p.CommandText];
-                for (int i = 0; i < tables.Length; i++) p.DataSet.Tables.Add((tables[i] ?? (i < own.Count ? own[i] : new DataTable())).Copy());
-            }
         }
     }
 
@@ -82,6 +59,14 @@ namespace Retail.DataLayer.Tests
                 t.Rows.Add(dr);
             }
             return t;
+        }
+
+        /// <summary>Puts the table into the stand-in under the name, as the rows a procedure returns.</summary>
+        public static DataTable Load(this StandInDatabase db, string name, DataTable table)
+        {
+            table.TableName = name;
+            db.Database.Tables.Add(table);
+            return table;
         }
 
         public static object[] R(params object[] pairs) { return pairs; }
