@@ -187,6 +187,7 @@ namespace Retail.DataLayer.Tests
             dl.SetSaveParam(log);
             DataRow stored = db.Database.Tables["LoginLog"].Rows[2];
             Assert.Equal(new object[] { "POS1", "I" }, new[] { stored["PCName"], stored["ProcessType"] });
+            Assert.Equal("5", log.SerialNo);
             Assert.Equal(E_RowState.Unchanged, log.RowState);
         }
 
