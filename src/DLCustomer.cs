@@ -394,9 +394,8 @@ namespace Retail.DataLayer
                     case E_RowState.Updated:
                         listCommandParameter.Add(this.sp_Customer_Update(customer));
                         break;
-                    // A Deleted row is sent through sp_Customer_Update, not sp_Customer_Delete.
                     case E_RowState.Deleted:
-                        listCommandParameter.Add(this.sp_Customer_Update(customer));
+                        listCommandParameter.Add(this.sp_Customer_Delete(customer));
                         break;
                 }
                 

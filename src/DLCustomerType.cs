@@ -376,9 +376,7 @@ namespace Retail.DataLayer
         /// <param name="objlist">ValueObject List</param>
         public void SetSaveParam(object objlist)
         {
-            // Codes are read back before the states are cleared. The insert calls in this class
-            // only define "@MEMBERCODE", so the "@Customer_CODE" lookup depends on what
-            // GetParameterValue does with a name it lacks.
+            // Codes are read back under the insert's "@MEMBERCODE" before the states are cleared.
             try
             {
                 List<CustomerType> saveList = (List<CustomerType>)objlist;
@@ -387,7 +385,7 @@ namespace Retail.DataLayer
                 {
                     if (p.RowState == E_RowState.Added)
                     {
-                        p.Customer_CODE = ((CommandParameter)p.CommandParameter).GetParameterValue("@Customer_CODE");
+                        p.Customer_CODE = ((CommandParameter)p.CommandParameter).GetParameterValue("@MEMBERCODE");
                     }
                 });
 

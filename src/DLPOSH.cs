@@ -989,6 +989,7 @@ namespace Retail.DataLayer
 				new DLPOSAC().SetSaveParam(posh.POSACList);
 				new DLPOSTAX().SetSaveParam(posh.POSTAXList);
 				new DLReasonCodeTransaction().SetSaveParam(posh.ReasonCodeTransactionList);
+				new DLLayaway().SetSaveParam(posh.LayawayList);
                 new DLPOSH_EINVOICE().SetSaveParam(posh.POSH_EINVOICE);
 			}
 			catch

@@ -246,7 +246,7 @@ namespace Retail.DataLayer
             catch { throw; }
         }
         /// <summary>
-        /// Writes the header and detail lines but not extend data, unlike SaveDataParam.
+        /// Writes the header, detail lines and extend data, as SaveDataParam builds them.
         /// </summary>
         public SaleOrder SaveData(SaleOrder valueobject)
         {
@@ -272,6 +272,7 @@ namespace Retail.DataLayer
                 // Detail commands take the header command so they can follow its output values, so
                 // the header must come first in the list.
                 cmdParamList.AddRange(dltransdetail.SaveData(cmdParam, valueobject.SaleOrderDetailList));
+                cmdParamList.AddRange(dltransextend.SaveData(cmdParam, valueobject.SaleOrderExtend));
 
                 ExecProc(ref cmdParamList);
                 // Runs only after ExecProc so that the output parameters hold server-assigned
@@ -282,7 +283,7 @@ namespace Retail.DataLayer
             catch { throw; }
         }
         /// <summary>
-        /// Builds the same commands as SaveData plus extend data but does not run them; the caller
+        /// Builds the same commands as SaveData but does not run them; the caller
         /// executes them and then calls SetSaveParam.
         /// </summary>
         public List<CommandParameter> SaveDataParam(SaleOrder valueobject)

@@ -89,7 +89,6 @@ namespace Retail.DataLayer
                         paramList.Add(seasonSettingParam);
                         break;
                 }
-                // SeasonList must not be null. FillData sets it to an empty list.
                 if (valueobject.SeasonList.Count > 0)
                 {
                     paramList.AddRange(m_DLSeason.SaveData(seasonSettingParam, valueobject.SeasonList));

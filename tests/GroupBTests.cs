@@ -68,8 +68,10 @@ namespace Retail.DataLayer.Tests
             string broken = Path.GetTempFileName();
             File.WriteAllText(broken, "not a setting");
             LoginSystem.Instance.BackofficeSetFile = broken;
+            LoginSystem.Instance.POSSetFile = Path.Combine(Path.GetTempPath(), "missing.ini");
             VarDataLayer.ReadInfomationFile();
             Assert.Equal(ServiceSetting.Method.Direct, VarDataLayer.BackofficeSet.ConnectMethod);
+            Assert.True(VarDataLayer.POSSameBackoffice);
         }
 
         [Fact]

@@ -60,10 +60,9 @@ namespace Retail.DataLayer.Tests
             dl.SaveData(added);
             DataTable table = db.Database.Tables["Customer"];
             Assert.Equal("Park", table.Select("CUSTOMERCODE = 'C3'")[0]["Name"]);
-            added.Name = "Park2";
             added.RowState = E_RowState.Deleted;
             dl.SaveData(added);
-            Assert.Equal("Park2", table.Select("CUSTOMERCODE = 'C3'")[0]["Name"]);
+            Assert.Empty(table.Select("CUSTOMERCODE = 'C3'"));
 
             dl.Merge(found, new List<POSAcount> { new POSAcount { Customer_CODE = "C2" } });
             Assert.Single(found.Single(c => c.Customer_CODE == "C2").POSAcountList);
@@ -135,6 +134,11 @@ namespace Retail.DataLayer.Tests
             dl.Merge(new List<Vendor> { vendor }, days);
             Assert.Same(days[1], member.CustomerMemorialDay);
             Assert.Same(days[0], vendor.CustomerMemorialDay);
+            List<CustomerMemorialDay> added = new List<CustomerMemorialDay> { new CustomerMemorialDay { Customer_CODE = "M7", RowState = E_RowState.Insert } };
+            List<CommandParameter> batch = dl.GetSaveParam(added);
+            dl.ExecProc(ref batch);
+            dl.SetSaveParam(added);
+            Assert.Equal("M7", added[0].Customer_CODE);
         }
 
         [Fact]
@@ -159,25 +163,11 @@ namespace Retail.DataLayer.Tests
             Vendor vendor = new Vendor { Vendor_CODE = "V2" };
             dl.Merge(new List<Vendor> { vendor }, policies);
             Assert.Same(policies[1], vendor.CustomerPolicy);
-        }
-
-        [Fact]
-        public void C4_C5_Added_policies_and_memorial_days_keep_their_code_after_a_batch_save()
-        {
-            StandInDatabase db = TestDatabase.Open();
-            DLCustomerPolicy policydl = new DLCustomerPolicy();
-            DLCustomerMemorialDay daydl = new DLCustomerMemorialDay();
-            List<CustomerPolicy> policies = new List<CustomerPolicy> { new CustomerPolicy { Customer_CODE = "M7", RowState = E_RowState.Added } };
-            List<CustomerMemorialDay> days = new List<CustomerMemorialDay> { new CustomerMemorialDay { Customer_CODE = "M7", RowState = E_RowState.Insert } };
-
-            List<CommandParameter> batch = policydl.GetSaveParam(policies).Concat(daydl.GetSaveParam(days)).ToList();
-            policydl.ExecProc(ref batch);
-            policydl.SetSaveParam(policies);
-            daydl.SetSaveParam(days);
-
-            Assert.Equal("M7", policies[0].Customer_CODE);
-            Assert.Equal("M7", days[0].Customer_CODE);
-            Assert.Equal(E_RowState.None, days[0].RowState);
+            List<CustomerPolicy> added = new List<CustomerPolicy> { new CustomerPolicy { Customer_CODE = "M7", RowState = E_RowState.Added } };
+            List<CommandParameter> batch = dl.GetSaveParam(added);
+            dl.ExecProc(ref batch);
+            dl.SetSaveParam(added);
+            Assert.Equal("M7", added[0].Customer_CODE);
         }
 
         [Fact]

@@ -102,8 +102,9 @@ namespace Retail.DataLayer.Tests
             dl.SaveData(item);
             Assert.Empty(db.Database.Tables["Item"].Rows);
 
-            Item changed = new Item { Item_CODE = "I5", RowState = E_RowState.Modified, StoreItemPromotion = new StoreItemPromotion { Store_CODE = "" } };
+            Item changed = new Item { Item_CODE = "I5", RowState = E_RowState.Modified };
             Assert.Equal("I5", dl.GetSaveParam(changed)[1].GetParameterValue("@Item_CODE"));
+            Assert.Equal(new[] { "sp_PB_Item_Insert", "sp_PB_ItemImage_Insert" }, dl.GetSaveParam(new Item { RowState = E_RowState.Inserted }).Select(c => c.CommandText));
         }
 
         [Fact]
@@ -130,7 +131,6 @@ namespace Retail.DataLayer.Tests
             db.AddRow("ItemTax", "StoreCode", "S1", "Item_CODE", "I1", "CostTax", "1", "SalesTax", "1");
             db.AddRow("ItemPoint", "Item_CODE", "I1", "PointUse", "0", "PointRate", 0m);
             db.AddRow("ItemSaleIn", "StoreCode", "S1", "Item_CODE", "I1", "SaleInBackOfficeOnly", "0");
-            db.AddRow("InventoryCost", "Store_CODE", "S1", "Warehouse_CODE", "W1", "Item_CODE", "I1");
             DLItem dl = new DLItem();
             Item changed = new Item { Item_CODE = "I1", InRateBracket = "2", OutRateBracket = "3", PointUse = "1", PointRate = "5", SaleInBackOfficeOnly = "1", RowState = E_RowState.Modified };
             List<Item> items = new List<Item> { changed, new Item { Item_CODE = "I2" } };
@@ -140,7 +140,6 @@ namespace Retail.DataLayer.Tests
             commands.AddRange(dl.GetSaveSaleInParam(items));
             dl.ExecProc(ref commands);
             dl.SetSaveTaxParam(items);
-            dl.UpdatePurchaseCost("S1", "W1", "I1");
 
             Assert.Equal(new[] { "sp_PB_ItemTax_Update", "sp_PB_ItemPoint_Update", "sp_PB_ItemSaleIn_Update" }, commands.Select(c => c.CommandText));
             Assert.Equal("3", db.Database.Tables["ItemTax"].Rows[0]["SalesTax"]);

@@ -375,7 +375,7 @@ namespace Retail.DataLayer.Tests
             db.AddRow("SeasonSetting", "SeasonCode", "1", "SeasonName", "Winter", "SettingOption", "0", "MoonSetting", "0");
             DLSeasonSetting dl = new DLSeasonSetting();
 
-            SeasonSetting summer = new SeasonSetting { SeasonName = "Summer", SettingOption = "1", SettingValue1 = "7", SettingValue2 = "2", SettingValue3 = "1", MoonSetting = "1", RowState = E_RowState.Inserted, SeasonList = new List<Season>() };
+            SeasonSetting summer = new SeasonSetting { SeasonName = "Summer", SettingOption = "1", SettingValue1 = "7", SettingValue2 = "2", SettingValue3 = "1", MoonSetting = "1", RowState = E_RowState.Inserted };
             summer.SeasonList.Add(new Season { YYYY = "2026", StartDate = "20260701", RowState = E_RowState.Inserted });
             List<CommandParameter> commands = dl.SaveData(summer);
             dl.ExecProc(ref commands);

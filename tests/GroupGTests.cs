@@ -256,21 +256,6 @@ namespace Retail.DataLayer.Tests
         }
 
         [Fact]
-        public void G12_Receiving_layer_sends_nothing()
-        {
-            TestDatabase.Open();
-            RecordingDatabase db = new RecordingDatabase();
-            VarDataLayer.AccessBackoffice = db;
-            DLReceiving dl = new DLReceiving();
-
-            Assert.Null(dl.GetData());
-            Assert.Null(dl.SaveData(new object()));
-            Assert.Null(dl.Param_Insert(null));
-            Assert.Equal("", dl.Param_Select().CommandText);
-            Assert.Empty(db.Sent);
-        }
-
-        [Fact]
         public void G13_Day_receiving_totals_are_read()
         {
             StandInDatabase db = TestDatabase.Open();

@@ -49,13 +49,13 @@ namespace Retail.DataLayer.Tests
             POSH posh = new POSH { Store_CODE = "S1", POS_CODE = "P1", BillType = "10", Customer_CODE = "GEN", Total = "10", RowState = E_RowState.Inserted };
             POSD line = new POSD { SNO = 1, ItemType = "I0101", Item_CODE = "I1", Quantity = "1", Amount = "10", RowState = E_RowState.Added };
             line.Item.RentalSection = "0";
-            line.serialItemTransaction.Quantity = "1";
             line.POSDiscountList.Add(new POSDiscount { SNO = "1", DiscountValue = "1" });
             line.POSDCommissionList.Add(new POSDCommission { SNO = "1", CommissionAmount = "2" });
             posh.POSDList.Add(line);
             posh.SHIPINFOMATION.POSDList.Add(line);
             posh.VoucherEntryList.Add(new VoucherEntry { Voucher_CODE = "V1", VoucherType = "G", ExpiryDate = "", ProcessType = "0" });
             posh.POSACList.Add(new POSAC { SNO = 1, PaymentType = "CASH", PayAmount = "10", RowState = E_RowState.Added });
+            posh.LayawayList.Add(new Layaway { SNO = 1, Item_CODE = "I1" });
 
             new DLPOSH().SaveData(posh);
 
@@ -71,6 +71,9 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(E_RowState.NoChanged, posh.RowState);
             Assert.Equal(E_RowState.Select, line.RowState);
             Assert.Equal(sales + 1, LoginPOS.Instance.SaleCount.SaleBasic);
+            posh.RowState = E_RowState.Modified;
+            new DLPOSH().SaveData(posh);
+            Assert.Equal(1, Count(db, "Layaway"));
         }
 
         [Fact]
@@ -215,6 +218,10 @@ namespace Retail.DataLayer.Tests
                 Assert.Equal("10", line.TaxRate);
                 Assert.Equal("VAT", line.TaxName);
                 Assert.Equal(E_RowState.Added, line.RowState);
+                POSH posh = new POSH { Store_CODE = "S1", POS_CODE = "P1", BillType = "10", Customer_CODE = "GEN", RowState = E_RowState.Inserted };
+                posh.POSDList.Add(line);
+                new DLPOSH().SaveData(posh);
+                Assert.Equal(1, Count(db, "SerialItemTransaction"));
                 Assert.Null(dl.CreatePOSDByItemCode("I9", "C1"));
                 Assert.Throws<UTongException>(() => dl.CreatePOSDByItemCode("L1", "C1"));
             }

@@ -222,6 +222,7 @@ namespace Retail.DataLayer.Tests
                 new SaleOrderDetail { Item_CODE = "I0", RowState = E_RowState.Extracted },
                 new SaleOrderDetail { Store_CODE = "S1", HDATE = "20260105", Item_CODE = "I2", OrderQuantity = "2", Price = "10", Amount = "20", Tax = "2", RowState = E_RowState.Inserted }
             };
+            order.SaleOrderExtend = new SaleOrderExtend { Terms = "Net30", FOBPoint = "Dock", RowState = E_RowState.Inserted };
 
             new DLSaleOrder().SaveData(order);
 
@@ -239,6 +240,7 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(new[] { "C1", "Kim", "30" }, new[] { read.Customer_CODE, read.CustomerName, read.TotalAmount });
             Assert.Equal(new[] { "I1", "I2" }, read.SaleOrderDetailList.Select(d => d.Item_CODE));
             Assert.Equal("22", read.SaleOrderDetailList[1].TotalAmt);
+            Assert.Equal(new[] { "Net30", "Dock" }, new[] { read.SaleOrderExtend.Terms, read.SaleOrderExtend.FOBPoint });
         }
 
         [Fact]

@@ -7,6 +7,15 @@ namespace Retail.Object
     {
         public enum Mode { SQL, File }
 
+        public DatabaseInfo()
+        {
+            Server = string.Empty;
+            ServerInstance = string.Empty;
+            Database = string.Empty;
+            User = string.Empty;
+            Password = string.Empty;
+        }
+
         public Mode ConnectMode { get; set; }
         public string Server { get; set; }
         public string ServerInstance { get; set; }

@@ -16,6 +16,7 @@ namespace Retail.Object
             ItemCommissionList = new List<ItemCommission>();
             ItemImage = new ItemImage();
             SetItemList = new List<SetItem>();
+            StoreItemPromotion = new StoreItemPromotion();
             StyleItemList = new List<SetItem>();
             SubstitutesItemList = new List<SubstitutesItem>();
         }

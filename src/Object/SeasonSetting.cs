@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class SeasonSetting : ValueObjectBase
     {
+        public SeasonSetting()
+        {
+            SeasonList = new List<Season>();
+        }
+
         public string AfterAddValue { get; set; }
         public string BeforeAddValue { get; set; }
         public string EmployeeName { get; set; }

@@ -28,6 +28,11 @@ namespace Retail.Object
             }
         }
 
+        public SerialItemTransaction()
+        {
+            Quantity = string.Empty;
+        }
+
         public string BillNumber { get; set; }
         public string BillSection { get; set; }
         public string BillSectionName { get; set; }

@@ -8,6 +8,11 @@ namespace Retail.Object
     /// </summary>
     public class StoreItemPromotion
     {
+        public StoreItemPromotion()
+        {
+            Store_CODE = string.Empty;
+        }
+
         public string ApplyKB { get; set; }
         public string ApplyPrice { get; set; }
         public string Barcode { get; set; }
