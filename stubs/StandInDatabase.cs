@@ -3,12 +3,12 @@
 // - the table of a procedure is its name less the prefix up to "PB_" (sp_PB_, spView_PB_) or
 //   "sp_", less its last "_Word": sp_PB_CustomerType_Get -> CustomerType.
 // - last word containing Insert adds a row (one column per parameter; an output parameter left
-//   empty or sent as 0 gets the next number of its column); Update changes the rows whose first parameter's column
-//   matches; Delete removes the rows matching every parameter that names a column; anything else
-//   reads the rows matching every parameter that names a column (null, "" or "%" match all, a
-//   value ending in "%" matches the start). A read procedure that returns several result sets is
-//   told its tables, in order, with Results; its read answers one table per name, each filtered
-//   the same way.
+//   empty or sent as 0 gets the next number of its column); Update changes the rows whose first
+//   parameter's column matches; Delete removes the rows matching every parameter that names a
+//   column; anything else reads the rows matching every parameter that names a column (null, ""
+//   or "%" match all, a value ending in "%" matches the start). A read procedure that returns
+//   several result sets is told its tables, in order, with Results; its read answers one table
+//   per name, each filtered the same way.
 // - a list of commands is all or nothing. SQL text is only kept in SqlLog and answers with an
 //   empty result.
 using System;

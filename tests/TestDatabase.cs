@@ -62,11 +62,10 @@ namespace Retail.DataLayer.Tests
         }
 
         /// <summary>Puts the table into the stand-in under the name, as the rows a procedure returns.</summary>
-        public static DataTable Load(this StandInDatabase db, string name, DataTable table)
+        public static void Load(this StandInDatabase db, string name, DataTable table)
         {
             table.TableName = name;
             db.Database.Tables.Add(table);
-            return table;
         }
 
         public static object[] R(params object[] pairs) { return pairs; }
