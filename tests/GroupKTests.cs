@@ -129,6 +129,14 @@ namespace Retail.DataLayer.Tests
             Assert.Equal("1080", read.PurchaseOrderDetailList.Single().TotalAmt);
             Assert.Equal(E_RowState.Original, read.PurchaseOrderDetailList[0].RowState);
             Assert.Equal("Dock", read.PurchaseOrderExtend.FOBPoint);
+
+            // An order with no extend row is read back, changed and saved again.
+            new DLPurchaseOrder().SaveData(new PurchaseOrder { Store_CODE = "S2", HDATE = "20260105", Customer_CODE = "V2", RowState = E_RowState.Inserted, PurchaseOrderDetailList = new List<PurchaseOrderDetail>() });
+            PurchaseOrder plain = new DLPurchaseOrder().GetData("S2", "20260105", "2");
+            plain.Note = "Call first";
+            plain.RowState = E_RowState.Modified;
+            new DLPurchaseOrder().SaveData(plain);
+            Assert.Equal("Call first", db.Database.Tables["PurchaseOrder"].Select("HNO = '2'").Single()["Note"]);
         }
 
         [Fact]
@@ -141,7 +149,7 @@ namespace Retail.DataLayer.Tests
             Assert.Throws<UTongException>(() => dl.sp_PurchaseOrder_StatusUpdate("PS0012026010100004", "V1", "A"));
             Assert.Throws<UTongException>(() => dl.sp_PurchaseOrder_StatusUpdate(null, "V1", "A"));
 
-            PurchaseOrder order = new PurchaseOrder { Store_CODE = "S1", HDATE = "20260105", HNO = "000001", PurchaseOrderExtend = new PurchaseOrderExtend() };
+            PurchaseOrder order = new PurchaseOrder { Store_CODE = "S1", HDATE = "20260105", HNO = "000001" };
             dl.Merge(order, new List<PurchaseOrderDetail> { new PurchaseOrderDetail { Store_CODE = "S1", HDATE = "20260105", HNO = "000001" }, new PurchaseOrderDetail { Store_CODE = "S1", HDATE = "20260105", HNO = "000002" } });
             dl.Merge(order, new List<PurchaseOrderExtend> { new PurchaseOrderExtend { Store_CODE = "S1", HDATE = "20260105", HNO = "000002" } });
             Assert.Single(order.PurchaseOrderDetailList);
@@ -234,6 +242,15 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(new[] { "I1", "I2" }, read.SaleOrderDetailList.Select(d => d.Item_CODE));
             Assert.Equal("22", read.SaleOrderDetailList[1].TotalAmt);
             Assert.Equal(new[] { "Net30", "Dock" }, new[] { read.SaleOrderExtend.Terms, read.SaleOrderExtend.FOBPoint });
+
+            // An order with no extend row is read back, changed and saved again.
+            new DLSaleOrder().SaveData(new SaleOrder { Store_CODE = "S2", HDATE = "20260105", Customer_CODE = "C2", RowState = E_RowState.Inserted, SaleOrderDetailList = new List<SaleOrderDetail>() });
+            posh.Rows[1]["BillNumber"] = "S002002026010500002";
+            SaleOrder plain = new DLSaleOrder().GetData("S2", "20260105", "2");
+            plain.Note = "Call first";
+            plain.RowState = E_RowState.Updated;
+            new DLSaleOrder().SaveData(plain);
+            Assert.Equal("Call first", posh.Select("HNO = '2'").Single()["Note"]);
         }
 
         [Fact]

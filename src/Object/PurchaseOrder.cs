@@ -8,6 +8,10 @@ namespace Retail.Object
     /// </summary>
     public class PurchaseOrder : ValueObjectBase
     {
+        public PurchaseOrder()
+        {
+            PurchaseOrderExtend = new PurchaseOrderExtend();
+        }
         public string Amount { get; set; }
         public string ApplyCurrencyRate { get; set; }
         public string CurrencyAmt { get; set; }

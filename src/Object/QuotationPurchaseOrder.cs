@@ -8,6 +8,10 @@ namespace Retail.Object
     /// </summary>
     public class QuotationPurchaseOrder
     {
+        public QuotationPurchaseOrder()
+        {
+            PurchaseOrderExtend = new PurchaseOrderExtend();
+        }
         public string Amount { get; set; }
         public string ApplyCurrencyRate { get; set; }
         public string BillNumber { get; set; }

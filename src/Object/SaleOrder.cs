@@ -9,6 +9,10 @@ namespace Retail.Object
     /// </summary>
     public class SaleOrder
     {
+        public SaleOrder()
+        {
+            SaleOrderExtend = new SaleOrderExtend();
+        }
         public string Amount { get; set; }
         public CommandParameter CommandParameter { get; set; }
         public string CustomerName { get; set; }
