@@ -12,6 +12,7 @@ namespace Retail.Object
         {
             PurchaseOrderExtend = new PurchaseOrderExtend();
         }
+
         public string Amount { get; set; }
         public string ApplyCurrencyRate { get; set; }
         public string BillNumber { get; set; }

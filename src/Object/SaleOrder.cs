@@ -13,6 +13,7 @@ namespace Retail.Object
         {
             SaleOrderExtend = new SaleOrderExtend();
         }
+
         public string Amount { get; set; }
         public CommandParameter CommandParameter { get; set; }
         public string CustomerName { get; set; }
