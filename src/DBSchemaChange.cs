@@ -87,6 +87,7 @@ namespace Retail.DataLayer
                 // only while that number keeps the same width.
                 m_SchemaObjectList.Sort();
                 string StartNo = "";
+                bool runStart = false;
 
                 //////////////////////////////////////////
                 // [시작파일 검색]
@@ -119,6 +120,7 @@ namespace Retail.DataLayer
                                 // starts from entry 0.
                                 int prev = i < 1 ? 1 : i;
                                 StartNo = m_SchemaObjectList[prev - 1];
+                                runStart = i < 1;
                                 break;
                             case -1:
                                 break;
@@ -145,15 +147,16 @@ namespace Retail.DataLayer
                 {
                     // The code page used to read every script.
                     int no = 51949; // 한국식 번호 코드
-                    // Runs only the files whose five characters after '[' form a number greater
-                    // than the start file's. For example, "[00012]" gives 12. Those characters
+                    // Runs the files whose five characters after '[' form a number greater
+                    // than the start file's, plus the start file when it is itself newer than
+                    // the database. For example, "[00012]" gives 12. Those characters
                     // must parse as Int16, or Convert throws. The start file itself is never
                     // rerun.
                     m_SchemaObjectList.FindAll(
                         (s) =>
                         {
                             // 파일명을 이용하여 비교
-                            return Convert.ToInt16(s.Substring(s.IndexOf("[") + 1, 5)) > //FILE.VERSION
+                            return (runStart && s == StartNo) || Convert.ToInt16(s.Substring(s.IndexOf("[") + 1, 5)) > //FILE.VERSION
                                 Convert.ToInt16(StartNo.Substring(StartNo.IndexOf("[") + 1, 5)); //FROM.VERSION
                         })
                         .ForEach(

@@ -139,6 +139,9 @@ namespace Retail.DataLayer.Tests
 
             Assert.True(DBSchemaChange.Instance.CheckSchemaVersion("P", "1.0.0.0"));
             Assert.Equal(3, pos.Sent.Count);
+            // A database older than every script takes the first one too.
+            Assert.True(DBSchemaChange.Instance.CheckSchemaVersion("P", "0.9.0.0"));
+            Assert.StartsWith("/*-- Base schema", pos.Sent[3].GetParameterValue("@allQuery"));
 
             Assert.False(DBSchemaChange.Instance.CheckSchemaVersion("B", "1.0.0.1"));
             Assert.False(DBSchemaChange.Instance.CheckSchemaVersion("B", "2.0.0.0"));
