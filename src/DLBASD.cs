@@ -470,8 +470,8 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// All rows' commands are executed together in one ExecProc call. This overload does not
-        /// call UpdateDefaultCurrency, so a batch can leave several CA rows with Field4 = "1".
+        /// All rows' commands are executed together in one ExecProc call. Inserted and modified
+        /// rows then go through UpdateDefaultCurrency, as in the single-row save.
         /// </summary>
         public List<BASD> SaveData(List<BASD> basdlist)
         {
@@ -507,6 +507,9 @@ namespace Retail.DataLayer
                         valueObj.BASD_CODE = this.GetParameterValue(CommandParamList, valueObj.CmdParamID, "@BASD_CODE");
                         valueObj.Name = this.GetParameterValue(CommandParamList, valueObj.CmdParamID, "@Name");
                     }
+
+                    if (valueObj.RowState == E_RowState.Inserted || valueObj.RowState == E_RowState.Modified)
+                        UpdateDefaultCurrency(valueObj);
 
                     valueObj.RowState = E_RowState.Viewed;
                     valueObj.Reg_Employee = LoginEmployee.Instance.Name;
