@@ -558,16 +558,20 @@ namespace Retail.DataLayer
                     {
                         case E_RowState.New:
                             // This builder maps state differently from SaveData: New uses the
-                            // plain insert procedure, and both Modify and Remove use the update
-                            // procedure. Here, no delete command is ever produced.
+                            // plain insert procedure, Modify uses the update procedure, and
+                            // Remove uses the delete procedure.
                             var param1 = this.sp_BioStarUserSync_Insert(BioStarUserSync);
                             listcomandparam.Add(param1);
                             break;
 
                         case E_RowState.Modify:
-                        case E_RowState.Remove:
                             var param2 = this.sp_BioStarUserSync_Update(BioStarUserSync);
                             listcomandparam.Add(param2);
+                            break;
+
+                        case E_RowState.Remove:
+                            var param4 = this.sp_BioStarUserSync_Delete(BioStarUserSync);
+                            listcomandparam.Add(param4);
                             break;
                     }
                 }

@@ -104,10 +104,10 @@ namespace Retail.DataLayer.Tests
             dl.SaveData(new List<BioStarUserSync> { user, gone, added });
             Assert.Equal(new[] { "C1", "C3" }, Stored(db, "BioStarUserSync").Rows.Cast<DataRow>().Select(r => r["Customer_Code"]));
             Assert.All(new[] { gone, added }, p => Assert.Equal(E_RowState.Normal, p.RowState));
-            // a batch inserts New rows and updates Remove rows
+            // a batch inserts New rows and deletes Remove rows
             gone.RowState = E_RowState.Remove;
             added.RowState = E_RowState.New;
-            Assert.Equal(new[] { "sp_PB_BioStarUserSync_Update", "sp_PB_BioStarUserSync_Insert" }, dl.GetSaveParam(new List<BioStarUserSync> { user, gone, added }).Select(c => c.CommandText));
+            Assert.Equal(new[] { "sp_PB_BioStarUserSync_Delete", "sp_PB_BioStarUserSync_Insert" }, dl.GetSaveParam(new List<BioStarUserSync> { user, gone, added }).Select(c => c.CommandText));
 
             dl.DisableSyncTriger();
             Assert.Equal("DISABLE TRIGGER [dbo].[TRIG_PB_PB_BioStarUserSync_LasChangedDateTime_I_U] ON [dbo].[PB_BioStarUserSync]", db.SqlLog.Single());
