@@ -315,6 +315,11 @@ namespace Retail.DataLayer
                     throw new UTongException("Not implemented for lockers");
                 }
 
+                if (lockerH == null && Item != null)
+                {
+                    lockerH = Item.LockerH;
+                }
+
                 // When Type is empty, the customer type is read from the customer record. An
                 // unknown code gives a blank Customer, and the call on its Type can throw, which
                 // ends in the fallback price.

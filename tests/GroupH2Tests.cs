@@ -262,6 +262,9 @@ namespace Retail.DataLayer.Tests
                 Assert.Equal(E_RowState.Original, prices[0].RowState);
                 Assert.Equal("15", dl.CustomerLevelPrice("C1", "I1", "S", item));
                 Assert.Equal("20", dl.CustomerLevelPrice("C1", "I1", "X", item));
+                // A locker item priced by the locker it carries.
+                Item locker = new Item { Item_CODE = "I1", ItemType = "I0110", OutPrice = "20", LockerH = new LockerH { LockerH_PriceLevel1 = "12" } };
+                Assert.Equal("12", dl.CustomerLevelPrice("C1", "I1", "S", locker));
                 level.Field1 = "A6102";
                 Assert.Equal("20", dl.CustomerLevelPrice("C1", "I1", "S", item));
             }
