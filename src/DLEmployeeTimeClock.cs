@@ -387,8 +387,8 @@ namespace  Retail.DataLayer
         {
             try
             {
-                // StandardWorkingTime, TotalWorkingTime and TotalHolidayTime are not read here, so
-                // objects loaded by this method keep the default values for them.
+                // StandardWorkingTime, TotalWorkingTime and TotalHolidayTime are read here as well,
+                // so objects loaded by this method carry the stored values for them.
                 EmployeeTimeClock valueobject = new EmployeeTimeClock()
                 {
                      
@@ -404,6 +404,9 @@ namespace  Retail.DataLayer
                     DayOverTime = ConvertUtil.Instance.ToTimeSpan(dr["DayOverTime"]),
                     WeekOverTime = ConvertUtil.Instance.ToTimeSpan(dr["WeekOverTime"]),
                     TotalDoubleTime = ConvertUtil.Instance.ToTimeSpan(dr["TotalDoubleTime"]),
+                    TotalWorkingTime = ConvertUtil.Instance.ToTimeSpan(dr["TotalWorkingTime"]),
+                    StandardWorkingTime = ConvertUtil.Instance.ToTimeSpan(dr["StandardWorkingTime"]),
+                    TotalHolidayTime = ConvertUtil.Instance.ToTimeSpan(dr["TotalHolidayTime"]),
                     
                     WorkClose = ConvertUtil.Instance.ToString(dr["WorkClose"]),
                     ModifyReason = ConvertUtil.Instance.ToString(dr["ModifyReason"]),

@@ -13,7 +13,7 @@ namespace Retail.DataLayer.Tests
     {
         const string EmployeeCols = "Employee_CODE Customer_CODE Name Type RoleID DisplayCode Status Store_CODE JoinDate ResignDate Birthday MoonSolar EmployeeLevel PayType PayBasic HolidayPayType UseLanguage WorkDisplayLocation Reg_Employee Reg_Date DiscountLimit DiscountType DiscountPOS NameAlias FirstName MiddleName LastName UserGroup IDNO AccountNo CashBillNumber Phone Fax Mobile ZIP Address1 Address2 City State Mail BankNo BankName SNO SMSCHK MAILCHK DMCHK AdminStore AdminEmployee PublicCHK LinkCode DESC1 DESC2 DESC3 TaxApply TaxID Note HIDE";
         const string BreakCols = "HDATE BillSerialNo SerialNo HolidayStartTime HolidayEndTime HolidayReason ApplyHolidayStartTime ApplyHolidayEndtime ModifyReason ModifyEmployee ModifyEmployeeName ReasonName Memo";
-        const string ClockCols = "HDATE BillSerialNo Employee_CODE FORMATHDATE Employee_Name WorkingStartTime WorkingEndTime ApplyWorkingStartTime ApplyWorkingEndTime DayOverTime WeekOverTime TotalDoubleTime WorkClose ModifyReason ModifyEmployee ModifyEmployeeName StoreName";
+        const string ClockCols = "HDATE BillSerialNo Employee_CODE FORMATHDATE Employee_Name WorkingStartTime WorkingEndTime ApplyWorkingStartTime ApplyWorkingEndTime DayOverTime TotalWorkingTime WeekOverTime TotalDoubleTime StandardWorkingTime TotalHolidayTime WorkClose ModifyReason ModifyEmployee ModifyEmployeeName StoreName";
         const string RoleCols = "RoleID RoleName Memo HIDE Reg_Employee Reg_Date";
         const string MenuCols = "RoleID MenuID UseLevel Reg_Employee Reg_Date";
 
@@ -121,13 +121,14 @@ namespace Retail.DataLayer.Tests
         public void M3_Time_clocks_are_read_with_breaks_and_new_breaks_take_their_own_clocks_number()
         {
             StandInDatabase db = TestDatabase.Open();
-            Row(db, "EmployeeTimeClock", ClockCols, "20240301", "5", "E01", "2024-03-01", "Kim", "2024-03-01 09:00", "", "", "", "90");
+            Row(db, "EmployeeTimeClock", ClockCols, "20240301", "5", "E01", "2024-03-01", "Kim", "2024-03-01 09:00", "", "", "", "90", "480");
             Row(db, "EmployeeTimeBreak", BreakCols, "20240301", "5", "1");
             Row(db, "EmployeeTimeBreak", BreakCols, "20240301", "6", "1");
             DLEmployeeTimeClock dl = new DLEmployeeTimeClock();
 
             EmployeeTimeClock day = dl.GetData("20240301", "20240331", "", "E01").Single();
             Assert.Equal(TimeSpan.FromMinutes(90), day.DayOverTime);
+            Assert.Equal(TimeSpan.FromHours(8), day.TotalWorkingTime);
             Assert.Equal("1", day.EmployeeTimeBreakList.Single().SerialNo);
 
             EmployeeTimeClock next = new EmployeeTimeClock { HDATE = "20240302", Employee_CODE = "E01", TotalWorkingTime = TimeSpan.FromHours(8), RowState = E_RowState.Insert };
