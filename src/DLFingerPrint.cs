@@ -301,9 +301,8 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// Unlike GetSaveParam, this ignores Delete rows: they are not sent, yet ExecProc
-        /// succeeding still resets them to None, so the pending delete is dropped. Only Insert and
-        /// Update produce commands.
+        /// Like GetSaveParam, Delete rows go to the Update procedure. After ExecProc succeeds
+        /// every row is reset to None.
         /// </summary>
         public object SaveData(object obj)
         {
@@ -320,6 +319,7 @@ namespace Retail.DataLayer
                             commandparameterlist.Add(commandparameter1);
                             break;
                         case E_RowState.Update:
+                        case E_RowState.Delete:
                             CommandParameter commandparameter2 = this.sp_FingerPrint_Update(FingerPrint);
                             commandparameterlist.Add(commandparameter2);
                             break;
@@ -327,6 +327,7 @@ namespace Retail.DataLayer
 
                 }
                 this.ExecProc(ref commandparameterlist);
+                fingerPrintList.FindAll(p => p.RowState == E_RowState.Insert).ForEach(p => p.F_Index = ((CommandParameter)p.CommandParameter).GetParameterValue("@F_Index"));
                 fingerPrintList.ForEach((p => p.RowState = E_RowState.None));
                 return fingerPrintList;
 
@@ -338,8 +339,8 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// Here Delete rows do go to the Update procedure, which differs from SaveData. Run
-        /// SetSaveParam after the batch executes.
+        /// As in SaveData, Delete rows go to the Update procedure. Run SetSaveParam after the
+        /// batch executes.
         /// </summary>
         public List<CommandParameter> GetSaveParam(object objlist)
         {
@@ -379,6 +380,7 @@ namespace Retail.DataLayer
                     if (p.RowState == E_RowState.Insert)
                     {
                         p.Customer_CODE = ((CommandParameter)p.CommandParameter).GetParameterValue("@Customer_CODE");
+                        p.F_Index = ((CommandParameter)p.CommandParameter).GetParameterValue("@F_Index");
                     }
                 });
                 fingerprintlist.ForEach((p => p.RowState = E_RowState.None));

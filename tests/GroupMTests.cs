@@ -164,6 +164,7 @@ namespace Retail.DataLayer.Tests
             Assert.Equal("T9", db.Database.Tables["FingerPrint"].Rows[0]["template0"]);
             DataRow stored = db.Database.Tables["FingerPrint"].Rows[2];
             Assert.Equal(new object[] { "M2", 3m }, new[] { stored["Customer_CODE"], stored["F_Index"] });
+            Assert.Equal("3", added.F_Index);
             Assert.Equal(E_RowState.None, added.RowState);
         }
 
