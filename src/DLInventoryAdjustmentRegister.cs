@@ -618,7 +618,7 @@ namespace Retail.DataLayer
 
 								if (itdM != null)
 								{
-									it.AfterWarehouse_CODE = itdM.Warehouse_CODE;
+									it.AfterWarehouse_CODE = itdM.AfterWarehouse_CODE;
 									it.AfterWareHouseName = VarObject.g_StoreInfo.m_StoreList.Find(p => p.Store_CODE.Equals(it.Store_CODE))
 																				   .WareHouseList.Find(p => p.Warehouse_CODE.Equals(it.AfterWarehouse_CODE)).WareHouseName;
 								}

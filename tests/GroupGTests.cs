@@ -48,7 +48,7 @@ namespace Retail.DataLayer.Tests
             Row(db, head, h, "S2", "20240301", "000001", "81", "R1");
             Row(db, lines, d, "S1", "20240301", "000001", "1", "", "", "", "", "01", "A", "I", "Apple", "", "", "", "5", "", 0, "", "", "", "", "", "", "7");
             Row(db, lines, d, "S1", "20240301", "000001", "2", "", "", "", "", "01", "B", "O", "Pear", "", "", "", "1", "", 0);
-            Row(db, lines, d, "S2", "20240301", "000001", "1", "", "", "", "", "01", "C", "I", "Plum", "", "", "", "2", "", 0);
+            Row(db, lines, d, "S2", "20240301", "000001", "1", "", "02", "", "", "01", "C", "I", "Plum", "", "", "", "2", "", 0);
         }
 
         [Fact]
@@ -91,6 +91,20 @@ namespace Retail.DataLayer.Tests
 
             List<InventoryTrans> all = (List<InventoryTrans>)dl.GetData("%", "", "", null);
             Assert.Equal(new[] { "2", "1" }, all.Select(t => t.ItemCount));
+
+            Store store = new Store { Store_CODE = "S2" };
+            store.WareHouseList.Add(new WareHouse { Warehouse_CODE = "01", WareHouseName = "Main" });
+            store.WareHouseList.Add(new WareHouse { Warehouse_CODE = "02", WareHouseName = "Back" });
+            VarObject.g_StoreInfo.m_StoreList.Add(store);
+            try
+            {
+                InventoryTrans move = ((List<InventoryTrans>)dl.GetData("%", "", "", "MOVE"))[1];
+                Assert.Equal(new[] { "01", "02", "Back" }, new[] { move.Warehouse_CODE, move.AfterWarehouse_CODE, move.AfterWareHouseName });
+            }
+            finally
+            {
+                VarObject.g_StoreInfo.m_StoreList.Remove(store);
+            }
         }
 
         [Fact]
