@@ -56,9 +56,8 @@ namespace Retail.DataLayer
                 List<CommandParameter> paramList = new List<CommandParameter>();
 
                 ((List<ItemMonthStock>)obj).ForEach(itemMonthStock => {
-                    // Only Modified rows are sent here, so Inserted rows in the list are skipped
-                    // by this method. GetSaveParam sends both Inserted and Modified rows.
-                    if (itemMonthStock.RowState.Equals(E_RowState.Modified))
+                    // Inserted and Modified rows are sent here, as GetSaveParam also does.
+                    if (itemMonthStock.RowState.Equals(E_RowState.Inserted) || itemMonthStock.RowState.Equals(E_RowState.Modified))
                     {
                         paramList.Add(sp_InventoryMonthStock_InsertUpdate(
                             itemMonthStock));

@@ -192,10 +192,11 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(E_RowState.Unchanged, level.RowState);
 
             ItemMonthStock edited = new ItemMonthStock { Store_CODE = "S1", Item_CODE = "B", InventoryMonth = "202403", InventoryQty = "7", RowState = E_RowState.Modified };
-            dl.SaveData(new List<ItemMonthStock> { edited, new ItemMonthStock { Item_CODE = "C", RowState = E_RowState.Unchanged } });
+            ItemMonthStock added = new ItemMonthStock { Store_CODE = "S1", Item_CODE = "D", InventoryMonth = "202403", InventoryQty = "4", RowState = E_RowState.Inserted };
+            dl.SaveData(new List<ItemMonthStock> { edited, new ItemMonthStock { Item_CODE = "C", RowState = E_RowState.Unchanged }, added });
             DataRow saved = db.Database.Tables["InventoryMonthStock"].Rows.Cast<DataRow>().Single(r => (string)r["Item_CODE"] == "B");
             Assert.Equal(7m, saved["InventoryQty"]);
-            Assert.Equal(2, db.Database.Tables["InventoryMonthStock"].Rows.Count);
+            Assert.Equal(new object[] { "A", "B", "D" }, db.Database.Tables["InventoryMonthStock"].Rows.Cast<DataRow>().Select(r => r["Item_CODE"]));
         }
 
         [Fact]
