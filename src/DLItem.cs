@@ -2131,9 +2131,12 @@ namespace Retail.DataLayer
                                         cmdParamList.Add(styleItemParam);
                                         CommandParameter cmdd = dlSetItem.sp_SetItem_Insert(itemParam, styleItemParam, styleItem);
                                         cmdParamList.Add(cmdd);
-                                        // This branch adds the promotion command with no
-                                        // store-code check, unlike the update branch below.
-                                        cmdParamList.Add(dlStoreItemPromotion.sp_StoreItemPromotion_InsertUpdate1(cmdd, valueObject.StoreItemPromotion));
+                                        // This branch adds the promotion command only when a
+                                        // store code is set, like the update branch below.
+                                        if (valueObject.StoreItemPromotion.Store_CODE != string.Empty)
+                                        {
+                                            cmdParamList.Add(dlStoreItemPromotion.sp_StoreItemPromotion_InsertUpdate1(cmdd, valueObject.StoreItemPromotion));
+                                        }
 
                                     }
                                     else
