@@ -210,6 +210,7 @@ namespace Retail.DataLayer
                 ExecProc(ref paramAList);
 
                 //state 변경
+                pointList.ForEach(p => { if (p.RowState == E_RowState.INSERTED) p.LINK_ID = ((CommandParameter)p.CommandParameter).GetParameterValue("@LINK_ID"); });
                 pointList.ForEach(pOINT => pOINT.RowState = E_RowState.UNCHANGED);
 
                 return pointList;

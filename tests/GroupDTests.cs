@@ -165,8 +165,11 @@ namespace Retail.DataLayer.Tests
 
             // Only inserted and edited entries are sent; every entry is reset.
             read.RowState = E_RowState.EDIT_UPDATED;
+            POINT more = new POINT { Customer_CODE = "M2", UpPoint = "3", RowState = E_RowState.INSERTED };
+            list.Add(more);
             dl.SaveData(list);
-            Assert.Equal(4, db.Database.Tables["POINT"].Rows.Count);
+            Assert.Equal(5, db.Database.Tables["POINT"].Rows.Count);
+            Assert.Equal("3", Find(db, "POINT", "LINK_ID", more.LINK_ID)["UpPoint"]);
             Assert.All(list, p => Assert.Equal(E_RowState.UNCHANGED, p.RowState));
         }
 
