@@ -482,7 +482,7 @@ namespace Retail.DataLayer
 				CP.AddParameter("@Store_CODE", ConvertUtil.Instance.ToString(storecode));
 				CP.AddParameter("@POS_CODE", ConvertUtil.Instance.ToString(poscode));
 				CP.AddParameter("@BillType", ConvertUtil.Instance.ToString(billtype));
-				CP.AddParameter("@LINK_ID ", LINK_ID);
+				CP.AddParameter("@LINK_ID", LINK_ID);
 				return CP;
 			}
 			catch
