@@ -150,15 +150,14 @@ namespace Retail.DataLayer
         {
             try
             {
-                // Despite its name, this overload calls the insert procedure and marks @INO as
-                // output, so the database assigns a new id rather than updating the row identified
-                // by INO.
-                CommandParameter commandparameter = new CommandParameter("sp_PB_ShippingAddress_Insert");
+                // This overload calls the update procedure and passes @INO as a plain input, so
+                // INO must already hold the id of an existing row.
+                CommandParameter commandparameter = new CommandParameter("sp_PB_ShippingAddress_Update");
                 // The customer code is taken from the caller's command under "@MEMBERCODE1", so
                 // this call only works when the member command already carries that parameter
                 // name.
                 commandparameter.AddParameter(param.GetSqlParam("@MEMBERCODE1"), "@Customer_CODE");
-                commandparameter.AddParameter("@INO", ConvertUtil.Instance.ToInt32(shippingaddress.INO), ParameterDirection.Output, SqlDbType.Int);
+                commandparameter.AddParameter("@INO", shippingaddress.INO);
                 commandparameter.AddParameter("@DefaultValue", ConvertUtil.Instance.ToBoolString(shippingaddress._DefaultValue));
                 commandparameter.AddParameter("@Name", ConvertUtil.Instance.ToString(shippingaddress.Name));
                 commandparameter.AddParameter("@Company", ConvertUtil.Instance.ToString(shippingaddress.Company));
