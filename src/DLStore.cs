@@ -406,7 +406,7 @@ namespace Retail.DataLayer
                         break;
 
                     case E_RowState.Delete:
-                        cmdParamList.Add(sp_Store_Update(store));
+                        cmdParamList.Add(sp_Store_Delete(store));
                         break;
                 }
                 this.ExecProc(ref cmdParamList);
@@ -501,11 +501,17 @@ namespace Retail.DataLayer
                         break;
 
                     case E_RowState.Delete:
-                        cmdParamList.Add(sp_Store_Update(store));
+                        cmdParamList.Add(sp_Store_Delete(store));
                         cmdParamList.Add(dlStoreLogo.Param_Delete(store.m_StoreLogo));
                         break;
                 }
                 this.ExecProc(ref cmdParamList);
+
+                if (store.RowState == E_RowState.Insert)
+                {
+                    store.Customer_CODE = cmdParamList[0].GetParameterValue("@STORECODE");
+                    store.Store_CODE = cmdParamList[0].GetParameterValue("@STORECODE");
+                }
 
                 // After SaveBase the store stays in Update, not Show, so the next SaveBase call
                 // sends sp_Store_Update again.

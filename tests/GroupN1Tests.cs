@@ -133,6 +133,14 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(new byte[] { 7 }, Stored(db, "StoreLogo").Rows[0]["StoreImage"]);
             Assert.Equal(E_RowState.Show, store.m_StoreLogo.RowState);
             Assert.Equal(E_RowState.Update, store.RowState);
+
+            Store added = NewStore(E_RowState.Insert);
+            added.m_StoreLogo = new StoreLogo { RowState = E_RowState.Insert };
+            new DLStore().SaveBase(added);
+            Assert.Equal("1", added.Store_CODE);
+            added.RowState = E_RowState.Delete;
+            new DLStore().SaveBase(added);
+            Assert.Empty(Stored(db, "Store").Rows);
         }
 
         [Fact]
