@@ -733,7 +733,7 @@ namespace Retail.DataLayer
                         commandparameterlist.Add(sp_Vendor_Update(vendor));
                         break;
                     case E_RowState.Deleted:
-                        commandparameterlist.Add(sp_Vendor_Update(vendor));
+                        commandparameterlist.Add(sp_Vendor_Delete(vendor));
                         break;
                 }
 
