@@ -353,18 +353,19 @@ namespace Retail.DataLayer
                         // it in the same batch, in list order.
                         cmdParamList.Add(sp_Voucher_Update(valueObject));
                         // All apply items of the voucher are deleted before the loop re-adds them.
-                        // Only items marked Inserted or Modified are sent again, so items still in
-                        // the Original state are not re-sent after this delete.
+                        // Items marked Inserted, Modified or Selected are inserted again after this
+                        // delete.
                         cmdParamList.Add(dlCouponApplyItem.sp_CouponApplyItem_Delete(valueObject));
                         valueObject.CouponApplyItemList.ForEach(couponApplyItem =>
                         {
                             switch (couponApplyItem.RowState)
                             {
                                 case E_RowState.Inserted:
+                                case E_RowState.Selected:
                                     cmdParamList.Add(dlCouponApplyItem.sp_CouponApplyItem_Insert(couponApplyItem));
                                     break;
                                 case E_RowState.Modified:
-                                    cmdParamList.Add(dlCouponApplyItem.sp_CouponApplyItem_Update(couponApplyItem));
+                                    cmdParamList.Add(dlCouponApplyItem.sp_CouponApplyItem_Insert(couponApplyItem));
                                     break;
                             }
                         });

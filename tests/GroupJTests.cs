@@ -258,6 +258,11 @@ namespace Retail.DataLayer.Tests
             Assert.Single(db.Database.Tables["Voucher"].Select("Voucher_CODE = 'V3'"));
             Assert.Equal(new object[] { "I1", "I2" }, db.Database.Tables["CouponApplyItem"].Rows.Cast<DataRow>().Select(r => r["TargetCode"]));
             Assert.Equal("2026-02-01 00:00:00", db.Database.Tables["Voucher"].Select("Voucher_CODE = 'V1'")[0]["LastDate"]);
+
+            // A modified voucher's batch deletes all its items and sends them again, unchanged ones too.
+            List<CommandParameter> cmds = dl.GetSaveParam(vouchers[0]);
+            dl.ExecProc(ref cmds);
+            Assert.Equal(new object[] { "I2", "I1" }, db.Database.Tables["CouponApplyItem"].Rows.Cast<DataRow>().Select(r => r["TargetCode"]));
         }
 
         [Fact]
