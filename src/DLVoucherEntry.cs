@@ -173,8 +173,7 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// Also used for rows marked Deleted, so a deletion is sent as an update rather than
-        /// through sp_VoucherEntry_Delete.
+        /// Used for rows marked Modified; rows marked Deleted go through sp_VoucherEntry_Delete.
         /// </summary>
         public CommandParameter sp_VoucherEntry_Update(VoucherEntry valueObject)
         {
@@ -371,8 +370,9 @@ namespace Retail.DataLayer
                     case E_RowState.Added:
                         return this.sp_VoucherEntry_Insert(headerparam, voucherentry);
                     case E_RowState.Modified:
-                    case E_RowState.Deleted:
                         return this.sp_VoucherEntry_Update(voucherentry);
+                    case E_RowState.Deleted:
+                        return this.sp_VoucherEntry_Delete(voucherentry.Store_CODE, voucherentry.POS_CODE, voucherentry.HDATE, voucherentry.BillType, voucherentry.Voucher_CODE);
                 }
                 return null;
             }
