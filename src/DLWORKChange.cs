@@ -601,6 +601,7 @@ namespace Retail.DataLayer
                             return workchange;
                         }
                     case "spView_PB_WorkChangeList_GetZZ":
+                    case "spView_PB_WorkChangeList_GetZZByDate":
                     case "spView_PB_WorkChangeZ_Total":
                         {
                             // For both list procedures, table 0 holds the POS group rows and table

@@ -109,6 +109,10 @@ namespace Retail.DataLayer.Tests
             dl.GetDataSetProc(ref total);
             List<EmployeeChangeTotalGroup> groups = (List<EmployeeChangeTotalGroup>)dl.FillData(total);
             Assert.Equal(new[] { 2, 0 }, groups.Select(g => g.EmployeeChangeTotalList.Count));
+            db.Results("spView_PB_WorkChangeList_GetZZByDate", "EmployeeChangeTotalGroup", "EmployeeChangeTotal");
+            CommandParameter bydate = dl.spView_WorkChangeList_GetZZByDate("S1", "20260105");
+            dl.GetDataSetProc(ref bydate);
+            Assert.Equal(2, ((List<EmployeeChangeTotalGroup>)dl.FillData(bydate)).Count);
         }
 
         [Fact]
