@@ -164,7 +164,7 @@ namespace Retail.DataLayer
             {
                 ZipCode zipCodeInfo = (ZipCode)obj;
 
-                // This procedure is only called through Param_Delete; SaveData does not use it.
+                // SaveData uses this procedure for rows whose state is Deleted.
                 CommandParameter cmdParam = new CommandParameter("sp_PB_Zipcode_Delete");
                 cmdParam.AddParameter("@SEQ", zipCodeInfo.SEQ);
 
@@ -229,8 +229,7 @@ namespace Retail.DataLayer
 
                 List<CommandParameter> cmdParamList = new List<CommandParameter>();
 
-                // A deleted row is sent through the update procedure with its current values,
-                // including HIDE.
+                // A deleted row is sent through the delete procedure, which hides it by SEQ.
                 switch (zipCodeInfo.RowState)
                 {
                     case E_RowState.Inserted:
@@ -242,7 +241,7 @@ namespace Retail.DataLayer
                         break;
 
                     case E_RowState.Deleted:
-                        cmdParamList.Add(Param_Update(zipCodeInfo));
+                        cmdParamList.Add(Param_Delete(zipCodeInfo));
                         break;
                 }
 

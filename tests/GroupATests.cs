@@ -159,6 +159,10 @@ namespace Retail.DataLayer.Tests
             zips[0].RowState = E_RowState.Modified;
             dl.SaveData(zips[0]);
             Assert.Equal("6", db.Database.Tables["ZipCode"].Select("SEQ = 2")[0]["Delivery_Fee"]);
+
+            added.RowState = E_RowState.Deleted;
+            dl.SaveData(added);
+            Assert.Empty(db.Database.Tables["ZipCode"].Select("SEQ = 3"));
         }
 
         [Fact]
