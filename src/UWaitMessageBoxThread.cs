@@ -65,9 +65,9 @@ namespace Retail.DataLayer
         {
             try
             {
-                // In service mode this does nothing; an isIntended Show in that mode leaves
-                // m_IsLoad set, so later Show calls are skipped.
-                if (!Retail.Object.LoginSystem.Instance.IsPOSRetailService)
+                // In service mode this does nothing unless an isIntended Show in that mode set
+                // m_IsLoad.
+                if (!Retail.Object.LoginSystem.Instance.IsPOSRetailService || m_IsLoad)
                 {
                     m_IsLoad = false;
                     Cursor.Current = m_Cursor;

@@ -218,6 +218,20 @@ namespace Retail.DataLayer.Tests
             UWaitMessageBoxThread.Close(true);
             Assert.True(SpinWait.SpinUntil(() => !Application.OpenForms.OfType<UWaitMessageBox>().Any(), 10000));
             Assert.False(UWaitMessageBoxThread.m_IsLoad);
+
+            // In service mode only an intended wait shows, and Close ends it.
+            LoginSystem.Instance.IsPOSRetailService = true;
+            try
+            {
+                UWaitMessageBoxThread.Show("Saving", false, true);
+                UWaitMessageBoxThread.Close();
+                Assert.False(UWaitMessageBoxThread.m_IsLoad);
+                Assert.Equal(Cursors.Default, Cursor.Current);
+            }
+            finally
+            {
+                LoginSystem.Instance.IsPOSRetailService = false;
+            }
         }
     }
 }
