@@ -516,17 +516,20 @@ namespace Retail.DataLayer
                 {
                     switch (BioStarAccess.RowState)
                     {
-                        // Unlike SaveData, this path routes Deleted rows through the update
-                        // procedure, so no delete command is produced here.
+                        // As in SaveData, Deleted rows go through the delete procedure.
                         case E_RowState.Added:
                             CommandParameter _commandparameterInsert = this.sp_BioStarAccess_Insert(BioStarAccess);
                             _commandparameterlist.Add(_commandparameterInsert);
                             break;
 
                         case E_RowState.Modified:
-                        case E_RowState.Deleted:
                             CommandParameter _commandparameterUpdate = this.sp_BioStarAccess_Update(BioStarAccess);
                             _commandparameterlist.Add(_commandparameterUpdate);
+                            break;
+
+                        case E_RowState.Deleted:
+                            CommandParameter _commandparameterDelete = this.sp_BioStarAccess_Delete(BioStarAccess);
+                            _commandparameterlist.Add(_commandparameterDelete);
                             break;
                     }
                 }

@@ -73,14 +73,14 @@ namespace Retail.DataLayer.Tests
         }
 
         [Fact]
-        public void M8_Deleted_log_is_deleted_by_SaveData_but_updated_in_a_batch()
+        public void M8_Deleted_log_is_deleted_by_SaveData_and_in_a_batch()
         {
             StandInDatabase db = TestDatabase.Open();
             Add(db, "BioStarAccess", AccessColumns, "ID", "5", "Pause_Code", "P1");
             DLBioStarAccess dl = new DLBioStarAccess();
             BioStarAccess log = new BioStarAccess { ID = "5", Pause_Code = "P1", RowState = E_RowState.Deleted };
 
-            Assert.Equal("sp_PB_BioStarAccess_Update", dl.GetSaveParam(new List<BioStarAccess> { log }).Single().CommandText);
+            Assert.Equal("sp_PB_BioStarAccess_Delete", dl.GetSaveParam(new List<BioStarAccess> { log }).Single().CommandText);
             dl.SaveData(new List<BioStarAccess> { log });
             Assert.Empty(Stored(db, "BioStarAccess").Rows);
             Assert.Throws<Retail.Util.JalvaNiaException>(() => dl.FillData(new CommandParameter("sp_PB_BioStarAccess_GetViewData")));
