@@ -28,15 +28,15 @@ namespace Retail.DataLayer
                 // otherwise head office is used.
                 if (VarDataLayer.BOState && VarDataLayer.POSState)
                 {
-                    AccessLayer = (IAccessLayer)VarDataLayer.AccessPOS;
+                    AccessLayer = VarDataLayer.AccessPOS;
                 }
                 else if (!VarDataLayer.BOState && VarDataLayer.POSState)
                 {
-                    AccessLayer = (IAccessLayer)VarDataLayer.AccessPOS;
+                    AccessLayer = VarDataLayer.AccessPOS;
                 }
                 else
                 {
-                    AccessLayer = (IAccessLayer)VarDataLayer.AccessBackoffice;
+                    AccessLayer = VarDataLayer.AccessBackoffice;
                 }
             }
             catch (Exception ex)
