@@ -150,8 +150,8 @@ namespace Retail.DataLayer
                     // Runs the files whose five characters after '[' form a number greater
                     // than the start file's, plus the start file when it is itself newer than
                     // the database. For example, "[00012]" gives 12. Those characters
-                    // must parse as Int16, or Convert throws. The start file itself is never
-                    // rerun.
+                    // must parse as Int16, or Convert throws. A start file that the database
+                    // already has is not rerun.
                     m_SchemaObjectList.FindAll(
                         (s) =>
                         {
