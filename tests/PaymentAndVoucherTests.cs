@@ -15,7 +15,7 @@ using static Retail.DataLayer.Tests.TestDatabase;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupJTests
+    public class PaymentAndVoucherTests
     {
         const string CustomerColumns = "Customer_CODE Type Name NameAlias FirstName MiddleName LastName Status UserGroup AdminStore AdminEmployee BalanceOut BalanceIn BalanceOutIn AccountNo Address1 Address2 BankName BankNo CashBillNumber DMCHK Fax HIDE IDNO LinkCode MAILCHK Mail Mobile Note Phone PublicCHK SMSCHK SNO State ZIP";
         const string EntryColumns = "Store_CODE POS_CODE HDATE HNO SNO Status BillType DCSection Customer_CODE CurrencyUnit CurrencyAmt ApplyCurrencyRate CurrencyAmount BillNumber BatchNumber CommonMemo Reg_Employee Reg_Date HIDE TaxAmount";

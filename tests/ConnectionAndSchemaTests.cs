@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupBTests
+    public class ConnectionAndSchemaTests
     {
         static string Ini(params string[] lines)
         {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupFTests
+    public class ItemDetailTests
     {
         /// <summary>Makes the table with the space-separated columns.</summary>
         static void Cols(StandInDatabase db, string table, string columns)

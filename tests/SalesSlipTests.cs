@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupH2Tests
+    public class SalesSlipTests
     {
         const string PoshCols = "Store_CODE POS_CODE HDATE BillType HNO BillNumber SaleDate Customer_CODE TaxLocation_CODE Status ReturnCHK ItemCost ItemAmount DiscountAmount VoucherAmount ShipAmount Total TenderAmount Amount CreditAmount StoreCreditPayment Deposit ChangeAmount Tax CreatePoint TaxCHK CashCHK LINK_ID Group_CODE CommissionAmount Note Reg_Employee Reg_Date HIDE MemberName";
         const string PosdCols = "Store_CODE POS_CODE HDATE BillType HNO SNO Warehouse_CODE TaxSalesH_CODE ItemType Item_CODE TaxInclusiveCHK Status ReturnCHK ReturnQuantity ShippingStatus Quantity Cost DefaultPrice SalesPrice SalesFullPrice DiscountBeforeAmount DiscountAmount Amount Tax NoTAX batchDetails NoTAXReasonCode LINK_ID Memo BatchNo";

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupATests
+    public class CoreMapperTests
     {
         static readonly string[] TaxColumns = { "Tax_Code", "Name", "Rate", "FixAmount", "MinAmount", "MaxAmount", "MinOverNoTaxCHK", "TaxIncludeTaxCHK", "DollarSheetCHK", "Memo", "Reg_Employee", "Reg_Date", "HIDE", "MRATaxType" };
 

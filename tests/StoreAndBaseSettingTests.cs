@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupN1Tests
+    public class StoreAndBaseSettingTests
     {
         const string StoreColumns = "Customer_CODE Type Name NameAlias FirstName MiddleName LastName Status UserGroup IDNO AccountNo CashBillNumber Phone Fax Mobile ZIP Address1 Address2 City State Mail BankNo BankName SNO SMSCHK MAILCHK DMCHK AdminStore AdminEmployee PublicCHK LinkCode DESC1 DESC2 DESC3 TaxApply TaxID Note HIDE Reg_Employee Reg_Date"
             + " Store_CODE CEOName CEOFirstName CEOMiddleName CEOLastName BusinessStatus BusinessItem DeliveryCode DeliverySerialNo TaxLocation_CODE CashDrawPWD DBTimeDiff UseCloseReport Store_ID SaleRptLocation SaleRptFileinfo1 SaleRptFileInfo2 SaleRptFileInfo3 SaleRptFileInfo4 SaleRptFileInfo5 SaleRptFileGubun SaleRptLastDate SaleRptLastCount SaleRptDateQuery ExtraFieldsContent String1_250 String2_250 String3_250 String4_250 String5_250 String1_4000 String2_4000 DateTime1";

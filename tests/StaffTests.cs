@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupMTests
+    public class StaffTests
     {
         const string EmployeeCols = "Employee_CODE Customer_CODE Name Type RoleID DisplayCode Status Store_CODE JoinDate ResignDate Birthday MoonSolar EmployeeLevel PayType PayBasic HolidayPayType UseLanguage WorkDisplayLocation Reg_Employee Reg_Date DiscountLimit DiscountType DiscountPOS NameAlias FirstName MiddleName LastName UserGroup IDNO AccountNo CashBillNumber Phone Fax Mobile ZIP Address1 Address2 City State Mail BankNo BankName SNO SMSCHK MAILCHK DMCHK AdminStore AdminEmployee PublicCHK LinkCode DESC1 DESC2 DESC3 TaxApply TaxID Note HIDE";
         const string BreakCols = "HDATE BillSerialNo SerialNo HolidayStartTime HolidayEndTime HolidayReason ApplyHolidayStartTime ApplyHolidayEndtime ModifyReason ModifyEmployee ModifyEmployeeName ReasonName Memo";

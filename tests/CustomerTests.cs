@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupCTests
+    public class CustomerTests
     {
         static readonly string[] CustomerColumns = { "Customer_CODE", "Type", "Name", "NameAlias", "FirstName", "MiddleName", "LastName", "Status", "UserGroup", "IDNO",
             "AccountNo", "CashBillNumber", "Phone", "Fax", "Mobile", "ZIP", "State", "Address1", "Address2", "Mail", "BankNo", "BankName", "SNO", "SMSCHK", "MAILCHK",

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupDTests
+    public class MemberPointAndVendorTests
     {
         const string CustomerColumns = "Customer_CODE Type Name NameAlias FirstName MiddleName LastName Status UserGroup IDNO AccountNo CashBillNumber Phone Fax Mobile ZIP Address1 Address2 City State Mail BankNo BankName SNO SMSCHK MAILCHK DMCHK AdminStore AdminEmployee PublicCHK LinkCode DESC1 DESC2 DESC3 TaxApply TaxID Note HIDE Reg_Employee Reg_Date";
         const string MemberColumns = CustomerColumns + " Member_CODE Hobby Blood Sex Birthday MoonSolar SingleSection WeddingDay Job CompanyName CompanyDepartment CompanyPosition JoinReason RecommenderCode RecommenderName ManagerStore";

@@ -11,7 +11,7 @@ using static Retail.DataLayer.Tests.TestDatabase;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupM2Tests
+    public class AccessLockerAndBookingTests
     {
         const string AccessColumns = "ID Store_CODE POS_CODE HDATE BillType HNO ParentLogID Customer_Code BillNumber SNO Pause_Code Item_Code OperationType TransactionType GenerationType CreationDate OperationScheduledDate LasModifiedDate OperationFinished OperationSuccess OperationCancelled AccessGroupsIDs_SeparatedComa_ToBeEffacted Effacted_AccessGroupsIDs_SeparatedComa FaileCounter LastFaileDate LastErrorMessage";
         const string SyncColumns = "Customer_Code GenerationType CreationDate LasModifiedDate OperationFinished OperationSuccess OperationCancelled FaileCounter LastFaileDate LastErrorMessage";

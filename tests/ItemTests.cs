@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupETests
+    public class ItemTests
     {
         static readonly string[] ItemColumns = ("AdminStore Barcode BarcodeType CategoryCode CommisionProcessType CreateDate DESC1 DESC2 DESC3 DiscountUse EBTSection HIDE InventoryManage InventoryState ItemGroup ItemName ItemType Item_CODE MSRP Madein Memo MessageCode MinimumStock MinimumStockRoal NotRefund OpenPrice ParentsItemCode ParentsItemSection PeriodCircle PointRate PointUse PromotionCode PromotionValue PublicItem Reg_Date Reg_Employee RentalSection RentalType SerialMultiSection Standard StyleBarcodeString StyleCode StyleCode2 StyleCode3 StyleNameString StyleStandardString UnitCode WeightCode WeightScale WeightType expiryAddReceiving expiryAddSall").Split(' ');
 

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupKTests
+    public class PurchaseAndOrderTests
     {
         /// <summary>Gives the table the columns a procedure returns beside those a save stored.</summary>
         static DataTable Cols(StandInDatabase db, string table, string columns)

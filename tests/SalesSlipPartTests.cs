@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupHTests
+    public class SalesSlipPartTests
     {
         /// <summary>The slip header call whose key the line calls take over.</summary>
         static CommandParameter Header()

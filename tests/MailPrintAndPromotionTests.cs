@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupN2Tests
+    public class MailPrintAndPromotionTests
     {
         static DataTable Cols(StandInDatabase db, string table, string columns)
         {

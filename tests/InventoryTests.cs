@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupGTests
+    public class InventoryTests
     {
         static void Row(StandInDatabase db, string table, string columns, params object[] values)
         {

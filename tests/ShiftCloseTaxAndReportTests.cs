@@ -12,7 +12,7 @@ using static Retail.DataLayer.Tests.TestDatabase;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupLTests
+    public class ShiftCloseTaxAndReportTests
     {
         const string ShiftColumns = "Store_CODE POS_CODE HDATE INO BussinessSection ProcessType BatchNumber StartTime StartAmount EndTime FinishAmount SalesTotalAmount SalesTotalCount CashInAmount CashOutAmount CasherCashTotal SystemAmount DiffAmount Memo SaveEmployee SaveDate Reg_Employee Reg_Date Confirm_Employee Confirm_Date HIDE";
         const string Payments = "PaymentCash PaymentCheck PaymentCard PaymentDebit PaymentStoreCredit PaymentPoint PaymentGift PaymentEBT PaymentBank PaymentExtra PaymentOfflineCredit PaymentETC PaymentCardTotal";

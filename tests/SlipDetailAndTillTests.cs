@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Retail.DataLayer.Tests
 {
-    public class GroupITests
+    public class SlipDetailAndTillTests
     {
         static readonly string[] UnitColumns = { "Store_CODE", "POS_CODE", "POSName", "Warehouse_CODE", "MacAddress", "POSSearch", "CustomerSearch", "Reg_Employee", "Reg_Date", "HIDE", "ExtraFieldsContent", "String1_250", "String2_250", "String3_250", "String1_4000", "String2_4000", "String3_4000", "DateTime1", "DateTime2", "Bool1" };
         static readonly string[] DeviceColumns = { "Store_CODE", "POS_CODE", "SettingType", "ModelCode", "Port", "PortProperty", "String1", "String2", "String3", "String4", "String5", "String6", "Reg_Employee", "Reg_Date", "HIDE", "CommType", "IPAddr", "MerchantID", "TCPPort", "TermID", "DemoMode", "ForceDup", "LogLevel", "LogSwitch", "Timeout", "SignCapture", "SupportMultiPage" };
