@@ -374,7 +374,7 @@ namespace Retail.DataLayer
             {
                 // Maps one break row. Missing columns or failed conversions throw. HolidayTime and
                 // ApplyHolidayTime are not read from the row.
-                EmployeeTimeBreak salereturn = new EmployeeTimeBreak()
+                EmployeeTimeBreak employeetimebreak = new EmployeeTimeBreak()
                 {
                     HDATE = ConvertUtil.Instance.ToString(dr["HDATE"]),
                     BillSerialNo = ConvertUtil.Instance.ToString(dr["BillSerialNo"]),
@@ -393,9 +393,9 @@ namespace Retail.DataLayer
 
                 // Loaded records start as Unchanged, so SaveParam gives them no insert, update or
                 // delete command until they are marked.
-                salereturn.RowState = Retail.Object.E_RowState.Unchanged;
+                employeetimebreak.RowState = Retail.Object.E_RowState.Unchanged;
 
-                return salereturn;
+                return employeetimebreak;
             }
             catch
             {

@@ -226,9 +226,9 @@ namespace Retail.DataLayer
         {
             try
             {
-                List<ItemLocation> paramlist = (List<ItemLocation>)obj;
+                List<ItemLocation> itemlocationlist = (List<ItemLocation>)obj;
                 List<CommandParameter> param = new List<CommandParameter>();
-                foreach (ItemLocation valueObject in paramlist)
+                foreach (ItemLocation valueObject in itemlocationlist)
                 {
                     switch (valueObject.RowState)
                     {
@@ -250,12 +250,12 @@ namespace Retail.DataLayer
                 ExecProc(ref param);
 
                 // Every row is reset to Search, including the ones that produced no command.
-                paramlist.ForEach(storeItem =>
+                itemlocationlist.ForEach(itemlocation =>
                 {
-                    storeItem.RowState = E_RowState.Search;
+                    itemlocation.RowState = E_RowState.Search;
                 });
 
-                return paramlist;
+                return itemlocationlist;
             }
             catch { throw; }
         }
@@ -268,10 +268,10 @@ namespace Retail.DataLayer
         {
             try
             {
-                List<ItemLocation> paramlist = (List<ItemLocation>)objlist;
+                List<ItemLocation> itemlocationlist = (List<ItemLocation>)objlist;
 
                 List<CommandParameter> param = new List<CommandParameter>();
-                foreach (var itemlocation in paramlist)
+                foreach (var itemlocation in itemlocationlist)
                 {
                     switch (itemlocation.RowState)
                     {
@@ -298,10 +298,10 @@ namespace Retail.DataLayer
         {
             try
             {
-                List<ItemLocation> paramlist = (List<ItemLocation>)objlist;
+                List<ItemLocation> itemlocationlist = (List<ItemLocation>)objlist;
 
                 List<CommandParameter> param = new List<CommandParameter>();
-                foreach (var itemlocation in paramlist)
+                foreach (var itemlocation in itemlocationlist)
                 {
                     E_RowState state = itemlocation.RowState;
                     // New and changed rows both go through the single insert-or-update procedure;
@@ -321,9 +321,9 @@ namespace Retail.DataLayer
         {
             try
             {
-                List<ItemLocation> paramlist = (List<ItemLocation>)objlist;
+                List<ItemLocation> itemlocationlist = (List<ItemLocation>)objlist;
 
-                paramlist.ForEach(p =>
+                itemlocationlist.ForEach(p =>
                 {
                     if (p.RowState == E_RowState.Insert)
                     {
@@ -336,7 +336,7 @@ namespace Retail.DataLayer
 
                 // Runs as a second pass, after all codes are read. The read-back only looks at
                 // rows still marked Insert, so the reset must come after it.
-                paramlist.ForEach(p =>
+                itemlocationlist.ForEach(p =>
                 {
                     p.RowState = E_RowState.Search;
                 });

@@ -231,7 +231,7 @@ namespace Retail.DataLayer
             try
             {
                 DataTable dt = (DataTable)obj;
-                List<ItemMessage> paramlist = new List<ItemMessage>();
+                List<ItemMessage> itemmessagelist = new List<ItemMessage>();
 
                 foreach (DataRow dr in dt.Rows)
                 {
@@ -250,9 +250,9 @@ namespace Retail.DataLayer
                         OptName = Object.ItemMessage.UnitCodeOpt.Name(ConvertUtil.Instance.ToString(dr["Opt"])),
                     };
 
-                    paramlist.Add(valueObject);
+                    itemmessagelist.Add(valueObject);
                 }
-                return paramlist;
+                return itemmessagelist;
             }
             catch { throw; }
         }

@@ -93,30 +93,30 @@ namespace Retail.DataLayer
         {
             try
             {
-                LockerH cbpoint = (LockerH)obj;
+                LockerH lockerh = (LockerH)obj;
                 CommandParameter param = new CommandParameter("sp_PB_LockerH_Insert");
                 // InputOutput with a size of 32 lets the procedure return the new group code,
                 // which SaveData reads back.
-                param.AddParameter("@LockerH_Code", cbpoint.LockerH_Code, ParameterDirection.InputOutput, SqlDbType.VarChar, 32);
-                param.AddParameter("@LockerH_Store_CODE", cbpoint.LockerH_Store_CODE);
-                param.AddParameter("@LockerH_Name", cbpoint.LockerH_Name);
-                param.AddParameter("@LockerH_Price", cbpoint.LockerH_Price);
-                param.AddParameter("@LockerH_OutRateBracket", cbpoint.LockerH_OutRateBracket);
-                param.AddParameter("@LockerH_Period_ByDay", cbpoint.LockerH_Period_ByDay);
-                param.AddParameter("@LockerH_Memo", cbpoint.LockerH_Memo);
-                param.AddParameter("@LockerH_PriceLevel0", cbpoint.LockerH_PriceLevel0);
-                param.AddParameter("@LockerH_PriceLevel1", cbpoint.LockerH_PriceLevel1);
-                param.AddParameter("@LockerH_PriceLevel2", cbpoint.LockerH_PriceLevel2);
-                param.AddParameter("@LockerH_PriceLevel3", cbpoint.LockerH_PriceLevel3);
-                param.AddParameter("@LockerH_PriceLevel4", cbpoint.LockerH_PriceLevel4);
-                param.AddParameter("@LockerH_PriceLevel5", cbpoint.LockerH_PriceLevel5);
-                param.AddParameter("@LockerH_PriceLevel6", cbpoint.LockerH_PriceLevel6);
-                param.AddParameter("@LockerH_PriceLevel7", cbpoint.LockerH_PriceLevel7);
-                param.AddParameter("@LockerH_PriceLevel8", cbpoint.LockerH_PriceLevel8);
-                param.AddParameter("@LockerH_PriceLevel9", cbpoint.LockerH_PriceLevel9);
+                param.AddParameter("@LockerH_Code", lockerh.LockerH_Code, ParameterDirection.InputOutput, SqlDbType.VarChar, 32);
+                param.AddParameter("@LockerH_Store_CODE", lockerh.LockerH_Store_CODE);
+                param.AddParameter("@LockerH_Name", lockerh.LockerH_Name);
+                param.AddParameter("@LockerH_Price", lockerh.LockerH_Price);
+                param.AddParameter("@LockerH_OutRateBracket", lockerh.LockerH_OutRateBracket);
+                param.AddParameter("@LockerH_Period_ByDay", lockerh.LockerH_Period_ByDay);
+                param.AddParameter("@LockerH_Memo", lockerh.LockerH_Memo);
+                param.AddParameter("@LockerH_PriceLevel0", lockerh.LockerH_PriceLevel0);
+                param.AddParameter("@LockerH_PriceLevel1", lockerh.LockerH_PriceLevel1);
+                param.AddParameter("@LockerH_PriceLevel2", lockerh.LockerH_PriceLevel2);
+                param.AddParameter("@LockerH_PriceLevel3", lockerh.LockerH_PriceLevel3);
+                param.AddParameter("@LockerH_PriceLevel4", lockerh.LockerH_PriceLevel4);
+                param.AddParameter("@LockerH_PriceLevel5", lockerh.LockerH_PriceLevel5);
+                param.AddParameter("@LockerH_PriceLevel6", lockerh.LockerH_PriceLevel6);
+                param.AddParameter("@LockerH_PriceLevel7", lockerh.LockerH_PriceLevel7);
+                param.AddParameter("@LockerH_PriceLevel8", lockerh.LockerH_PriceLevel8);
+                param.AddParameter("@LockerH_PriceLevel9", lockerh.LockerH_PriceLevel9);
 
-                cbpoint.CommandParameter = param;
-                cbpoint.CmdParamID = param.UniqueID;
+                lockerh.CommandParameter = param;
+                lockerh.CmdParamID = param.UniqueID;
                 return param;
             }
             catch
@@ -128,30 +128,30 @@ namespace Retail.DataLayer
         {
             try
             {
-                LockerH cbpoint = (LockerH)obj;
+                LockerH lockerh = (LockerH)obj;
                 CommandParameter param = new CommandParameter("sp_PB_LockerH_Update");
-                param.AddParameter("@LockerH_Code", cbpoint.LockerH_Code);
-                param.AddParameter("@LockerH_Store_CODE", cbpoint.LockerH_Store_CODE);
-                param.AddParameter("@LockerH_Name", cbpoint.LockerH_Name);
-                param.AddParameter("@LockerH_Price", cbpoint.LockerH_Price);
-                param.AddParameter("@LockerH_OutRateBracket", cbpoint.LockerH_OutRateBracket);
-                param.AddParameter("@LockerH_Period_ByDay", cbpoint.LockerH_Period_ByDay);
-                param.AddParameter("@LockerH_Memo", cbpoint.LockerH_Memo);
-                param.AddParameter("@LockerH_PriceLevel0", cbpoint.LockerH_PriceLevel0);
-                param.AddParameter("@LockerH_PriceLevel1", cbpoint.LockerH_PriceLevel1);
-                param.AddParameter("@LockerH_PriceLevel2", cbpoint.LockerH_PriceLevel2);
-                param.AddParameter("@LockerH_PriceLevel3", cbpoint.LockerH_PriceLevel3);
-                param.AddParameter("@LockerH_PriceLevel4", cbpoint.LockerH_PriceLevel4);
-                param.AddParameter("@LockerH_PriceLevel5", cbpoint.LockerH_PriceLevel5);
-                param.AddParameter("@LockerH_PriceLevel6", cbpoint.LockerH_PriceLevel6);
-                param.AddParameter("@LockerH_PriceLevel7", cbpoint.LockerH_PriceLevel7);
-                param.AddParameter("@LockerH_PriceLevel8", cbpoint.LockerH_PriceLevel8);
-                param.AddParameter("@LockerH_PriceLevel9", cbpoint.LockerH_PriceLevel9);
+                param.AddParameter("@LockerH_Code", lockerh.LockerH_Code);
+                param.AddParameter("@LockerH_Store_CODE", lockerh.LockerH_Store_CODE);
+                param.AddParameter("@LockerH_Name", lockerh.LockerH_Name);
+                param.AddParameter("@LockerH_Price", lockerh.LockerH_Price);
+                param.AddParameter("@LockerH_OutRateBracket", lockerh.LockerH_OutRateBracket);
+                param.AddParameter("@LockerH_Period_ByDay", lockerh.LockerH_Period_ByDay);
+                param.AddParameter("@LockerH_Memo", lockerh.LockerH_Memo);
+                param.AddParameter("@LockerH_PriceLevel0", lockerh.LockerH_PriceLevel0);
+                param.AddParameter("@LockerH_PriceLevel1", lockerh.LockerH_PriceLevel1);
+                param.AddParameter("@LockerH_PriceLevel2", lockerh.LockerH_PriceLevel2);
+                param.AddParameter("@LockerH_PriceLevel3", lockerh.LockerH_PriceLevel3);
+                param.AddParameter("@LockerH_PriceLevel4", lockerh.LockerH_PriceLevel4);
+                param.AddParameter("@LockerH_PriceLevel5", lockerh.LockerH_PriceLevel5);
+                param.AddParameter("@LockerH_PriceLevel6", lockerh.LockerH_PriceLevel6);
+                param.AddParameter("@LockerH_PriceLevel7", lockerh.LockerH_PriceLevel7);
+                param.AddParameter("@LockerH_PriceLevel8", lockerh.LockerH_PriceLevel8);
+                param.AddParameter("@LockerH_PriceLevel9", lockerh.LockerH_PriceLevel9);
                 // Only the update sends HIDE, so a deleted row is saved through this update rather
                 // than through a delete procedure.
-                param.AddParameter("@HIDE", cbpoint.HIDE);
+                param.AddParameter("@HIDE", lockerh.HIDE);
 
-                cbpoint.CommandParameter = param;
+                lockerh.CommandParameter = param;
                 return param;
             }
             catch
@@ -179,21 +179,21 @@ namespace Retail.DataLayer
         /// </summary>
         public CommandParameter Param_AuthEmployee_Delete(object obj)
         {
-            LockerH cbpoint = (LockerH)obj;
+            LockerH lockerh = (LockerH)obj;
             CommandParameter param = new CommandParameter("sp_PB_LockerHAutharedEmployees_Delete");
-            param.AddParameter("@LockerH_Code", cbpoint.LockerH_Code);
+            param.AddParameter("@LockerH_Code", lockerh.LockerH_Code);
 
-            cbpoint.CommandParameter = param;
+            lockerh.CommandParameter = param;
             return param;
         }
         public CommandParameter Param_AuthEmployee_Insert(object obj, string Employee_CODE)
         {
-            LockerH cbpoint = (LockerH)obj;
+            LockerH lockerh = (LockerH)obj;
             CommandParameter param = new CommandParameter("sp_PB_LockerHAutharedEmployees_Insert");
-            param.AddParameter("@LockerH_Code", cbpoint.LockerH_Code);
+            param.AddParameter("@LockerH_Code", lockerh.LockerH_Code);
             param.AddParameter("@Employee_CODE", Employee_CODE);
 
-            cbpoint.CommandParameter = param;
+            lockerh.CommandParameter = param;
             return param;
         }
 
@@ -202,21 +202,21 @@ namespace Retail.DataLayer
         /// </summary>
         public CommandParameter Param_LockerDs_Delete(object obj)
         {
-            LockerH cbpoint = (LockerH)obj;
+            LockerH lockerh = (LockerH)obj;
             CommandParameter param = new CommandParameter("sp_PB_LockerHsLockerDs_Delete");
-            param.AddParameter("@LockerH_Code", cbpoint.LockerH_Code);
+            param.AddParameter("@LockerH_Code", lockerh.LockerH_Code);
 
-            cbpoint.CommandParameter = param;
+            lockerh.CommandParameter = param;
             return param;
         }
         public CommandParameter Param_LockerDs_Insert(object obj, string LockerD_Code)
         {
-            LockerH cbpoint = (LockerH)obj;
+            LockerH lockerh = (LockerH)obj;
             CommandParameter param = new CommandParameter("sp_PB_LockerHsLockerDs_Insert");
-            param.AddParameter("@LockerH_Code", cbpoint.LockerH_Code);
+            param.AddParameter("@LockerH_Code", lockerh.LockerH_Code);
             param.AddParameter("@LockerD_Code", LockerD_Code);
 
-            cbpoint.CommandParameter = param;
+            lockerh.CommandParameter = param;
             return param;
         }
 
@@ -329,19 +329,19 @@ namespace Retail.DataLayer
         {
             try
             {
-                LockerH cbPointH = (LockerH)obj;
+                LockerH lockerh = (LockerH)obj;
                 List<CommandParameter> il = new List<CommandParameter>();
 
-                switch (cbPointH.RowState)
+                switch (lockerh.RowState)
                 {
                     case E_RowState.Inserted:
-                        il.Add(Param_Insert(cbPointH));
+                        il.Add(Param_Insert(lockerh));
                         break;
                     case E_RowState.Modified:
-                        il.Add(Param_Update(cbPointH));
+                        il.Add(Param_Update(lockerh));
                         break;
                     case E_RowState.Deleted:
-                        il.Add(Param_Update(cbPointH));
+                        il.Add(Param_Update(lockerh));
                         break;
                 }
 
@@ -349,9 +349,9 @@ namespace Retail.DataLayer
 
                 // The new code has to be read back before the link commands are built, because
                 // those commands use LockerH_Code.
-                if (cbPointH.RowState == E_RowState.Inserted)
+                if (lockerh.RowState == E_RowState.Inserted)
                 {
-                    cbPointH.LockerH_Code = GetParameterValue(il, cbPointH.CmdParamID, "@LockerH_Code");
+                    lockerh.LockerH_Code = GetParameterValue(il, lockerh.CmdParamID, "@LockerH_Code");
                 }
 
                 #region [ Locker Points Autharized Employees ]
@@ -360,26 +360,26 @@ namespace Retail.DataLayer
                 // group already has its generated code. Both lists are deleted and then
                 // re-inserted in full.
                 List<CommandParameter> ilEmployee = new List<CommandParameter>();
-                ilEmployee.Add(Param_AuthEmployee_Delete(cbPointH));
+                ilEmployee.Add(Param_AuthEmployee_Delete(lockerh));
 
-                foreach (Employee employee in cbPointH.LockerH_AutharizedEmployees_List)
+                foreach (Employee employee in lockerh.LockerH_AutharizedEmployees_List)
                 {
-                    ilEmployee.Add(Param_AuthEmployee_Insert(cbPointH, employee.Employee_CODE));
+                    ilEmployee.Add(Param_AuthEmployee_Insert(lockerh, employee.Employee_CODE));
                 }
                 #endregion [ Locker Points Autharized Employees ]
                 #region [ Autharized Lockers ]
 
-                ilEmployee.Add(Param_LockerDs_Delete(cbPointH));
+                ilEmployee.Add(Param_LockerDs_Delete(lockerh));
 
                 // Each locker is linked by its Item_CODE, which is sent as @LockerD_Code.
-                foreach (LockerD lockerd in cbPointH.LockerDs)
+                foreach (LockerD lockerd in lockerh.LockerDs)
                 {
-                    ilEmployee.Add(Param_LockerDs_Insert(cbPointH, lockerd.Item_CODE));
+                    ilEmployee.Add(Param_LockerDs_Insert(lockerh, lockerd.Item_CODE));
                 }
                 ExecProc(ref ilEmployee);
                 #endregion [ Autharized Lockers ]
-                cbPointH.RowState = E_RowState.Original;
-                return cbPointH;
+                lockerh.RowState = E_RowState.Original;
+                return lockerh;
             }
             catch
             {
