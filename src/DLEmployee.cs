@@ -535,13 +535,12 @@ namespace Retail.DataLayer
             }
         }
 
-        public CommandParameter Param_Search(string storecode, string searchtext)
+        public CommandParameter Param_Search(string employeecode, string searchtext)
         {
             try
             {
                 CommandParameter cmdparam = new CommandParameter("sp_PB_Employee_Search");
-                // The first argument is named storecode but is sent as @EMPLOYEECODE.
-                cmdparam.AddParameter("@EMPLOYEECODE", storecode);
+                cmdparam.AddParameter("@EMPLOYEECODE", employeecode);
                 cmdparam.AddParameter("@SEARCHTEXT", searchtext);
 
                 return cmdparam;
@@ -577,13 +576,13 @@ namespace Retail.DataLayer
                         cmdparamlist.Add(dl_commission.sp_CommissionManager_InsertUpdate(employeeparam, data.CommissionManager, "E"));
                         break;
                     case E_RowState.Modified:                // 기존 데이타 수정시
-                        cmdparamlist.Add(Param_Update((Employee)data));
+                        cmdparamlist.Add(Param_Update(data));
                         // On update, the commission command is built from the entity's
                         // CommissionManager alone, because the employee code already exists.
                         cmdparamlist.Add(dl_commission.sp_CommissionManager_InsertUpdate(data.CommissionManager));
                         break;
                     case E_RowState.Deleted:                                // 기존 데이타 삭제시
-                        cmdparamlist.Add(Param_Update((Employee)data));     // 삭제시도 수정 프로시져 실행처리
+                        cmdparamlist.Add(Param_Update(data));     // 삭제시도 수정 프로시져 실행처리
                         break;
                 }
                 // All commands in the list run in a single ExecProc call, in the order they were
