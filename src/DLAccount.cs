@@ -149,12 +149,12 @@ namespace Retail.DataLayer
         {
             try
             {
-                List<Account> lstcommodity = new List<Account>();
+                List<Account> lstAccount = new List<Account>();
                 foreach (DataRow dr in dt.Rows)
                 {
-                    lstcommodity.Add((Account)this.FillData(dr));
+                    lstAccount.Add((Account)this.FillData(dr));
                 }
-                return lstcommodity;
+                return lstAccount;
             }
             catch
             {

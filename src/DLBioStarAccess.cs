@@ -606,11 +606,11 @@ namespace Retail.DataLayer
         {
             try
             {
-                CommandParameter _commandparameterlist = this.sp_BioStarAccess_BefforSaveDATA(billNumber);
+                CommandParameter _commandparameter = this.sp_BioStarAccess_BefforSaveDATA(billNumber);
 
                 // Returns the procedure's whole DataSet unmapped, so callers read the tables in
                 // the order the procedure emits them.
-                return this.GetProc(ref _commandparameterlist);
+                return this.GetProc(ref _commandparameter);
             }
             catch
             {
@@ -693,14 +693,14 @@ namespace Retail.DataLayer
         public List<BioStarAccess> GetElapsedLogs(DateTime compareDate) {
             try {
                 
-                CommandParameter _commandparameterlist = this.sp_BioStarAccess_GetElapsedLogs(compareDate);
+                CommandParameter _commandparameter = this.sp_BioStarAccess_GetElapsedLogs(compareDate);
                 // The result is attached to the command so FillData(CommandParameter) can choose
                 // the mapping by CommandText and read Tables[0].
-                _commandparameterlist.DataSet = this.GetProc(ref _commandparameterlist);
+                _commandparameter.DataSet = this.GetProc(ref _commandparameter);
 
                 // The cast holds because sp_PB_BioStarAccess_GetElapsedLogs maps through
                 // FillData2, which returns List<BioStarAccess>.
-                return (List<BioStarAccess>)FillData(_commandparameterlist);
+                return (List<BioStarAccess>)FillData(_commandparameter);
             }
             catch {
                 throw;

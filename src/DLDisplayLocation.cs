@@ -140,7 +140,7 @@ namespace Retail.DataLayer
         {
             try
             {
-                DisplayLocation store = new DisplayLocation
+                DisplayLocation displayLocation = new DisplayLocation
                 {
                     Store_CODE = ConvertUtil.Instance.ToString(dr["Store_CODE"]),
                     Warehouse_CODE = ConvertUtil.Instance.ToString(dr["Warehouse_CODE"]),
@@ -159,9 +159,9 @@ namespace Retail.DataLayer
 
                 // Rows read from the database start as Saved, so they are left out of any save
                 // until they are marked as changed.
-                store.RowState = E_RowState.Saved;
+                displayLocation.RowState = E_RowState.Saved;
 
-                return store;
+                return displayLocation;
             }
             catch
             {
@@ -277,7 +277,7 @@ namespace Retail.DataLayer
 
                 // Every object is marked Saved, even unchanged ones; new codes are not read back
                 // here, so callers that need them use SetSaveParam.
-                valueObjectList.ForEach(storeItem => storeItem.RowState = E_RowState.Saved);
+                valueObjectList.ForEach(displayLocation => displayLocation.RowState = E_RowState.Saved);
 
                 return valueObjectList;
             }
