@@ -100,7 +100,6 @@ namespace Retail.DataLayer
             try
             {
                 CommandParameter commandparameter = new CommandParameter("sp_PB_BarcodeSlips_Select");
-                DataSet ds = new DataSet();
                 return base.GetProc(ref commandparameter);
             }
             catch

@@ -118,7 +118,7 @@ namespace Retail.DataLayer
 				// throws.
 				if (commandparameter.CommandText == "sp_PB_CasherCash_Get")
 				{
-					return (List<CasherCash>)(FillData(commandparameter.DataSet.Tables[0]));
+					return FillData(commandparameter.DataSet.Tables[0]);
 				}
 				else
 				{

@@ -404,7 +404,7 @@ namespace Retail.DataLayer
                 // by the builder.
                 this.ExecProc(ref listCommandParameter);
 
-                return (object)customer;
+                return customer;
             }
             catch
             {

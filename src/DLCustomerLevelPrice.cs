@@ -330,7 +330,7 @@ namespace Retail.DataLayer
                     DLCustomer dcus = new DLCustomer(VarDataLayer.AccessPOS);
                     CommandParameter cuscommandparam = dcus.sp_Customer_Get("%", Customer_CODE);
                     new CDataLayerBase().GetDataSetProc(ref cuscommandparam);
-                    List<Customer> customerlist = (List<Customer>)dcus.FillData((object)cuscommandparam.DataSet.Tables[0]);
+                    List<Customer> customerlist = (List<Customer>)dcus.FillData(cuscommandparam.DataSet.Tables[0]);
                     Customer Customer = new Customer();
                     customerlist.ForEach(p =>
                     {
@@ -680,9 +680,6 @@ namespace Retail.DataLayer
                 new CDataLayerBase(AccessLayer).GetDataSetProc(ref commandparam);
                 List<CustomerLevelPrice> customerLevelPricelist = (List<CustomerLevelPrice>)dlCustomerLevelPrice.FillData(commandparam);
 
-                DLCustomerPolicy dlcpol = new DLCustomerPolicy(AccessLayer);
-                CustomerPolicy CustomerPolicy = new CustomerPolicy();
-                CustomerPolicy = customerPolicy;
 
                 customerLevelPricelist.ForEach(p =>
                 {
@@ -692,7 +689,7 @@ namespace Retail.DataLayer
                     {
                         p.SetLockerHDetails(Item.LockerH);
                     }
-                    switch (CustomerPolicy.ContractLevel)
+                    switch (customerPolicy.ContractLevel)
                     {
                         case "A6100":
                             if (ConvertUtil.Instance.ToDecimal(p.Level0) != 0) { LevelPrice = ConvertUtil.Instance.ToString(p.Level0); return; }

@@ -263,8 +263,8 @@ namespace Retail.DataLayer
                 this.ExecProc(ref commandparameterlist);
                 // Row states are cleared only after ExecProc returns. If it throws, every record
                 // keeps its pending state and can be saved again.
-                customerMemorialDayList.ForEach((Action<CustomerMemorialDay>)(customerMemorialDay => customerMemorialDay.RowState = E_RowState.None));
-                return (object)customerMemorialDayList;
+                customerMemorialDayList.ForEach(customerMemorialDay => customerMemorialDay.RowState = E_RowState.None);
+                return customerMemorialDayList;
             }
             catch
             {
@@ -308,15 +308,15 @@ namespace Retail.DataLayer
             try
             {
                 List<CustomerMemorialDay> customerMemorialDayList = (List<CustomerMemorialDay>)objlist;
-                customerMemorialDayList.ForEach((Action<CustomerMemorialDay>)(p =>
+                customerMemorialDayList.ForEach(p =>
                 {
                     if (p.RowState != E_RowState.Insert)
                         return;
                     // The cast to CommandParameter requires that GetSaveParam or an sp_ method has
                     // already attached a command to this record.
                     p.Customer_CODE = ((CommandParameter)((ValueObjectBase)p).CommandParameter).GetParameterValue("@MEMBERCODE");
-                }));
-                customerMemorialDayList.ForEach((Action<CustomerMemorialDay>)(p => p.RowState = E_RowState.None));
+                });
+                customerMemorialDayList.ForEach(p => p.RowState = E_RowState.None);
             }
             catch
             {

@@ -292,18 +292,16 @@ namespace Retail.DataLayer
             try
             {
                 List<CommandParameter> paramSetList = new List<CommandParameter>();
-                CustomerSaleTotal vo = valueObject;
-
-                switch (vo.RowState)
+                switch (valueObject.RowState)
                 {
                     case E_RowState.Deleted:
                         break;
                     case E_RowState.Modified:
                     case E_RowState.Unchanged:
-                        paramSetList.Add(sp_CustomerSaleTotal_Update(cmdParamMember, vo));
+                        paramSetList.Add(sp_CustomerSaleTotal_Update(cmdParamMember, valueObject));
                         break;
                     case E_RowState.Added:
-                        paramSetList.Add(sp_CustomerSaleTotal_Insert(cmdParamMember, vo));
+                        paramSetList.Add(sp_CustomerSaleTotal_Insert(cmdParamMember, valueObject));
                         break;
                 }
 

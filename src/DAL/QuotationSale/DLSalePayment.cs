@@ -49,8 +49,6 @@ namespace Retail.DataLayer.DAL.QuotationSale
                 List<CommandParameter> lstParam = new List<CommandParameter>();
 
 
-                E_RowState nCurrent = salePayment.RowState;
-
                 CommandParameter saleParam = sp_SalePayment_Insert(salePayment);
                 lstParam.Add(saleParam);
                 lstParam.AddRange(GetSaveParam(saleParam, salePayment.SalesPaymentDetailList));
@@ -123,7 +121,6 @@ namespace Retail.DataLayer.DAL.QuotationSale
 
                 foreach (SalesPaymentDetails paymentDetails in SalesPaymentDetailList)
                 {
-                    E_RowState state = paymentDetails.RowState;
                     lstParam.Add(sp_SalesPaymentDetails_Insert(saleParam, paymentDetails));
                 }
                 return lstParam;
