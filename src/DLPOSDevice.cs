@@ -371,15 +371,15 @@ namespace Retail.DataLayer
             try
             {
                 // An empty table returns an empty list, not null.
-                List<POSDevice> posunitlist = new List<POSDevice>();
+                List<POSDevice> posdevicelist = new List<POSDevice>();
 
                 foreach (DataRow dr in dt.Rows)
                 {
                     var vo = (POSDevice)FillData(dr);
-                    posunitlist.Add(vo);
+                    posdevicelist.Add(vo);
                 }
 
-                return posunitlist;
+                return posdevicelist;
             }
             catch
             {

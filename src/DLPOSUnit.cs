@@ -511,9 +511,9 @@ namespace Retail.DataLayer
         {
             try
             {
-                posunitlist.ForEach(wareHouse => wareHouse.WareHouse =
+                posunitlist.ForEach(posUnit => posUnit.WareHouse =
 
-                    warehouselist.Find(p => p.Store_CODE == wareHouse.Store_CODE && p.Warehouse_CODE == wareHouse.Warehouse_CODE));
+                    warehouselist.Find(p => p.Store_CODE == posUnit.Store_CODE && p.Warehouse_CODE == posUnit.Warehouse_CODE));
             }
             catch
             {
@@ -530,7 +530,7 @@ namespace Retail.DataLayer
         {
             try
             {
-                posunitlist.ForEach(posDevice => posDevice.POSDeviceList = posdevicelist.FindAll(p => p.Store_CODE == posDevice.Store_CODE && p.POS_CODE == posDevice.POS_CODE));
+                posunitlist.ForEach(posUnit => posUnit.POSDeviceList = posdevicelist.FindAll(p => p.Store_CODE == posUnit.Store_CODE && p.POS_CODE == posUnit.POS_CODE));
             }
             catch
             {

@@ -426,21 +426,18 @@ namespace Retail.DataLayer
             catch { throw; }
         }
 
-        /// <summary>
-        /// The parameter is a single bill despite its name.
-        /// </summary>
-        public void SetSaveParam(PurchaseBill valueObjectList)
+        public void SetSaveParam(PurchaseBill valueobject)
         {
             try
             {
-                if (valueObjectList.CommandParameter != null)
+                if (valueobject.CommandParameter != null)
                 {
                     // This copies the number returned in @HNO onto the bill. For an update the
                     // command carries the existing HNO as its @HNO value.
-                    valueObjectList.HNO = ((CommandParameter)valueObjectList.CommandParameter).GetParameterValue("@HNO");
+                    valueobject.HNO = ((CommandParameter)valueobject.CommandParameter).GetParameterValue("@HNO");
                 }
 
-                valueObjectList.PurchaseBillDetailList.ForEach(d =>
+                valueobject.PurchaseBillDetailList.ForEach(d =>
                 {
                     // Deleted detail rows are not read back. Every detail row, deleted or not, is
                     // still reset to Search below.
@@ -455,7 +452,7 @@ namespace Retail.DataLayer
                     d.RowState = E_RowState.Search;
                 });
 
-                valueObjectList.RowState = E_RowState.Search;
+                valueobject.RowState = E_RowState.Search;
             }
             catch { throw; }
         }

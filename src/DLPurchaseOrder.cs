@@ -416,21 +416,21 @@ namespace Retail.DataLayer
         /// <summary>
         /// 저장 후 셋팅
         /// </summary>
-        /// <param name="valueObjectList"></param>
-        public void SetSaveParam(PurchaseOrder valueObjectList)
+        /// <param name="valueobject"></param>
+        public void SetSaveParam(PurchaseOrder valueobject)
         {
             try
             {
                 // The order has a command only if an insert, update or status command was built
                 // for it. Otherwise HNO and PONumber are left as they were.
-                if (((ValueObjectBase)valueObjectList).CommandParameter != null)
+                if (((ValueObjectBase)valueobject).CommandParameter != null)
                 {
-                    valueObjectList.HNO = ((CommandParameter)((ValueObjectBase)valueObjectList).CommandParameter).GetParameterValue("@HNO");
-                    valueObjectList.PONumber = ((CommandParameter)((ValueObjectBase)valueObjectList).CommandParameter).GetParameterValue("@PONumber");
+                    valueobject.HNO = ((CommandParameter)((ValueObjectBase)valueobject).CommandParameter).GetParameterValue("@HNO");
+                    valueobject.PONumber = ((CommandParameter)((ValueObjectBase)valueobject).CommandParameter).GetParameterValue("@PONumber");
                 }
 
                 // Throws if PurchaseOrderDetailList is null.
-                valueObjectList.PurchaseOrderDetailList.ForEach(delegate(PurchaseOrderDetail d)
+                valueobject.PurchaseOrderDetailList.ForEach(delegate(PurchaseOrderDetail d)
                 {
                     // Deleted lines are skipped for the @INO read-back, but they are still marked
                     // Unchanged below.
@@ -442,7 +442,7 @@ namespace Retail.DataLayer
                     ((ValueObjectBase)d).RowState = E_RowState.Unchanged;
                 });
 
-                ((ValueObjectBase)valueObjectList).RowState = E_RowState.Unchanged;
+                ((ValueObjectBase)valueobject).RowState = E_RowState.Unchanged;
             }
             catch
             {

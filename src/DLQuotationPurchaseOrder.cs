@@ -506,20 +506,20 @@ namespace Retail.DataLayer
             }
         }
 
-        public void SetSaveParam(QuotationPurchaseOrder valueObjectList)
+        public void SetSaveParam(QuotationPurchaseOrder valueobject)
         {
             try
             {
                 // The header command is null when the order was neither inserted nor modified; in
                 // that case HNO and PONumber keep their current values.
-                if (valueObjectList.CommandParameter != null)
+                if (valueobject.CommandParameter != null)
                 {
-                    CommandParameter commandparameter = (CommandParameter)valueObjectList.CommandParameter;
-                    valueObjectList.HNO = commandparameter.GetParameterValue("@HNO");
-                    valueObjectList.PONumber = commandparameter.GetParameterValue("@PONumber");
+                    CommandParameter commandparameter = (CommandParameter)valueobject.CommandParameter;
+                    valueobject.HNO = commandparameter.GetParameterValue("@HNO");
+                    valueobject.PONumber = commandparameter.GetParameterValue("@PONumber");
                 }
 
-                valueObjectList.PurchaseOrderDetailList.ForEach(d =>
+                valueobject.PurchaseOrderDetailList.ForEach(d =>
                 {
                     // Deleted lines get no INO read back, but they are still marked Unchanged
                     // below like every other line.
@@ -534,7 +534,7 @@ namespace Retail.DataLayer
                     d.RowState = E_RowState.Unchanged;
                 });               
 
-                valueObjectList.RowState = E_RowState.Unchanged;
+                valueobject.RowState = E_RowState.Unchanged;
             }
             catch
             {

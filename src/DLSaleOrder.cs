@@ -311,19 +311,19 @@ namespace Retail.DataLayer
             }
             catch { throw; }
         }
-        public void SetSaveParam(SaleOrder valueObjectList)
+        public void SetSaveParam(SaleOrder valueobject)
         {
             try
             {
                 // A null CommandParameter means no insert or update was built, so HNO and PONumber
                 // keep their old values.
-                if (valueObjectList.CommandParameter != null)
+                if (valueobject.CommandParameter != null)
                 {
-                    valueObjectList.HNO = valueObjectList.CommandParameter.GetParameterValue("@HNO");
-                    valueObjectList.PONumber = valueObjectList.CommandParameter.GetParameterValue("@BillNumber");
+                    valueobject.HNO = valueobject.CommandParameter.GetParameterValue("@HNO");
+                    valueobject.PONumber = valueobject.CommandParameter.GetParameterValue("@BillNumber");
                 }
                 // The order is marked Selected even when nothing was written.
-                valueObjectList.RowState = E_RowState.Selected;
+                valueobject.RowState = E_RowState.Selected;
             }
             catch { throw; }
         }

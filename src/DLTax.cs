@@ -302,13 +302,13 @@ namespace Retail.DataLayer {
 		{
 			try
 			{
-				taxlist.ForEach( location =>
+				taxlist.ForEach( tax =>
 					{
 						// Every tax gets a new list, which is empty when no sheet matches its
 						// code. Sheets whose Tax_Code matches no loaded tax are dropped. Each tax
 						// scans the whole sheet list; for example, 10 taxes and 50 sheets make 500
 						// comparisons.
-						location.TaxSheetList = taxsheetlist.FindAll( p => p.Tax_Code == location.Tax_Code );
+						tax.TaxSheetList = taxsheetlist.FindAll( p => p.Tax_Code == tax.Tax_Code );
 					});
 			}
 			catch

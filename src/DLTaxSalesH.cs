@@ -438,9 +438,9 @@ namespace Retail.DataLayer
             {
                 // Each header gets all details whose TaxSalesH_CODE matches; a header without
                 // matches gets an empty list. Details with no header are dropped.
-                taxSalesHList.ForEach(delegate(TaxSalesH location)
+                taxSalesHList.ForEach(delegate(TaxSalesH taxSalesH)
             {
-                location.TaxSalesDList = taxSalesDList.FindAll(delegate(TaxSalesD p) { return p.TaxSalesH_CODE == location.TaxSalesH_CODE; });
+                taxSalesH.TaxSalesDList = taxSalesDList.FindAll(delegate(TaxSalesD p) { return p.TaxSalesH_CODE == taxSalesH.TaxSalesH_CODE; });
             });
 
                 return taxSalesHList;
