@@ -95,7 +95,7 @@ namespace Retail.DataLayer
 
                 // Only the first result table is read; any further tables the procedure returns
                 // are ignored.
-                return this.FillData((DataTable)ds.Tables[0]);
+                return this.FillData(ds.Tables[0]);
             }
             catch
             {

@@ -23,7 +23,7 @@ namespace Retail.DataLayer
         {
             try
             {
-                AccessLayer = (IAccessLayer)iaccesslayer;
+                AccessLayer = iaccesslayer;
             }
             catch (Exception ex)
             {

@@ -83,7 +83,7 @@ namespace Retail.DataLayer
 				// throws rather than reading a table of another shape.
 				if (commandparameter.CommandText == "sp_PB_POSACDetail_Get")
 				{
-					return (List<POSACDetail>)(FillData(commandparameter.DataSet.Tables[0]));
+					return FillData(commandparameter.DataSet.Tables[0]);
 				}
 				else
 				{

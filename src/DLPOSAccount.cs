@@ -376,7 +376,7 @@ namespace Retail.DataLayer
                 {
                     // Each row is mapped by the private row overload, which returns null for a
                     // null row.
-                    objList.Add((POSAcountHeader)FillHeaderData(dr));
+                    objList.Add(FillHeaderData(dr));
                 }
                 return objList;
             }

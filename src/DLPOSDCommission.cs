@@ -151,7 +151,7 @@ namespace Retail.DataLayer
             {
                 if (commandparameter.CommandText == "sp_PB_POSDCommission_Get")
                 {
-                    return FillData(((DataSet)commandparameter.DataSet).Tables[0]);
+                    return FillData(commandparameter.DataSet.Tables[0]);
                 }
 
                 throw new JalvaNiaException("Procedure Name different");

@@ -210,7 +210,7 @@ namespace Retail.DataLayer
                 if (procedurename == "sp_PB_POSDiscount_GetList" ||
                     procedurename == "sp_PB_POSDiscountSum_Get")
                 {
-                    return FillData(((DataSet)commandparameter.DataSet).Tables[0]);
+                    return FillData(commandparameter.DataSet.Tables[0]);
                 }
 
                 throw new JalvaNiaException("Procedure Name different");

@@ -326,11 +326,10 @@ namespace Retail.DataLayer
 				throw ;
 			}
 		}
-		public POSH_EINVOICE FillData(DataRow obj)
+		public POSH_EINVOICE FillData(DataRow dr)
 		{
 			try
 			{
-				DataRow dr = obj;
 				var einvoice = new POSH_EINVOICE()
 				{
 					Store_CODE          = ConvertUtil.Instance.ToString(dr["Store_CODE"]),

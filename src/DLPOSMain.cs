@@ -311,7 +311,7 @@ namespace Retail.DataLayer
                 // sp_POSItem_GetByCode has already thrown before the query runs.
                 if (data.Tables[0].Rows.Count.Equals(0)) return null;
 
-                List<Item> itemlist = (List<Item>)new DLItem().FillData(data.Tables[0]);
+                List<Item> itemlist = new DLItem().FillData(data.Tables[0]);
                 itemlist.ForEach(P =>
                 {
                     if (itemLockerH != null)
@@ -344,19 +344,19 @@ namespace Retail.DataLayer
                 });
 
 
-                List<SetItem> setlist = (List<SetItem>)new DLSetItem().FillData(data.Tables[1]);
+                List<SetItem> setlist = new DLSetItem().FillData(data.Tables[1]);
                 new DLSetItem().Merge(itemlist, setlist);
 
                 List<ItemMessage> msglist = (List<ItemMessage>)new DLItemMessage().FillData(data.Tables[2]);
                 new DLItemMessage().Merge(itemlist, msglist);
 
-                List<ItemCommission> commissionlist = (List<ItemCommission>)new DLItemCommission().FillData(data.Tables[3]);
+                List<ItemCommission> commissionlist = new DLItemCommission().FillData(data.Tables[3]);
                 new DLItemCommission().Merge(itemlist, commissionlist);
 
-                List<StoreItemPromotion> storepromotionlist = (List<StoreItemPromotion>)new DLStoreItemPromotion().FillData(data.Tables[4]);
+                List<StoreItemPromotion> storepromotionlist = new DLStoreItemPromotion().FillData(data.Tables[4]);
                 new DLStoreItemPromotion().Merge(itemlist, storepromotionlist);
 
-                List<ItemImage> itemimagelist = (List<ItemImage>)new DLItemImage().FillData(data.Tables[5]);
+                List<ItemImage> itemimagelist = new DLItemImage().FillData(data.Tables[5]);
                 new DLItemImage().Merge(itemlist, itemimagelist);
 
                 
@@ -563,7 +563,7 @@ namespace Retail.DataLayer
                 cp.Add(sp_POSItem_SearchedByBarcode(barcode));
                 DataSet data = GetProc(ref cp);
 
-                return (List<Item>)new DLItem(this.AccessLayer).FillData(data.Tables[0]);
+                return new DLItem(this.AccessLayer).FillData(data.Tables[0]);
             }
             catch
             {
@@ -583,11 +583,11 @@ namespace Retail.DataLayer
                     , smallcategorycode, islike, ishide, parentsitem));
                 DataSet data = GetProc(ref cp);
 
-                List<Item> itemlist = (List<Item>)new DLItem(this.AccessLayer).FillData(data.Tables[0]);
+                List<Item> itemlist = new DLItem(this.AccessLayer).FillData(data.Tables[0]);
                 List<ItemMessage> msglist = (List<ItemMessage>)new DLItemMessage().FillData(data.Tables[1]);
                 new DLItemMessage().Merge(itemlist, msglist);
 
-                List<ItemCommission> commissionlist = (List<ItemCommission>)new DLItemCommission().FillData(data.Tables[2]);
+                List<ItemCommission> commissionlist = new DLItemCommission().FillData(data.Tables[2]);
                 new DLItemCommission().Merge(itemlist, commissionlist);
 
                 return itemlist;
@@ -606,7 +606,7 @@ namespace Retail.DataLayer
                 List<CommandParameter> cp = new List<CommandParameter>();
                 cp.Add(sp_ScaleItem_Get(weightcode));
                 DataSet data = GetProc(ref cp);
-                return (List<Item>)new DLItem().FillData(data.Tables[0]);
+                return new DLItem().FillData(data.Tables[0]);
             }
             catch
             {
@@ -623,13 +623,13 @@ namespace Retail.DataLayer
                 cp.Add(sp_POSSubstitutesItem_Search(itemcode));
                 DataSet data = GetProc(ref cp);
 
-                List<Item> itemlist = (List<Item>)new DLItem().FillData(data.Tables[0]);
+                List<Item> itemlist = new DLItem().FillData(data.Tables[0]);
                 List<ItemMessage> msglist = (List<ItemMessage>)new DLItemMessage().FillData(data.Tables[1]);
                 new DLItemMessage().Merge(itemlist, msglist);
 
                 // Table 0 is read both as items and as substitute records, which are then joined
                 // to the items.
-                List<SubstitutesItem> SubstitutesItem = (List<SubstitutesItem>)new DLSubstitutesItem().FillData(data.Tables[0]);
+                List<SubstitutesItem> SubstitutesItem = new DLSubstitutesItem().FillData(data.Tables[0]);
                 new DLSubstitutesItem().MergeSubstitutesItem(SubstitutesItem, itemlist);
 
                 return SubstitutesItem;
