@@ -390,8 +390,6 @@ namespace Retail.DataLayer
                 // GetProc takes the list by reference, so it can change the list it is given.
                 DataSet ds = this.GetProc(ref list);
 
-                // The cast to object picks the DataSet overload; without it the call would not
-                // resolve to the intended FillData.
                 return FillData((object)ds);
             }
             catch
