@@ -341,8 +341,7 @@ namespace Retail.DataLayer
 
         /// <summary>
         /// Matches by Member_CODE against Customer_CODE in a nested scan, costing members × records
-        /// comparisons. When codes repeat, the last matching record wins. Each member is cast to
-        /// Customer, so a member of another type throws InvalidCastException.
+        /// comparisons. When codes repeat, the last matching record wins.
         /// </summary>
         public void Merge(List<Member> memberlist, List<CustomerMemorialDay> customermemorialdaylist)
         {
@@ -366,8 +365,7 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// The same matching rule as the member overload, keyed on Vendor_CODE. Every vendor must
-        /// also be a Customer for the cast to succeed.
+        /// The same matching rule as the member overload, keyed on Vendor_CODE.
         /// </summary>
         public void Merge(List<Vendor> vendorlist, List<CustomerMemorialDay> customermemorialdaylist)
         {

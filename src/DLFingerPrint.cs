@@ -424,8 +424,7 @@ namespace Retail.DataLayer
 
         /// <summary>
         /// Replaces the member's FingerPrintList with every fingerprint whose Customer_CODE
-        /// matches. No match gives an empty list, not null. The member must be a Customer for the
-        /// cast to succeed.
+        /// matches. No match gives an empty list, not null.
         /// </summary>
         public void Merge(Member customer, List<FingerPrint> fingerPrints)
         {
