@@ -40,8 +40,6 @@ namespace Retail.DataLayer
             {
                 CommandParameter param = new CommandParameter("sp_PB_Account_Get");
                 param.AddParameter("@ACCOUNT_CODE", accountcode);
-                // Assumes LoginEmployee.Instance is an Employee; the cast throws if no such login
-                // is set.
                 param.AddParameter("@LanguageField", ((Employee)LoginEmployee.Instance).UseLanguageField);
                 return param;
             }

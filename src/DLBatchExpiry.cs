@@ -150,8 +150,7 @@ namespace Retail.DataLayer
                 CommandParameter commandParam = new CommandParameter("sp_PB_BatchNoDetails_Get");
                 commandParam.AddParameter("@Date1", ConvertUtil.Instance.ToSQLDateTime(currDate));
                 commandParam.AddParameter("@Date2", ConvertUtil.Instance.ToSQLDateTime(setDate));
-                // The store comes from the login's AdminStore, and this cast requires the login
-                // instance to be a Customer.
+                // The store comes from the login's AdminStore.
                 commandParam.AddParameter("@Store_Code", ((Customer)LoginEmployee.Instance).AdminStore);
                 // Type "1" with an empty item code selects the expiry query across all items, as
                 // the procedure expects.

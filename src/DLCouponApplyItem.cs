@@ -12,8 +12,7 @@ namespace Retail.DataLayer
         #region CommandParameter Methods
 
         /// <summary>
-        /// The language field comes from the logged-in employee, so LoginEmployee.Instance must
-        /// already be an Employee. If it is not, the cast throws InvalidCastException.
+        /// The language field comes from the logged-in employee.
         /// </summary>
         public CommandParameter sp_CouponApplyItem_Get(string vouchercode)
         {

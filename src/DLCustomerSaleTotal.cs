@@ -39,8 +39,7 @@ namespace Retail.DataLayer
         #region CustomerSaleTotalTotal 저장용 CommandParameter 묶음
         /// <summary>
         /// Builds the four-argument read call. The language field comes from the logged-in
-        /// employee, so LoginEmployee.Instance must hold an Employee before this runs, or the cast
-        /// fails.
+        /// employee.
         /// </summary>
         public CommandParameter sp_CustomerSaleTotal_Get(string storeCode, string customerCode, string type)
         {

@@ -35,8 +35,7 @@ namespace Retail.DataLayer
                 cp.AddParameter("@Receipt", receipt);
                 cp.AddParameter("@Employee", employee);
                 cp.AddParameter("@POS_CODE", poscode);
-                // The language comes from the logged-in employee, so a login must already exist
-                // before this runs; the cast fails if LoginEmployee.Instance is not an Employee.
+                // The language comes from the logged-in employee.
                 cp.AddParameter("@Language", ((Employee)LoginEmployee.Instance).UseLanguageField);
                 return cp;
             }

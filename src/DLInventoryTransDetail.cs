@@ -34,7 +34,7 @@ namespace Retail.DataLayer
                 _cmdParam.AddParameter("@HDATE", hdate);
                 _cmdParam.AddParameter("@HNO", hno);
                 // The user's language field is sent so the procedure returns names in that
-                // language. A login employee must exist, or the cast fails.
+                // language.
                 _cmdParam.AddParameter("@LanguageFieldName", ((Employee)LoginEmployee.Instance).UseLanguageField);
                 return _cmdParam;
             }

@@ -14,8 +14,7 @@ namespace Retail.DataLayer
     {
         #region ===== CommandParameter ======= 
         /// <summary>
-        /// Builds the single-entry lookup. The current login user's UseLanguageField goes along, so
-        /// LoginEmployee.Instance must be an Employee or the cast throws.
+        /// Builds the single-entry lookup. The current login user's UseLanguageField goes along.
         /// </summary>
         public CommandParameter sp_LanguagePack_Get(string code)
         {

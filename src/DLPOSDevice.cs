@@ -70,8 +70,7 @@ namespace Retail.DataLayer
                 param.AddParameter("@POS_CODE", poscode);
                 param.AddParameter("@SettingType", settingtype);
                 // The language field of the logged-in employee is sent so names come back in that
-                // user's language. LoginEmployee.Instance must already hold an Employee, or the
-                // cast throws.
+                // user's language.
                 param.AddParameter("@LanguageFieldName", ((Employee)LoginEmployee.Instance).UseLanguageField);
 
                 return param;

@@ -14,8 +14,7 @@ namespace Retail.DataLayer
     public class DLPOSDiscount : CDataLayerBase
     {
         /// <summary>
-        /// The language field comes from the logged-in user, who must be an Employee or the cast
-        /// throws.
+        /// The language field comes from the logged-in user.
         /// </summary>
         public CommandParameter sp_POSDiscountSum_Get(string storecode, string poscode, string hdate, string billtype,
             string hno, string sno, string ino, string promotioncode)

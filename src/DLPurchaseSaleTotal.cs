@@ -62,7 +62,7 @@ namespace Retail.DataLayer
                 param.AddParameter("@Type", type);
                 param.AddParameter("@CustomerCode", customercode);
                 // Sends the login employee's language field so the procedure can pick localized
-                // names. The cast to Employee fails if the login instance is of another type.
+                // names.
                 param.AddParameter("@LanguageFieldName", ((Employee)LoginEmployee.Instance).UseLanguageField);
 
                 return param;

@@ -72,8 +72,7 @@ namespace Retail.DataLayer
                 cmdParam.AddParameter("@FirstDate", ConvertUtil.Instance.ToString(valueObject.FirstDate));
                 cmdParam.AddParameter("@LastDate", ConvertUtil.Instance.ToString(valueObject.LastDate));
                 // Creator and last editor both come from the logged-in employee, not from the
-                // voucher object. The cast fails with a null reference if the login is not an
-                // Employee.
+                // voucher object.
                 cmdParam.AddParameter("@FirstEmployee", ConvertUtil.Instance.ToString((LoginEmployee.Instance as Employee).Employee_CODE)); //append.
                 cmdParam.AddParameter("@LastEmployee", ConvertUtil.Instance.ToString((LoginEmployee.Instance as Employee).Employee_CODE)); //append.
                 cmdParam.AddParameter("@Memo", ConvertUtil.Instance.ToString(valueObject.Memo));
