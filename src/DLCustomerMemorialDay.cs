@@ -235,9 +235,8 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// Only Insert, Update and Delete rows produce commands. Delete rows are sent to the Update
-        /// procedure, not the Delete one. None rows are skipped, and an empty list still reaches
-        /// ExecProc.
+        /// Only Insert, Update and Delete rows produce commands. None rows are skipped, and an
+        /// empty list still reaches ExecProc.
         /// </summary>
         public object SaveData(object obj)
         {
@@ -254,9 +253,11 @@ namespace Retail.DataLayer
                             commandparameterlist.Add(commandparameter1);
                             break;
                         case E_RowState.Update:
-                        case E_RowState.Delete:
                             CommandParameter commandparameter2 = this.sp_CustomerMemorialDay_Update(customerMemorialDay);
                             commandparameterlist.Add(commandparameter2);
+                            break;
+                        case E_RowState.Delete:
+                            commandparameterlist.Add(this.sp_CustomerMemorialDay_Delete(customerMemorialDay));
                             break;
                     }
                 }
@@ -290,8 +291,10 @@ namespace Retail.DataLayer
                             commandparameterlist.Add(this.sp_CustomerMemorialDay_Insert(customerMemorialDay));
                             break;
                         case E_RowState.Update:
-                        case E_RowState.Delete:
                             commandparameterlist.Add(this.sp_CustomerMemorialDay_Update(customerMemorialDay));
+                            break;
+                        case E_RowState.Delete:
+                            commandparameterlist.Add(this.sp_CustomerMemorialDay_Delete(customerMemorialDay));
                             break;
                     }
                 }

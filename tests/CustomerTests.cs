@@ -141,6 +141,14 @@ namespace Retail.DataLayer.Tests
             dl.ExecProc(ref batch);
             dl.SetSaveParam(added);
             Assert.Equal("M7", added[0].Customer_CODE);
+
+            List<CustomerMemorialDay> removed = new List<CustomerMemorialDay> { new CustomerMemorialDay { Customer_CODE = "M2", RowState = E_RowState.Delete } };
+            dl.SaveData(removed);
+            Assert.Empty(table.Select("MEMBERCODE = 'M2'"));
+            removed = new List<CustomerMemorialDay> { new CustomerMemorialDay { Customer_CODE = "M7", RowState = E_RowState.Delete } };
+            batch = dl.GetSaveParam(removed);
+            dl.ExecProc(ref batch);
+            Assert.Empty(table.Select("MEMBERCODE = 'M7'"));
         }
 
         [Fact]
