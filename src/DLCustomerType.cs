@@ -301,10 +301,11 @@ namespace Retail.DataLayer
 
                 foreach (CustomerType item in vo)
                 {
-                    // Deleted rows are skipped, and Unchanged rows are rewritten as updates.
+                    // Unchanged rows are rewritten as updates.
                     switch (item.RowState)
                     {
                         case E_RowState.Deleted:
+                            paramSetList.Add(sp_CustomerType_Delete(item));
                             break;
                         case E_RowState.Modified:
                         case E_RowState.Unchanged:
@@ -351,6 +352,7 @@ namespace Retail.DataLayer
                     switch (vo.RowState)
                     {
                         case E_RowState.Deleted:
+                            paramSetList.Add(sp_CustomerType_Delete(vo));
                             break;
                         case E_RowState.Modified:
                         case E_RowState.Unchanged:

@@ -98,13 +98,14 @@ namespace Retail.DataLayer.Tests
             DataTable table = db.Database.Tables["CustomerType"];
             Assert.Equal("G2", table.Select("MEMBERCODE = 'M1'")[0]["CONSUMERGROUP2"]);
             Assert.Equal("G3", table.Select("MEMBERCODE = 'M3'")[0]["CONSUMERGROUP1"]);
-            Assert.Single(table.Select("MEMBERCODE = 'M2'"));
+            Assert.Empty(table.Select("MEMBERCODE = 'M2'"));
             Assert.Equal(E_RowState.None, added.RowState);
-            List<CustomerType> more = new List<CustomerType> { new CustomerType { Customer_CODE = "M4", RowState = E_RowState.Added } };
+            List<CustomerType> more = new List<CustomerType> { new CustomerType { Customer_CODE = "M4", RowState = E_RowState.Added }, new CustomerType { Customer_CODE = "M1", RowState = E_RowState.Deleted } };
             List<CommandParameter> batch = dl.GetSaveParam(more);
             dl.ExecProc(ref batch);
             dl.SetSaveParam(more);
             Assert.Equal("M4", more[0].Customer_CODE);
+            Assert.Empty(table.Select("MEMBERCODE = 'M1'"));
 
             Member member = new Member { Member_CODE = "M3" };
             Vendor vendor = new Vendor { Vendor_CODE = "M1" };
