@@ -300,14 +300,18 @@ namespace Retail.DataLayer
                                 commandParameterList.Add(commandParameter);
                                 break;
                             }
-                        // Deleted and Unchanged rows are skipped here; unlike GetSaveParam, this
-                        // path never sends Deleted rows.
+                        case E_RowState.Deleted:
+                            {
+                                commandParameterList.Add(this.sp_CustomerPolicy_Delete(customerPolicy));
+                                break;
+                            }
+                        // Unchanged rows are skipped.
                         default:
                             break;
                     }
                 }
 
-                // All inserts and updates go out as one call; if it throws, the row states below
+                // All commands go out as one call; if it throws, the row states below
                 // are never reset and the list keeps its pending changes.
                 this.ExecProc(ref commandParameterList);
 
@@ -346,13 +350,14 @@ namespace Retail.DataLayer
                                 commandParameterList.Add(this.sp_CustomerPolicy_Insert(customerPolicy));
                                 break;
                             }
-                        // Deleted rows are sent as an update here, not as
-                        // sp_PB_CustomerPolicy_Delete, so the policy row stays and its values are
-                        // rewritten.
                         case E_RowState.Modified:
-                        case E_RowState.Deleted:
                             {
                                 commandParameterList.Add(this.sp_CustomerPolicy_Update(customerPolicy));
+                                break;
+                            }
+                        case E_RowState.Deleted:
+                            {
+                                commandParameterList.Add(this.sp_CustomerPolicy_Delete(customerPolicy));
                                 break;
                             }
                         default:

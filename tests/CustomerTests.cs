@@ -156,28 +156,32 @@ namespace Retail.DataLayer.Tests
         {
             StandInDatabase db = TestDatabase.Open();
             Row(db, "CustomerPolicy", PolicyColumns.Concat(new[] { "MEMBERCODE" }).ToArray(), "MEMBERCODE", "V1", "Customer_CODE", "V1", "CreditLimit", "100");
+            db.AddRow("CustomerPolicy", "MEMBERCODE", "V3", "Customer_CODE", "V3", "CreditLimit", "30");
+            db.AddRow("CustomerPolicy", "MEMBERCODE", "V4", "Customer_CODE", "V4", "CreditLimit", "40");
             DLCustomerPolicy dl = new DLCustomerPolicy();
 
             List<CustomerPolicy> policies = (List<CustomerPolicy>)dl.GetData("V1");
             policies[0].CreditLimit = "200";
             policies[0].RowState = E_RowState.Modified;
             policies.Add(new CustomerPolicy { Customer_CODE = "V2", CreditLimit = "50", RowState = E_RowState.Added });
-            policies.Add(new CustomerPolicy { Customer_CODE = "V1", CreditLimit = "0", RowState = E_RowState.Deleted });
+            policies.Add(new CustomerPolicy { Customer_CODE = "V3", CreditLimit = "0", RowState = E_RowState.Deleted });
             dl.SaveData(policies);
 
             DataTable table = db.Database.Tables["CustomerPolicy"];
             Assert.Equal("200", table.Select("MEMBERCODE = 'V1'")[0]["CreditLimit"]);
             Assert.Equal("50", table.Select("MEMBERCODE = 'V2'")[0]["CreditLimit"]);
+            Assert.Empty(table.Select("MEMBERCODE = 'V3'"));
             Assert.All(policies, p => Assert.Equal(E_RowState.Unchanged, p.RowState));
 
             Vendor vendor = new Vendor { Vendor_CODE = "V2" };
             dl.Merge(new List<Vendor> { vendor }, policies);
             Assert.Same(policies[1], vendor.CustomerPolicy);
-            List<CustomerPolicy> added = new List<CustomerPolicy> { new CustomerPolicy { Customer_CODE = "M7", RowState = E_RowState.Added } };
+            List<CustomerPolicy> added = new List<CustomerPolicy> { new CustomerPolicy { Customer_CODE = "M7", RowState = E_RowState.Added }, new CustomerPolicy { Customer_CODE = "V4", RowState = E_RowState.Deleted } };
             List<CommandParameter> batch = dl.GetSaveParam(added);
             dl.ExecProc(ref batch);
             dl.SetSaveParam(added);
             Assert.Equal("M7", added[0].Customer_CODE);
+            Assert.Empty(table.Select("MEMBERCODE = 'V4'"));
         }
 
         [Fact]
