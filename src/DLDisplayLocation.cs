@@ -275,9 +275,8 @@ namespace Retail.DataLayer
                 // Saved.
                 this.ExecProc(ref cmdParams);
 
-                // Every object is marked Saved, even unchanged ones; new codes are not read back
-                // here, so callers that need them use SetSaveParam.
-                valueObjectList.ForEach(displayLocation => displayLocation.RowState = E_RowState.Saved);
+                // Every object is marked Saved, even unchanged ones, once new codes are read back.
+                valueObjectList.ForEach(displayLocation => SetSaveParam(displayLocation));
 
                 return valueObjectList;
             }

@@ -350,8 +350,10 @@ namespace Retail.DataLayer.Tests
 
             list[0].LocationString = "A-9";
             list[0].RowState = E_RowState.Modified;
+            list.Add(new DisplayLocation { Store_CODE = "S3", Warehouse_CODE = "W1", DisplayLocationCode = "", LocationString = "C-3", RowState = E_RowState.Inserted });
             dl.SaveData(list);
             Assert.Equal("A-9", Stored(db, "DisplayLocation", "Store_CODE", "S1")["LocationString"]);
+            Assert.Equal("3", list[1].DisplayLocationCode);
         }
 
         [Fact]
