@@ -154,12 +154,12 @@ namespace  Retail.DataLayer
                             list.Add(Param_Update(valueobject));
                             break;
                     }
-
-                    // The RowState is reset before ExecProc runs, so if execution throws, the
-                    // objects already report Unchanged.
-                    valueobject.RowState = E_RowState.Unchanged;
                 }
                 ExecProc(ref list);
+
+                // The RowState is reset only after ExecProc returns, so a failed save keeps the
+                // pending changes.
+                vo.ForEach(valueobject => valueobject.RowState = E_RowState.Unchanged);
 
                 return vo;
 

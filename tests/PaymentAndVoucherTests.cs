@@ -229,6 +229,14 @@ namespace Retail.DataLayer.Tests
             Assert.Equal("120", ((List<Expense>)dl.GetData("202601")).Single().Amount);
             Assert.Equal("40", db.Database.Tables["EXPENSE"].Select("YYYYMM = '202602'")[0]["Amount"]);
             Assert.Equal(2, ((List<Expense>)dl.GetData()).Count);
+
+            DataTable expenses = db.Database.Tables["EXPENSE"];
+            expenses.PrimaryKey = new[] { expenses.Columns["YYYYMM"], expenses.Columns["ACCOUNT_CODE"] };
+            rent.RowState = E_RowState.Update;
+            Expense again = new Expense { YYYYMM = "202602", ACCOUNT_CODE = "A2", Amount = "50", RowState = E_RowState.Insert };
+            Assert.ThrowsAny<System.Exception>(() => dl.SaveData(new List<Expense> { rent, again }));
+            Assert.Equal(E_RowState.Update, rent.RowState);
+            Assert.Equal(E_RowState.Insert, again.RowState);
         }
 
         [Fact]
