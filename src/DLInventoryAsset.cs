@@ -119,8 +119,8 @@ namespace Retail.DataLayer
         }
 
         /// <summary>
-        /// Builds and runs the save calls for every Added or Deleted record, then marks every
-        /// record in the list Original, including those that were skipped.
+        /// Builds and runs the save calls for every Added, Modified or Deleted record, then marks
+        /// every record in the list Original, including those that were skipped.
         /// </summary>
         public object SaveData(object obj)
         {
@@ -133,9 +133,9 @@ namespace Retail.DataLayer
                 foreach (InventoryAsset inventoryasset in list)
                 {
                     E_RowState rowstate = inventoryasset.RowState;
-                    // Deleted rows go to the same insert-update procedure as Added rows; any other
-                    // state is not sent.
-                    if (rowstate == E_RowState.Deleted || rowstate == E_RowState.Added)
+                    // Deleted and Modified rows go to the same insert-update procedure as Added
+                    // rows; any other state is not sent.
+                    if (rowstate == E_RowState.Deleted || rowstate == E_RowState.Added || rowstate == E_RowState.Modified)
                     {
                         cmdparam = sp_InventoryAsset_InsertUpdate(inventoryasset);
                         cmdparamlist.Add(cmdparam);
@@ -169,7 +169,7 @@ namespace Retail.DataLayer
                 foreach (InventoryAsset item in list)
                 {
                     E_RowState rowstate = item.RowState;
-                    if (rowstate == E_RowState.Deleted || rowstate == E_RowState.Added)
+                    if (rowstate == E_RowState.Deleted || rowstate == E_RowState.Added || rowstate == E_RowState.Modified)
                     {
                         cmdparamlist.Add(sp_InventoryAsset_InsertUpdate(item));
                     }

@@ -108,7 +108,7 @@ namespace Retail.DataLayer.Tests
         }
 
         [Fact]
-        public void G3_Asset_rows_added_or_deleted_are_saved_and_read_back()
+        public void G3_Asset_rows_added_edited_or_deleted_are_saved_and_read_back()
         {
             StandInDatabase db = TestDatabase.Open();
             DLInventoryAsset dl = new DLInventoryAsset();
@@ -117,11 +117,12 @@ namespace Retail.DataLayer.Tests
                 new InventoryAsset { Store_CODE = "S1", HDATE = "20240301", Item_CODE = "A", QTY = "3", AMT = "30", RowState = E_RowState.Added },
                 new InventoryAsset { Store_CODE = "S1", HDATE = "20240301", Item_CODE = "B", QTY = "1", AMT = "10", RowState = E_RowState.Original },
                 new InventoryAsset { Store_CODE = "S1", HDATE = "20240301", Item_CODE = "C", QTY = "0", AMT = "0", RowState = E_RowState.Deleted },
+                new InventoryAsset { Store_CODE = "S1", HDATE = "20240301", Item_CODE = "D", QTY = "2", AMT = "20", RowState = E_RowState.Modified },
             };
             dl.SaveData(list);
 
             List<InventoryAsset> stored = (List<InventoryAsset>)dl.FillData(db.Database.Tables["InventoryAsset"]);
-            Assert.Equal(new[] { "A", "C" }, stored.Select(a => a.Item_CODE));
+            Assert.Equal(new[] { "A", "C", "D" }, stored.Select(a => a.Item_CODE));
             Assert.Equal("30", stored[0].AMT);
             Assert.Equal("E01", db.Database.Tables["InventoryAsset"].Rows[0]["Reg_Employee"]);
             Assert.All(list, a => Assert.Equal(E_RowState.Original, a.RowState));
