@@ -12,7 +12,7 @@ namespace Retail.DataLayer
     /// </summary>
     public class DLPOSDCommission : CDataLayerBase
     {
-        public CommandParameter sp_POSDCommission_Get(string storeCode, string poscode, string hdate, string billtype, string managesection,string sno,string language)
+        public CommandParameter sp_POSDCommission_Get(string storeCode, string poscode, string hdate, string billtype, string hno, string managesection,string sno,string language)
         {
             try
             {
@@ -22,8 +22,7 @@ namespace Retail.DataLayer
                 Param.AddParameter("@POS_CODE", poscode);
                 Param.AddParameter("@HDATE", hdate);
                 Param.AddParameter("@BillType", billtype);
-                // @HNO gets billtype, not a slip number argument; no hno parameter is taken.
-                Param.AddParameter("@HNO", billtype);
+                Param.AddParameter("@HNO", hno);
                 Param.AddParameter("@ManageSection", managesection);
                 // sno is passed as a string as it is.
                 Param.AddParameter("@SNO", sno);

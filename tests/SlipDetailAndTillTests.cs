@@ -48,7 +48,10 @@ namespace Retail.DataLayer.Tests
             Assert.Equal("E07", stored["Reg_Employee"]);
             Assert.Null(dl.GetSaveParam(Header(), commission));
 
-            CommandParameter get = dl.sp_POSDCommission_Get("S1", "01", "20260401", "%", "%", "%", "");
+            CommandParameter get = dl.sp_POSDCommission_Get("S1", "01", "20260401", "1", "000008", "%", "%", "");
+            dl.GetProc(ref get);
+            Assert.Empty(dl.FillData(get));
+            get = dl.sp_POSDCommission_Get("S1", "01", "20260401", "1", "000007", "%", "%", "");
             dl.GetProc(ref get);
             POSDCommission read = dl.FillData(get).Single();
             Assert.Equal("5.5", read.CommissionAmount);
