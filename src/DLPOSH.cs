@@ -501,7 +501,8 @@ namespace Retail.DataLayer
 				CommandParameter CP = new CommandParameter("sp_PB_POSH_Invoice_Get");
 				CP.AddParameter("@Store_CODE", ConvertUtil.Instance.ToString(storecode));
 				CP.AddParameter("@POS_CODE", ConvertUtil.Instance.ToString(poscode));
-				CP.AddParameter("@HDATE", "20221128");
+				CP.AddParameter("@StartDate", ConvertUtil.Instance.ToString(startDate));
+				CP.AddParameter("@EndDate", ConvertUtil.Instance.ToString(endDate));
 				CP.AddParameter("@BillType", ConvertUtil.Instance.ToString(billtype));
 
 				return CP;

@@ -119,6 +119,9 @@ namespace Retail.DataLayer.Tests
             Assert.Equal("1", run(dl.spView_POSH_Search("S2", "P2", "", "", "0", "", "", "", "")).Single().HNO);
             Assert.Equal("2", run(dl.spView_POSH_SearchOrderList("S2", "%", "18", "", "0", "", "", "", "")).Single().HNO);
             Assert.Equal("3", run(dl.sp_POSH_GetList("S2", "P1", "", "", "", "", "", "", "", "")).Single().HNO);
+            db.AddRow("POSH_Invoice", "Store_CODE", "S1", "POS_CODE", "P1", "HDATE", "20260301", "BillType", "10", "HNO", "1");
+            CommandParameter invoices = dl.spView_POSH_Invoice_Get("S1", "P1", "20260301", "20260331", "10");
+            Assert.Equal("1", db.GetProc(ref invoices).Tables[0].Rows.Cast<DataRow>().Single()["HNO"]);
             CommandParameter other = new CommandParameter("sp_PB_POSH_Other");
             Assert.Throws<UTongException>(() => dl.FillData(other));
         }
