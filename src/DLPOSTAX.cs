@@ -91,8 +91,7 @@ namespace Retail.DataLayer
 			catch { throw; }
 		}
 		/// <summary>
-		/// Only the receipt key is passed, with no INO or SNO. Whatever the procedure removes is
-		/// chosen by the receipt alone, not by this tax line.
+		/// The receipt key and the line's INO and SNO are passed, so only this tax line is removed.
 		/// </summary>
 		public CommandParameter sp_POSTAX_Delete(CommandParameter headerparam, POSTAX postax)
 		{
@@ -115,6 +114,8 @@ namespace Retail.DataLayer
 					parameter.AddParameter(headerparam.GetSqlParam("@BillType"));
 					parameter.AddParameter(headerparam.GetSqlParam("@HNO"));
 				}
+				parameter.AddParameter("@INO", ConvertUtil.Instance.ToInt32(postax.INO));
+				parameter.AddParameter("@SNO", ConvertUtil.Instance.ToInt32(postax.SNO));
 				return parameter;
 			}
 			catch { throw; }

@@ -116,6 +116,15 @@ namespace Retail.DataLayer.Tests
             Assert.Equal("0.7", read.Tax);
             Assert.Equal("007", read.Rate);
             Assert.Equal(E_RowState.Original, read.RowState);
+
+            taxes.Add(new POSTAX { INO = "1", SNO = 2, Tax_Code = "1", Tax = "0.3", Rate = "7", RowState = E_RowState.Inserted });
+            cmds = dl.GetSaveParam(Header(), taxes);
+            dl.ExecProc(ref cmds);
+            taxes[0].RowState = E_RowState.Deleted;
+            taxes[1].RowState = E_RowState.Original;
+            cmds = dl.GetSaveParam(Header(), taxes);
+            dl.ExecProc(ref cmds);
+            Assert.Equal("0.3", dl.FillData(db.Database.Tables["POSTAX"]).Single().Tax);
         }
 
         [Fact]
@@ -129,7 +138,7 @@ namespace Retail.DataLayer.Tests
             List<CommandParameter> cmds = new DLPOSTAX().GetSaveParam(null, taxes);
             Assert.Equal(new[] { "sp_PB_POSTAX_Insert", "sp_PB_POSTAX_Update", "sp_PB_POSTAX_Delete" }, cmds.Select(c => c.CommandText));
             Assert.Equal("S9", cmds[2].GetParameterValue("@Store_CODE"));
-            Assert.Null(cmds[2].GetSqlParam("@INO"));
+            Assert.NotNull(cmds[2].GetSqlParam("@INO"));
         }
 
         [Fact]
