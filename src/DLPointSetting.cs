@@ -202,12 +202,13 @@ namespace Retail.DataLayer
                 proclist.Add(this.sp_PointSetting_Delete());
                 foreach (PointSetting item in valueObjectList)
                 {
-                    // Unchanged rows get no insert, yet the delete still wipes them. Only Inserted
-                    // and Modified rows are written back.
+                    // Inserted, Modified and Unchanged rows are written back after the delete;
+                    // Deleted rows are not.
                     switch (item.RowState)
                     {
                         case E_RowState.Inserted:
                         case E_RowState.Modified:
+                        case E_RowState.Unchanged:
 
                             //Pointsetting  INSERT
                             CommandParameter pointSettingParam = this.sp_PointSetting_Insert(item);
@@ -250,6 +251,7 @@ namespace Retail.DataLayer
                     {
                         case E_RowState.Inserted:
                         case E_RowState.Modified:
+                        case E_RowState.Unchanged:
 
                             //Pointsetting  INSERT
                             proclist.Add(this.sp_PointSetting_Insert(item));

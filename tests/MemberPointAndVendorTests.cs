@@ -174,7 +174,7 @@ namespace Retail.DataLayer.Tests
         }
 
         [Fact]
-        public void D5_Point_rates_are_read_and_replaced_by_the_changed_rows()
+        public void D5_Point_rates_are_read_and_replaced_by_the_saved_list()
         {
             StandInDatabase db = Open("PointSetting", "MemberLevel PaymentType PointRate Reg_Employee Reg_Date HIDE PointLevel");
             db.AddRow("PointSetting", "MemberLevel", "L1", "PaymentType", "P1", "PointRate", "1");
@@ -192,7 +192,7 @@ namespace Retail.DataLayer.Tests
             rates.Add(new PointSetting { MemberLevel = "L3", PaymentType = "P2", PointRate = "3", RowState = E_RowState.Inserted });
             dl.SaveData(rates);
 
-            Assert.Equal(new[] { "L1:5", "L3:3" }, db.Database.Tables["PointSetting"].Rows.Cast<DataRow>().Select(r => r["MemberLevel"] + ":" + r["PointRate"]));
+            Assert.Equal(new[] { "L1:5", "L2:2", "L3:3" }, db.Database.Tables["PointSetting"].Rows.Cast<DataRow>().Select(r => r["MemberLevel"] + ":" + r["PointRate"]));
             Assert.All(rates, r => Assert.Equal(E_RowState.Unchanged, r.RowState));
         }
 
