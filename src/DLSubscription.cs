@@ -315,7 +315,7 @@ namespace Retail.DataLayer
                         break;
 
                     case E_RowState.Deleted:
-                        list.Add(Param_Update(item));
+                        list.Add(Param_Delete(item));
                         break;
                 }
 

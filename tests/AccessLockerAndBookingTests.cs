@@ -279,6 +279,10 @@ namespace Retail.DataLayer.Tests
             Assert.Equal("365", Stored(db, "Subscription").Rows[1]["Period_ByDay"]);
             Assert.Equal("1|K1", string.Join("|", Stored(db, "SubscriptionAutharedEmployees").Rows[0].ItemArray));
             Assert.Equal(E_RowState.Unchanged, added.RowState);
+
+            sub.RowState = E_RowState.Deleted;
+            dl.SaveData(sub);
+            Assert.Equal(new[] { "1" }, Stored(db, "Subscription").Rows.Cast<DataRow>().Select(r => r["Subscription_CODE"].ToString()));
         }
     }
 }
