@@ -45,9 +45,7 @@ namespace Retail.DataLayer
                 cp.AddParameter("@MemberLevel", ConvertUtil.Instance.ToString(valueObject.MemberLevel));
                 cp.AddParameter("@PaymentType", ConvertUtil.Instance.ToString(valueObject.PaymentType));
                 cp.AddParameter("@PointRate", ConvertUtil.Instance.ToString(valueObject.PointRate));
-                // The registering employee is sent as a decimal while every other field is sent as
-                // a string, so Reg_Employee must hold a numeric value.
-                cp.AddParameter("@Reg_Employee", ConvertUtil.Instance.ToDecimal(valueObject.Reg_Employee));
+                cp.AddParameter("@Reg_Employee", ConvertUtil.Instance.ToString(valueObject.Reg_Employee));
                 cp.AddParameter("@HIDE", ConvertUtil.Instance.ToString(valueObject.HIDE));
                 valueObject.CommandParameter = cp;
 

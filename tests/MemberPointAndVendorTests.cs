@@ -178,7 +178,7 @@ namespace Retail.DataLayer.Tests
         {
             StandInDatabase db = Open("PointSetting", "MemberLevel PaymentType PointRate Reg_Employee Reg_Date HIDE PointLevel");
             db.AddRow("PointSetting", "MemberLevel", "L1", "PaymentType", "P1", "PointRate", "1");
-            db.AddRow("PointSetting", "MemberLevel", "L2", "PaymentType", "P1", "PointRate", "2");
+            db.AddRow("PointSetting", "MemberLevel", "L2", "PaymentType", "P1", "PointRate", "2", "Reg_Employee", "E05");
             RecordingDatabase recording = new RecordingDatabase();
             LoginEmployee.Instance.UseLanguageField = "Name_EN";
             new DLPointSetting { AccessLayer = recording }.GetData("%", "%");
@@ -192,6 +192,7 @@ namespace Retail.DataLayer.Tests
             rates.Add(new PointSetting { MemberLevel = "L3", PaymentType = "P2", PointRate = "3", RowState = E_RowState.Inserted });
             dl.SaveData(rates);
 
+            Assert.Equal("E05", db.Database.Tables["PointSetting"].Select("MemberLevel = 'L2'")[0]["Reg_Employee"]);
             Assert.Equal(new[] { "L1:5", "L2:2", "L3:3" }, db.Database.Tables["PointSetting"].Rows.Cast<DataRow>().Select(r => r["MemberLevel"] + ":" + r["PointRate"]));
             Assert.All(rates, r => Assert.Equal(E_RowState.Unchanged, r.RowState));
         }
