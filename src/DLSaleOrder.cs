@@ -98,8 +98,7 @@ namespace Retail.DataLayer
                 cmdParam.AddParameter("@Customer_CODE", ConvertUtil.Instance.ToString(valueobject.Customer_CODE));
                 cmdParam.AddParameter("@MemberName", ConvertUtil.Instance.ToString(valueobject.CustomerName));
                 cmdParam.AddParameter("@MailChk", ConvertUtil.Instance.ToString("0"));
-                // The due date comes from FORMAT_HDATE, while the update reads FORMATE_SaleDate
-                // instead.
+                // The due date comes from FORMAT_HDATE, as in the update.
                 cmdParam.AddParameter("@SaleDueDate", DateUtil.Instance.GetFormatString(DateUtil.Instance.ToDateTime(valueobject.FORMAT_HDATE), DateUtil.DateTimeFormat.Server));
                 // Tax location, status, return flag, discounts, voucher and costs are fixed
                 // constants on insert, not read from the order.
@@ -136,7 +135,7 @@ namespace Retail.DataLayer
         }
         /// <summary>
         /// Update sends fewer columns than insert; tax location, discounts, costs, mail and return
-        /// flags are left out, and Amount takes TotalAmount rather than Amount.
+        /// flags are left out.
         /// </summary>
         public CommandParameter sp_SaleOrder_Update(SaleOrder valueobject)
         {
@@ -152,13 +151,13 @@ namespace Retail.DataLayer
                 cmdParam.AddParameter("@BillNumber", ConvertUtil.Instance.ToString(valueobject.PONumber), ParameterDirection.Output, SqlDbType.VarChar, 22);
                 cmdParam.AddParameter("@Customer_CODE", ConvertUtil.Instance.ToString(valueobject.Customer_CODE));
                 cmdParam.AddParameter("@MemberName", ConvertUtil.Instance.ToString(valueobject.CustomerName));
-                cmdParam.AddParameter("@SaleDueDate", DateUtil.Instance.GetFormatString(DateUtil.Instance.ToDateTime(valueobject.FORMATE_SaleDate), DateUtil.DateTimeFormat.Server));
+                cmdParam.AddParameter("@SaleDueDate", DateUtil.Instance.GetFormatString(DateUtil.Instance.ToDateTime(valueobject.FORMAT_HDATE), DateUtil.DateTimeFormat.Server));
                 cmdParam.AddParameter("@Status", ConvertUtil.Instance.ToString(valueobject.Status));
                 cmdParam.AddParameter("@ItemAmount", ConvertUtil.Instance.ToDecimal(valueobject.TotalAmount));
                 cmdParam.AddParameter("@ShipAmount", ConvertUtil.Instance.ToDecimal(valueobject.ShipCost));
                 cmdParam.AddParameter("@Total", ConvertUtil.Instance.ToDecimal(valueobject.TotalAmount));
                 cmdParam.AddParameter("@TenderAmount", ConvertUtil.Instance.ToDecimal(valueobject.TotalAmount));
-                cmdParam.AddParameter("@Amount", ConvertUtil.Instance.ToDecimal(valueobject.TotalAmount));
+                cmdParam.AddParameter("@Amount", ConvertUtil.Instance.ToDecimal(valueobject.Amount));
                 cmdParam.AddParameter("@Tax", ConvertUtil.Instance.ToDecimal(valueobject.Tax));
                 cmdParam.AddParameter("@Note", ConvertUtil.Instance.ToString(valueobject.Note));
                 // Unlike insert, the original registering employee is kept instead of the

@@ -244,13 +244,15 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(new[] { "Net30", "Dock" }, new[] { read.SaleOrderExtend.Terms, read.SaleOrderExtend.FOBPoint });
 
             // An order with no extend row is read back, changed and saved again.
-            new DLSaleOrder().SaveData(new SaleOrder { Store_CODE = "S2", HDATE = "20260105", Customer_CODE = "C2", RowState = E_RowState.Inserted, SaleOrderDetailList = new List<SaleOrderDetail>() });
+            new DLSaleOrder().SaveData(new SaleOrder { Store_CODE = "S2", HDATE = "20260105", Customer_CODE = "C2", FORMAT_HDATE = "2026-02-01", Amount = "20", TotalAmount = "25", RowState = E_RowState.Inserted, SaleOrderDetailList = new List<SaleOrderDetail>() });
+            object dueDate = posh.Select("HNO = '2'").Single()["SaleDueDate"];
             posh.Rows[1]["BillNumber"] = "S002002026010500002";
             SaleOrder plain = new DLSaleOrder().GetData("S2", "20260105", "2");
             plain.Note = "Call first";
             plain.RowState = E_RowState.Updated;
             new DLSaleOrder().SaveData(plain);
             Assert.Equal("Call first", posh.Select("HNO = '2'").Single()["Note"]);
+            Assert.Equal(new[] { dueDate, 20m }, new[] { posh.Select("HNO = '2'").Single()["SaleDueDate"], posh.Select("HNO = '2'").Single()["Amount"] });
         }
 
         [Fact]
