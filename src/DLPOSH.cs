@@ -883,13 +883,13 @@ namespace Retail.DataLayer
 
 						cmdParamList.AddRange(new DLPOSTAX().GetSaveParam(PoshParam, posh.POSTAXList));
 
-						// Taxes whose SNO still matches a line in POSDList are re-inserted; the
-						// rest are emitted as Deleted again. For example, with taxes for SNO 1, 2
-						// and 3 and lines 1 and 3 left, the first pass deletes 1, 2 and 3, and
-						// this pass inserts 1 and 3 and deletes 2.
+						// Taxes whose SNO still matches a line in POSDList that is not marked
+						// Delete are re-inserted; the rest are emitted as Deleted again. For
+						// example, with taxes for SNO 1, 2 and 3 and lines 1 and 3 left, the first
+						// pass deletes 1, 2 and 3, and this pass inserts 1 and 3 and deletes 2.
 						for (int postax = 0; postax < posh.POSTAXList.Count; postax++)
 						{
-							if (posh.POSDList.FindIndex(delegate(POSD x) { return x.SNO == posh.POSTAXList[postax].SNO; }) != -1)
+							if (posh.POSDList.FindIndex(delegate(POSD x) { return x.SNO == posh.POSTAXList[postax].SNO && x.RowState != E_RowState.Delete; }) != -1)
 							{
 								posh.POSTAXList[postax].RowState = E_RowState.None;
 								posh.POSTAXList[postax].RowState = E_RowState.Inserted;

@@ -56,6 +56,7 @@ namespace Retail.DataLayer.Tests
             posh.VoucherEntryList.Add(new VoucherEntry { Voucher_CODE = "V1", VoucherType = "G", ExpiryDate = "", ProcessType = "0" });
             posh.POSACList.Add(new POSAC { SNO = 1, PaymentType = "CASH", PayAmount = "10", RowState = E_RowState.Added });
             posh.LayawayList.Add(new Layaway { SNO = 1, Item_CODE = "I1" });
+            posh.POSTAXList.Add(new POSTAX { INO = "1", SNO = 1, Tax_Code = "1", Tax = "0.7", RowState = E_RowState.Inserted });
 
             new DLPOSH().SaveData(posh);
 
@@ -71,9 +72,12 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(E_RowState.NoChanged, posh.RowState);
             Assert.Equal(E_RowState.Select, line.RowState);
             Assert.Equal(sales + 1, LoginPOS.Instance.SaleCount.SaleBasic);
+            Assert.Equal(1, Count(db, "POSTAX"));
             posh.RowState = E_RowState.Modified;
+            line.RowState = E_RowState.Delete;
             new DLPOSH().SaveData(posh);
             Assert.Equal(1, Count(db, "Layaway"));
+            Assert.Equal(0, Count(db, "POSTAX"));
         }
 
         [Fact]
