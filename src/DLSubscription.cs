@@ -331,12 +331,16 @@ namespace Retail.DataLayer
                 list = new List<CommandParameter>();
 
                 // Delete first, then insert, so the stored set matches AutharizedEmployees_List
-                // exactly. An empty list clears all authorizations; a null list throws here.
+                // exactly. An empty list, or a deleted subscription, clears all authorizations; a
+                // null list throws here.
                 list.Add(Param_AuthEmployee_Delete(item));
 
-                foreach (var emp in item.AutharizedEmployees_List)
+                if (item.RowState != E_RowState.Deleted)
                 {
-                    list.Add(Param_AuthEmployee_Insert(item, emp.Employee_CODE));
+                    foreach (var emp in item.AutharizedEmployees_List)
+                    {
+                        list.Add(Param_AuthEmployee_Insert(item, emp.Employee_CODE));
+                    }
                 }
 
                 ExecProc(ref list);

@@ -283,6 +283,7 @@ namespace Retail.DataLayer.Tests
             sub.RowState = E_RowState.Deleted;
             dl.SaveData(sub);
             Assert.Equal(new[] { "1" }, Stored(db, "Subscription").Rows.Cast<DataRow>().Select(r => r["Subscription_CODE"].ToString()));
+            Assert.Equal(new[] { "1" }, Stored(db, "SubscriptionAutharedEmployees").Rows.Cast<DataRow>().Select(r => r["Subscription_CODE"].ToString()));
         }
     }
 }
