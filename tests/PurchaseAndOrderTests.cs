@@ -251,8 +251,8 @@ namespace Retail.DataLayer.Tests
             plain.Note = "Call first";
             plain.RowState = E_RowState.Updated;
             new DLSaleOrder().SaveData(plain);
-            Assert.Equal("Call first", posh.Select("HNO = '2'").Single()["Note"]);
-            Assert.Equal(new[] { dueDate, 20m }, new[] { posh.Select("HNO = '2'").Single()["SaleDueDate"], posh.Select("HNO = '2'").Single()["Amount"] });
+            DataRow edited = posh.Select("HNO = '2'").Single();
+            Assert.Equal(new[] { "Call first", dueDate, 20m }, new[] { edited["Note"], edited["SaleDueDate"], edited["Amount"] });
         }
 
         [Fact]
