@@ -106,16 +106,16 @@ namespace Retail.DataLayer
                 // SerialNo is an output parameter (varchar, 18), so the procedure supplies the
                 // value. The object's current SerialNo is only the initial value sent.
                 sqlcmd.AddParameter("@SerialNo", valueobject.SerialNo, System.Data.ParameterDirection.Output, System.Data.SqlDbType.VarChar, 18);
-                // The times are sent as strings in the YYYYMMDD format of DateUtil, so any part of
-                // the value that format does not cover is not sent.
-                sqlcmd.AddParameter("@HolidayStartTime", DateUtil.Instance.GetFormatString(valueobject.HolidayStartTime, DateUtil.DateTimeFormat.YYYYMMDD));
-                sqlcmd.AddParameter("@HolidayEndTime", DateUtil.Instance.GetFormatString(valueobject.HolidayEndTime, DateUtil.DateTimeFormat.YYYYMMDD));
+                // The times are sent as strings in the YearMonthDayHoursMinute format of DateUtil,
+                // as DLEmployeeTimeClock sends its working times.
+                sqlcmd.AddParameter("@HolidayStartTime", DateUtil.Instance.GetFormatString(valueobject.HolidayStartTime, DateUtil.DateTimeFormat.YearMonthDayHoursMinute));
+                sqlcmd.AddParameter("@HolidayEndTime", DateUtil.Instance.GetFormatString(valueobject.HolidayEndTime, DateUtil.DateTimeFormat.YearMonthDayHoursMinute));
                 // The TimeSpan is sent as an integer via ToIntFromTimeSpan. The unit comes from
                 // that helper.
                 sqlcmd.AddParameter("@HolidayTime", ConvertUtil.Instance.ToIntFromTimeSpan(valueobject.HolidayTime));
                 sqlcmd.AddParameter("@HolidayReason", ConvertUtil.Instance.ToString(valueobject.HolidayReason));
-                sqlcmd.AddParameter("@ApplyHolidayStartTime", DateUtil.Instance.GetFormatString(valueobject.ApplyHolidayStartTime, DateUtil.DateTimeFormat.YYYYMMDD));
-                sqlcmd.AddParameter("@ApplyHolidayEndtime", DateUtil.Instance.GetFormatString(valueobject.ApplyHolidayEndtime, DateUtil.DateTimeFormat.YYYYMMDD));
+                sqlcmd.AddParameter("@ApplyHolidayStartTime", DateUtil.Instance.GetFormatString(valueobject.ApplyHolidayStartTime, DateUtil.DateTimeFormat.YearMonthDayHoursMinute));
+                sqlcmd.AddParameter("@ApplyHolidayEndtime", DateUtil.Instance.GetFormatString(valueobject.ApplyHolidayEndtime, DateUtil.DateTimeFormat.YearMonthDayHoursMinute));
                 sqlcmd.AddParameter("@ApplyHolidayTime", ConvertUtil.Instance.ToIntFromTimeSpan(valueobject.ApplyHolidayTime));
                 sqlcmd.AddParameter("@ModifyReason", ConvertUtil.Instance.ToString(valueobject.ModifyReason));
                 sqlcmd.AddParameter("@ModifyEmployee", ConvertUtil.Instance.ToString(valueobject.ModifyEmployee));
@@ -149,12 +149,12 @@ namespace Retail.DataLayer
                 sqlcmd.AddParameter("@HDATE", ConvertUtil.Instance.ToString(valueobject.HDATE));
                 sqlcmd.AddParameter("@BillSerialNo", ConvertUtil.Instance.ToString(valueobject.BillSerialNo));
                 sqlcmd.AddParameter("@SerialNo", ConvertUtil.Instance.ToString(valueobject.SerialNo));
-                sqlcmd.AddParameter("@HolidayStartTime", DateUtil.Instance.GetFormatString(valueobject.HolidayStartTime, DateUtil.DateTimeFormat.YYYYMMDD));
-                sqlcmd.AddParameter("@HolidayEndTime", DateUtil.Instance.GetFormatString(valueobject.HolidayEndTime, DateUtil.DateTimeFormat.YYYYMMDD));
+                sqlcmd.AddParameter("@HolidayStartTime", DateUtil.Instance.GetFormatString(valueobject.HolidayStartTime, DateUtil.DateTimeFormat.YearMonthDayHoursMinute));
+                sqlcmd.AddParameter("@HolidayEndTime", DateUtil.Instance.GetFormatString(valueobject.HolidayEndTime, DateUtil.DateTimeFormat.YearMonthDayHoursMinute));
                 sqlcmd.AddParameter("@HolidayTime", ConvertUtil.Instance.ToIntFromTimeSpan(valueobject.HolidayTime));
                 sqlcmd.AddParameter("@HolidayReason", ConvertUtil.Instance.ToString(valueobject.HolidayReason));
-                sqlcmd.AddParameter("@ApplyHolidayStartTime", DateUtil.Instance.GetFormatString(valueobject.ApplyHolidayStartTime, DateUtil.DateTimeFormat.YYYYMMDD));
-                sqlcmd.AddParameter("@ApplyHolidayEndtime", DateUtil.Instance.GetFormatString(valueobject.ApplyHolidayEndtime, DateUtil.DateTimeFormat.YYYYMMDD));
+                sqlcmd.AddParameter("@ApplyHolidayStartTime", DateUtil.Instance.GetFormatString(valueobject.ApplyHolidayStartTime, DateUtil.DateTimeFormat.YearMonthDayHoursMinute));
+                sqlcmd.AddParameter("@ApplyHolidayEndtime", DateUtil.Instance.GetFormatString(valueobject.ApplyHolidayEndtime, DateUtil.DateTimeFormat.YearMonthDayHoursMinute));
                 sqlcmd.AddParameter("@ApplyHolidayTime", ConvertUtil.Instance.ToIntFromTimeSpan(valueobject.ApplyHolidayTime));
                 sqlcmd.AddParameter("@ModifyReason", ConvertUtil.Instance.ToString(valueobject.ModifyReason));
                 sqlcmd.AddParameter("@ModifyEmployee", ConvertUtil.Instance.ToString(valueobject.ModifyEmployee));

@@ -113,6 +113,7 @@ namespace Retail.DataLayer.Tests
             DataRow[] rows = db.Database.Tables["EmployeeTimeBreak"].Select();
             Assert.Equal(2, rows.Length);
             Assert.Equal("long", rows[0]["Memo"]);
+            Assert.Equal("202403011200", rows[0]["HolidayStartTime"]);
             Assert.Equal(new object[] { "20240302", "7", 30 }, new[] { rows[1]["HDATE"], rows[1]["BillSerialNo"], rows[1]["HolidayTime"] });
             Assert.Equal("2", ((CommandParameter)added.CommandParameter).GetParameterValue("@SerialNo"));
         }
