@@ -96,17 +96,17 @@ namespace Retail.DataLayer
                 Param.AddParameter("@ConfirmWith", ConvertUtil.Instance.ToString(valueobject.ConfirmWith));
                 Param.AddParameter("@Title", ConvertUtil.Instance.ToString(valueobject.Title));
                 Param.AddParameter("@PlacementStatus", ConvertUtil.Instance.ToString(valueobject.PlacementStatus));
-                Param.AddParameter("@DataPlaced", ConvertUtil.Instance.ToString(valueobject.DataPlaced), ParameterDirection.Input, SqlDbType.DateTime);
+                Param.AddParameter("@DataPlaced", ConvertUtil.Instance.ToDateTime(valueobject.DataPlaced), ParameterDirection.Input, SqlDbType.DateTime);
                 Param.AddParameter("@OrderFrom", ConvertUtil.Instance.ToString(valueobject.OrderFrom));
                 Param.AddParameter("@ShipTo", ConvertUtil.Instance.ToString(valueobject.ShipTo));
-                Param.AddParameter("@ShipStartDate", ConvertUtil.Instance.ToString(valueobject.ShipStartDate), ParameterDirection.Input, SqlDbType.DateTime);
-                Param.AddParameter("@ShipEndDate", ConvertUtil.Instance.ToString(valueobject.ShipEndDate), ParameterDirection.Input, SqlDbType.DateTime);
+                Param.AddParameter("@ShipStartDate", ConvertUtil.Instance.ToDateTime(valueobject.ShipStartDate), ParameterDirection.Input, SqlDbType.DateTime);
+                Param.AddParameter("@ShipEndDate", ConvertUtil.Instance.ToDateTime(valueobject.ShipEndDate), ParameterDirection.Input, SqlDbType.DateTime);
 
                 Param.AddParameter("@Freight", ConvertUtil.Instance.ToString(valueobject.Freight));
                 Param.AddParameter("@Shipvia", ConvertUtil.Instance.ToString(valueobject.Shipvia));
                 Param.AddParameter("@FOBPoint", ConvertUtil.Instance.ToString(valueobject.FOBPoint));
                 Param.AddParameter("@Terms", ConvertUtil.Instance.ToString(valueobject.Terms));
-                Param.AddParameter("@TransferDate", ConvertUtil.Instance.ToString(valueobject.TransferDate), ParameterDirection.Input, SqlDbType.DateTime);
+                Param.AddParameter("@TransferDate", ConvertUtil.Instance.ToDateTime(valueobject.TransferDate), ParameterDirection.Input, SqlDbType.DateTime);
 
                 valueobject.CommandParameter = Param;
 

@@ -242,6 +242,11 @@ namespace Retail.DataLayer.Tests
             Assert.Equal(new[] { "I1", "I2" }, read.SaleOrderDetailList.Select(d => d.Item_CODE));
             Assert.Equal("22", read.SaleOrderDetailList[1].TotalAmt);
             Assert.Equal(new[] { "Net30", "Dock" }, new[] { read.SaleOrderExtend.Terms, read.SaleOrderExtend.FOBPoint });
+            read.SaleOrderExtend.DataPlaced = "20260106";
+            read.SaleOrderExtend.RowState = E_RowState.Modified;
+            read.RowState = E_RowState.Updated;
+            new DLSaleOrder().SaveData(read);
+            Assert.Equal(new System.DateTime(2026, 1, 6), db.Database.Tables["PurchaseOrderExtend"].Rows[0]["DataPlaced"]);
 
             // An order with no extend row is read back, changed and saved again.
             new DLSaleOrder().SaveData(new SaleOrder { Store_CODE = "S2", HDATE = "20260105", Customer_CODE = "C2", FORMAT_HDATE = "2026-02-01", Amount = "20", TotalAmount = "25", RowState = E_RowState.Inserted, SaleOrderDetailList = new List<SaleOrderDetail>() });
