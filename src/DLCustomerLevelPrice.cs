@@ -267,9 +267,9 @@ namespace Retail.DataLayer
         #endregion Save
 
         /// <summary>
-        /// Returns the price for one customer and item as a string, never throwing. It returns the
-        /// matching level price when it is above zero, otherwise the locker or item price. A
-        /// non-empty Type overrides the stored customer type.
+        /// Returns the price for one customer and item as a string. It returns the matching level
+        /// price when it is above zero, otherwise the locker or item price, and throws only when
+        /// that fallback fails. A non-empty Type overrides the stored customer type.
         /// </summary>
         public string CustomerLevelPrice(string Customer_CODE, string Item_CODE, string Type, Item Item = null, LockerH lockerH = null)
         {
@@ -606,8 +606,8 @@ namespace Retail.DataLayer
             finally
             {
                 // The fallback runs in finally, so it still applies when the lookup above threw
-                // and its exception was swallowed; any failure here is swallowed too and the
-                // method returns whatever LevelPrice holds, "0" at worst.
+                // and its exception was swallowed. A failure here is thrown, so an item is never
+                // priced at "0" because its own lookup failed.
                 try
                 {
                     // Zero or a negative level price counts as "no customer price". Example: the
@@ -637,7 +637,7 @@ namespace Retail.DataLayer
                         LevelPrice = lockerH != null ? lockerH.LockerH_Price : Item.OutPrice;
                     }
                 }
-                catch { }
+                catch { throw; }
 
             }
 
@@ -754,7 +754,7 @@ namespace Retail.DataLayer
                         LevelPrice = Item.OutPricedecimal.ToString();
                     }
                 }
-                catch { }
+                catch { throw; }
             }
 
             return LevelPrice;

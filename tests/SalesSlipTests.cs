@@ -274,6 +274,8 @@ namespace Retail.DataLayer.Tests
                 Assert.Equal("12", dl.CustomerLevelPrice("C1", "I1", "S", locker));
                 level.Field1 = "A6102";
                 Assert.Equal("20", dl.CustomerLevelPrice("C1", "I1", "S", item));
+                // The item's own lookup fails: sp_PB_Item_Get has none of its result tables here.
+                Assert.ThrowsAny<Exception>(() => dl.CustomerLevelPrice("C1", "I9", "S"));
             }
             finally
             {
