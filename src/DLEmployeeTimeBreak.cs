@@ -372,8 +372,8 @@ namespace Retail.DataLayer
         {
             try
             {
-                // Maps one break row. Missing columns or failed conversions throw. HolidayTime and
-                // ApplyHolidayTime are not read from the row.
+                // Maps one break row. Missing columns or failed conversions throw, except for
+                // HolidayTime and ApplyHolidayTime, which read as zero when absent.
                 EmployeeTimeBreak employeetimebreak = new EmployeeTimeBreak()
                 {
                     HDATE = ConvertUtil.Instance.ToString(dr["HDATE"]),
@@ -384,6 +384,8 @@ namespace Retail.DataLayer
                     HolidayReason = ConvertUtil.Instance.ToString(dr["HolidayReason"]),
                     ApplyHolidayStartTime = ConvertUtil.Instance.ToDateTime(dr["ApplyHolidayStartTime"]),
                     ApplyHolidayEndtime = ConvertUtil.Instance.ToDateTime(dr["ApplyHolidayEndtime"]),
+                    HolidayTime = ConvertUtil.Instance.ToTimeSpan(ConvertUtil.Instance.DataRowFieldValue(dr, "HolidayTime")),
+                    ApplyHolidayTime = ConvertUtil.Instance.ToTimeSpan(ConvertUtil.Instance.DataRowFieldValue(dr, "ApplyHolidayTime")),
                     ModifyReason = ConvertUtil.Instance.ToString(dr["ModifyReason"]),
                     ModifyEmployee = ConvertUtil.Instance.ToString(dr["ModifyEmployee"]),
                     ModifyEmployeeName = ConvertUtil.Instance.ToString(dr["ModifyEmployeeName"]),

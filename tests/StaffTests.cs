@@ -95,7 +95,7 @@ namespace Retail.DataLayer.Tests
         public void M2_Time_breaks_are_searched_by_range_and_saved_by_state()
         {
             StandInDatabase db = TestDatabase.Open();
-            Row(db, "EmployeeTimeBreak", BreakCols + " Employee_CODE", "20240301", "7", "1", "2024-03-01 12:00", "", "R1", "", "", "", "", "", "Lunch", "", "E01");
+            Row(db, "EmployeeTimeBreak", BreakCols + " Employee_CODE HolidayTime", "20240301", "7", "1", "2024-03-01 12:00", "", "R1", "", "", "", "", "", "Lunch", "", "E01", "45");
             Row(db, "EmployeeTimeBreak", BreakCols + " Employee_CODE", "20240305", "8", "1");
             DLEmployeeTimeBreak dl = new DLEmployeeTimeBreak();
 
@@ -113,7 +113,7 @@ namespace Retail.DataLayer.Tests
             DataRow[] rows = db.Database.Tables["EmployeeTimeBreak"].Select();
             Assert.Equal(2, rows.Length);
             Assert.Equal("long", rows[0]["Memo"]);
-            Assert.Equal("202403011200", rows[0]["HolidayStartTime"]);
+            Assert.Equal(new object[] { "202403011200", 45 }, new[] { rows[0]["HolidayStartTime"], rows[0]["HolidayTime"] });
             Assert.Equal(new object[] { "20240302", "7", 30 }, new[] { rows[1]["HDATE"], rows[1]["BillSerialNo"], rows[1]["HolidayTime"] });
             Assert.Equal("2", ((CommandParameter)added.CommandParameter).GetParameterValue("@SerialNo"));
         }
